@@ -1,0 +1,13 @@
+using System;
+
+namespace ZenteNia
+{
+    public class IPEventArgs : EventArgs
+    {
+        public string InfoIP;
+        public IPEventArgs(String infoIP)
+        {
+            InfoIP = infoIP;
+        }
+    }
+}

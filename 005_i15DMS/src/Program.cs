@@ -1,0 +1,10 @@
+namespace i15DMS
+{
+    class Program
+    {
+        static void Main()
+        {
+            AsynchronousSocketListener.StartListening();
+        }
+    }
+}

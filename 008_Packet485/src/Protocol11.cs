@@ -1,0 +1,310 @@
+using ZenteNia;
+using NLogAPP;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Packet485
+{
+    /// <summary>
+    /// Decodes a patient wave frame: a fixed header, then a run of typed blocks, each starting with
+    /// a type byte from 1 to 5. Any unknown type or short block fails the whole frame.
+    /// </summary>
+    public class Protocol11 : Rs48511, Rs485Interface, InterfaceDecode
+    {
+        public Protocol11()
+        {
+        }
+
+        /// <summary>
+        /// paras[0] is not read here. Fewer than four entries keeps the inherited rates, and a
+        /// non-numeric entry throws FormatException out of the constructor.
+        /// </summary>
+        public Protocol11(string[] paras) 
+        {
+            if (paras != null && paras.Length >= 4)
+            {
+                this.PlethRate = int.Parse(paras[1].ToString());
+                this.RESPRate = int.Parse(paras[2].ToString());
+                this.ECGRate = int.Parse(paras[3].ToString());
+            }
+        }
+
+        public byte GetByteConfig()
+        {
+            return this.nConfig;
+        }
+
+        public DecodeConfig GetModelConfig()
+        {
+            return this.DeviceConfig;
+        }
+
+        /// <summary>
+        /// Returns null on any malformed frame, with the reason logged, so callers must check
+        /// before use. The frame must be at least 13 bytes long to reach the block loop.
+        /// </summary>
+        public ObstetricDevInfo DecodeFrame(byte[] srcBuffer)
+        {
+            ObstetricDevInfo result;
+            try
+            {
+                this.decodeData = new ObstetricDevInfo(CommonEnumConst.FrameStyle.PacketPatientWaveInfo);
+                this.HardDevID = srcBuffer[2];
+                // The header is read before the block loop, so header state is set even when a
+                // block later fails.
+                base.headerSetting(srcBuffer, 8, 9);
+                int num = 10;
+                num++;
+                byte b2 = srcBuffer[num];
+                // Bits 2-3 of byte 11 give the alarm status, 0 to 3. For example, 0x0C gives 3.
+                this.decodeData.Alarm.AlarmStatus = (byte)((int)(b2 & 12) / 4);
+                num++;
+                // Bit 6 of byte 12 is taken out before the event check, so a byte holding only
+                // that bit does not count as an event. This writes back into the caller's buffer.
+                if ((srcBuffer[num] & 64) == 64)
+                {
+                    this.decodeData.Param.WireMEcgValid = true;
+                    srcBuffer[num] &= 191;
+                }
+                if (srcBuffer[num] != 0)
+                {
+                    this.decodeData.Event.Add(srcBuffer[num]);
+                }
+                // Bit 5 of the same byte is read after the event was recorded. When it is set,
+                // wave samples are skipped below but parameters are still decoded.
+                byte b3 = (byte)((int)(32 & srcBuffer[num]) / 32);
+                num++;
+                int num2 = srcBuffer.Length;
+                // The last byte is never read as a block type. Each branch checks its own block
+                // length against the buffer end before indexing.
+                while (num < num2 - 1)
+                {
+                    int num3 = (int)srcBuffer[num];
+                    int num4 = num3;
+                    if (num4 != 1)
+                    {
+                        if (num4 != 2)
+                        {
+                            if (num4 != 3)
+                            {
+                                if (num4 != 4)
+                                {
+                                    if (num4 != 5)
+                                    {
+                                        LogApp.Instance.logger.Error("unknown package : package style unrecognized");
+                                        result = null;
+                                        return result;
+                                    }
+                                    // Type 5 holds three bytes after the type byte: DECG, IUPTOCO,
+                                    // then a flags byte.
+                                    if (num + 3 >= num2)
+                                    {
+                                        LogApp.Instance.logger.Error(string.Concat(new object[]
+                                        {
+                                            "current device=",
+                                            this.HardDevID,
+                                            "FMIP package : Subscript Overflow."
+                                        }));
+                                        result = null;
+                                        return result;
+                                    }
+                                    num++;
+                                    this.decodeData.Param.IPExist = true;
+                                    this.decodeData.Param.DECG = srcBuffer[num];
+                                    this.decodeData.Param.IUPTOCO = (short)srcBuffer[num + 1];
+                                    this.decodeData.Param.DECGQuality = (CommonEnumConst.SignalQuantity)(srcBuffer[num + 2] & 3);
+                                    this.decodeData.Param.DECGCable = (short)((int)(4 & srcBuffer[num + 2]) / 4);
+                                    this.decodeData.Param.IUPTOCOCable = (short)((int)(8 & srcBuffer[num + 2]) / 8);
+                                    this.decodeData.Param.DECGType = (short)((int)(16 & srcBuffer[num + 2]) / 16);
+                                    this.decodeData.Param.DECGLeadStatus = (short)((int)(32 & srcBuffer[num + 2]) / 32);
+                                    this.decodeData.Param.IUPTOCOType = (short)((int)(128 & srcBuffer[num + 2]) / 128);
+                                    num += 3;
+                                    this.decodeData.Param.FMIPWriteClk = DateTime.Now;
+                                }
+                                else
+                                {
+                                    // Type 4 holds three little-endian 16-bit pressures, six bytes
+                                    // in all. For example, 0x78 0x00 gives SYS 120.
+                                    if (num + 6 >= num2)
+                                    {
+                                        LogApp.Instance.logger.Error(string.Concat(new object[]
+                                        {
+                                            "current device=",
+                                            this.HardDevID,
+                                            "NIBP package : Subscript Overflow."
+                                        }));
+                                        result = null;
+                                        return result;
+                                    }
+                                    num++;
+                                    // The cast to short turns values of 32768 and above negative.
+                                    this.decodeData.Param.SYS = (short)((int)srcBuffer[num + 0] + (int)srcBuffer[num + 1] * 256);
+                                    this.decodeData.Param.DIA = (short)((int)srcBuffer[num + 2] + (int)srcBuffer[num + 3] * 256);
+                                    this.decodeData.Param.MAP = (short)((int)srcBuffer[num + 4] + (int)srcBuffer[num + 5] * 256);
+                                    num += 6;
+                                    this.decodeData.Param.NIBPWriteClk = DateTime.Now;
+                                }
+                            }
+                            else
+                            {
+                                // Type 3 holds PlethRate raw samples, then SpO2, PR and a sensor
+                                // byte.
+                                if (num + 1 + this.PlethRate + 2 >= num2)
+                                {
+                                    LogApp.Instance.logger.Error(string.Concat(new object[]
+                                    {
+                                        "current device=",
+                                        this.HardDevID,
+                                        "BrilaLinO2 package : Subscript Overflow."
+                                    }));
+                                    result = null;
+                                    return result;
+                                }
+                                num++;
+                                List<byte> list = new List<byte>();
+                                for (int i = 0; i < this.PlethRate; i++)
+                                {
+                                    list.Add(srcBuffer[num + i]);
+                                }
+                                if (b3 == 0)
+                                {
+                                    // WaveData.Add throws on a repeated key, so a second type 3
+                                    // block in one frame lands in the catch and nulls the whole
+                                    // frame.
+                                    this.decodeData.WaveData.Add(16777229u, list);
+                                }
+                                num += this.PlethRate;
+                                this.decodeData.Param.SpO2 = (short)srcBuffer[num];
+                                this.decodeData.Param.PR = (short)srcBuffer[num + 1];
+                                this.decodeData.Param.SpO2Sensor = (short)(1 & srcBuffer[num + 2]);
+                                num += 3;
+                                this.decodeData.Param.SpO2WriteClk = DateTime.Now;
+                            }
+                        }
+                        else
+                        {
+                            // Type 2 holds ECGRate*2 packed ECG bytes, RESPRate respiration
+                            // samples, then five parameter bytes.
+                            if (num + 1 + this.ECGRate * 2 + this.RESPRate + 4 >= num2)
+                            {
+                                LogApp.Instance.logger.Error(string.Concat(new object[]
+                                {
+                                    "current device=",
+                                    this.HardDevID,
+                                    "ECG package : Subscript Overflow."
+                                }));
+                                result = null;
+                                return result;
+                            }
+                            num++;
+                            // PackWave turns ECGRate*2 source bytes into the ECG wave buffer. Only
+                            // its first ECGRate*2 bytes are kept.
+                            byte[] array2 = base.PackWave(srcBuffer, (long)num, (long)(this.ECGRate * 2));
+                            List<byte> list2 = new List<byte>();
+                            for (int j = 0; j < this.ECGRate * 2; j++)
+                            {
+                                list2.Add(array2[j]);
+                            }
+                            num += this.ECGRate * 2;
+                            List<byte> list3 = new List<byte>();
+                            for (int k = 0; k < this.RESPRate; k++)
+                            {
+                                list3.Add(srcBuffer[num + k]);
+                            }
+                            if (b3 == 0)
+                            {
+                                // Both keys have to be new for this frame, because a repeated type
+                                // 2 block throws on Add.
+                                this.decodeData.WaveData.Add(16777216u, list2);
+                                this.decodeData.WaveData.Add(16777228u, list3);
+                            }
+                            num += this.RESPRate;
+                            this.decodeData.Param.ECGHR = (short)srcBuffer[num];
+                            this.decodeData.Param.RR = (short)srcBuffer[num + 1];
+                            // 255 means no reading and is passed through as 255. Otherwise the
+                            // temperature is (raw+200)/10. For example, raw 170 gives 37.0.
+                            this.decodeData.Param.Temp1 = ((srcBuffer[num + 2] == 255) ? 255m : Math.Round((decimal)(srcBuffer[num + 2] + 200) / 10m, 1));
+                            this.decodeData.Param.Temp2 = ((srcBuffer[num + 3] == 255) ? 255m : Math.Round((decimal)(srcBuffer[num + 3] + 200) / 10m, 1));
+                            int num5 = (int)(15 & srcBuffer[num + 4]);
+                            if (num5 < 0)
+                            {
+                                num5 = 0;
+                            }
+                            // The lead code is the low nibble, 0 to 15, capped at 6. The check for
+                            // below zero can never fire after the mask.
+                            num5 = Math.Min(num5, 6);
+                            this.decodeData.Param.LeadName = (CommonEnumConst.ECGLead)num5;
+                            this.decodeData.Param.LeadStatus = (short)((int)(16 & srcBuffer[num + 4]) / 16);
+                            this.decodeData.Param.Temp1Sensor = (short)((int)(32 & srcBuffer[num + 4]) / 32);
+                            this.decodeData.Param.Temp2Sensor = (short)((int)(64 & srcBuffer[num + 4]) / 64);
+                            // MHRSource is only ever set to true here, never cleared within a
+                            // frame.
+                            if ((srcBuffer[num + 4] & 128) == 128)
+                            {
+                                this.decodeData.Param.MHRSource = true;
+                            }
+                            num += 5;
+                            this.decodeData.Param.ECGWriteClk = DateTime.Now;
+                            this.decodeData.Param.TempWriteClk = DateTime.Now;
+                        }
+                    }
+                    else
+                    {
+                        // Type 1 holds five bytes: US1, US2, TOCO, AFM, then a quality and cable
+                        // flags byte.
+                        if (num + 5 >= num2)
+                        {
+                            LogApp.Instance.logger.Error(string.Concat(new object[]
+                            {
+                                "current device=",
+                                this.HardDevID,
+                                "FMAP package : Subscript Overflow."
+                            }));
+                            result = null;
+                            return result;
+                        }
+                        num++;
+                        this.decodeData.Param.US1 = (short)srcBuffer[num];
+                        this.decodeData.Param.US2 = (short)srcBuffer[num + 1];
+                        this.decodeData.Param.TOCO = (short)srcBuffer[num + 2];
+                        this.decodeData.Param.AFM = (short)srcBuffer[num + 3];
+                        // These two steps move num to the flags byte at offset +4.
+                        num += 3;
+                        num++;
+                        this.decodeData.Param.US1Quality = (CommonEnumConst.SignalQuantity)(3 & srcBuffer[num]);
+                        // Bits 0-1 give US1 quality and bits 2-3 give US2 quality. For example,
+                        // 0x0E gives US1 2 and US2 3.
+                        this.decodeData.Param.US2Quality = (CommonEnumConst.SignalQuantity)((int)(12 & srcBuffer[num]) / 4);
+                        this.decodeData.Param.US1Cable = (short)((int)(16 & srcBuffer[num]) / 16);
+                        this.decodeData.Param.US2Cable = (short)((int)(32 & srcBuffer[num]) / 32);
+                        this.decodeData.Param.TOCOCable = (short)((int)(64 & srcBuffer[num]) / 64);
+                        num++;
+                        this.decodeData.Param.FMAPWriteClk = DateTime.Now;
+                    }
+                }
+                result = this.decodeData;
+            }
+            catch (Exception ex)
+            {
+                LogApp.Instance.logger.Error(string.Concat(new object[]
+                {
+                    "current device=",
+                    this.HardDevID,
+                    "error:",
+                    ex.Message
+                }));
+                result = null;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Explicit interface implementation, so the frame length comes from the base class logic.
+        /// </summary>
+        int Rs485Interface.GetFrameLength(byte[] srcBuffer)
+        {
+            return base.GetFrameLength(srcBuffer);
+        }
+    }
+}

@@ -1,0 +1,222 @@
+using System;
+using System.Collections.Generic;
+using ZenteNia;
+using NLogAPP;
+
+namespace PacketF14
+{
+    /// <summary>
+    /// Decodes the alarm limit packet: a chain of units, each a 16-bit type, a 16-bit length and a
+    /// body.
+    /// </summary>
+    public class F14AlarmSetting : FTSDataF14
+    {
+        public F14AlarmSetting(CommonEnumConst.CMDType dt) {
+            CurrentCMDType = dt;
+        }
+        public override void InitReult(byte[] tempb_decode, int index)
+        {
+            try
+            {
+                // Each call builds a new result so values from an earlier packet never carry over.
+                DataF14 = new ObstetricDevInfo14(CurrentCMDType);
+                while (index < tempb_decode.Length)
+                {
+                    int type = getUint16(tempb_decode, index);
+                    index += 2;
+                    int pacLen = getUint16(tempb_decode, index);
+                    index += 2;
+                    // The 0x80 unit only resets the alarm id list; the switch word is read but not
+                    // stored.
+                    if (type == 0x80)//参数告警开关状态
+                    {
+                        UInt16 stastu = getUint16(tempb_decode, index);//告警开关
+                        // The list exists only after a 0x80 unit, so a 0x81 unit that comes first
+                        // fails on Add and the exception is logged.
+                        DataF14.AlarmIDList = new List<ZenteNia.CommonEnumConst.AlarmID>();
+                    }
+                    else if (type == 0x81)
+                    {
+                        // Inside 0x81 each record is 11 bytes: id 1, switch 1, upper 2, lower 2,
+                        // unit 1, delay 2, delay lower 2, level 1. Records are read until an
+                        // unknown id or the end of the buffer, not up to pacLen.
+                        while (index < tempb_decode.Length)
+                        {
+                            // The alarm ids are written to the stored fields as the code pairs
+                            // them here; each id fills its own group of fields.
+                            if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.FHR1Alarm)
+                            {
+                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.FHR1Alarm);
+                                index += 1;  //报警项ID 枚举值占用1字节；
+                                ((ObstetricDevInfo)DataF14).Alarm.FHRAlarmSwitch = tempb_decode[index];
+                                index += 1;  //开关占用1字节
+                                ((ObstetricDevInfo)DataF14).Alarm.FHRAlarmUpper = getUint16(tempb_decode, index);
+                                index += 2;   //上限值占用二字节
+                                ((ObstetricDevInfo)DataF14).Alarm.FHRAlarmLower = getUint16(tempb_decode, index);
+                                index += 2;   //下限占用2字节
+                                ((ObstetricDevInfo)DataF14).Alarm.FHRAlarmUnit = tempb_decode[index];
+                                index += 1; //终端告警延时单位占用1字节 见单位枚举类型
+                                ((ObstetricDevInfo)DataF14).Alarm.FHRAlarmDelay = getUint16(tempb_decode, index);
+                                index += 2; //告警出现后持续告警延时时间占用2字节
+                                ((ObstetricDevInfo)DataF14).Alarm.FHRAlarmDelayLower = getUint16(tempb_decode, index);
+                                index += 2; //告警值消谧延时时间占用2字节
+                                ((ObstetricDevInfo)DataF14).Alarm.FHRAlarmLevel = tempb_decode[index];
+                                index++; //告警级别占用1字节
+                            }
+                            else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.FHR2Alarm)
+                            {
+                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.FHR2Alarm);
+                                index += 1;  //报警项ID 枚举值占用1字节；
+                                ((ObstetricDevInfo)DataF14).Alarm.ECGHRAlarmSwitch = tempb_decode[index];
+                                index += 1;
+                                ((ObstetricDevInfo)DataF14).Alarm.ECGHRAlarmUpper = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.ECGHRAlarmLower = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.ECGHRAlarmUnit = tempb_decode[index];
+                                index += 1;
+                                ((ObstetricDevInfo)DataF14).Alarm.ECGHRAlarmDelay = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.ECGHRAlarmDelayLower = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.ECGHRAlarmLevel = tempb_decode[index];
+                                index += 1;
+                            }
+                            else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.FHR3Alarm)
+                            {
+                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.FHR3Alarm);
+                                index += 1;  //报警项ID 枚举值占用1字节；
+                                ((ObstetricDevInfo)DataF14).Alarm.Sp02AlarmSwitch = tempb_decode[index];
+                                index += 1;
+                                ((ObstetricDevInfo)DataF14).Alarm.Sp02AlarmUpper = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.Sp02AlarmLower = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.Sp02AlarmUnit = tempb_decode[index];
+                                index += 1;
+                                ((ObstetricDevInfo)DataF14).Alarm.Sp02AlarmDelay = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.Sp02AlarmDelayLower = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.Sp02AlarmLevel = tempb_decode[index];
+                                index += 1;
+                            }
+                            else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.UA_Alarm)
+                            {
+                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.UA_Alarm);
+                                index += 1;  //报警项ID 枚举值占用1字节；
+                                ((ObstetricDevInfo)DataF14).Alarm.SYSAlarmSwitch = tempb_decode[index];
+                                index += 1;
+                                ((ObstetricDevInfo)DataF14).Alarm.SYSAlarmUpper = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.SYSAlarmLower = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.SYSAlarmUnit = tempb_decode[index];
+                                index += 1;
+                                ((ObstetricDevInfo)DataF14).Alarm.SYSAlarmDelay = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.SYSAlarmDelayLower = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.SYSAlarmLevel = tempb_decode[index];
+                                index += 1;
+                            }
+                            else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.AFM_Alarm)
+                            {
+                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.AFM_Alarm);
+                                index += 1;  //报警项ID 枚举值占用1字节；
+                                ((ObstetricDevInfo)DataF14).Alarm.DIAAlarmSwitch = tempb_decode[index];
+                                index += 1;
+                                ((ObstetricDevInfo)DataF14).Alarm.DIAAlarmUpper = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.DIAAlarmLower = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.DIAAlarmUnit = tempb_decode[index];
+                                index += 1;
+                                ((ObstetricDevInfo)DataF14).Alarm.DIAAlarmDelay = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.DIAAlarmDelayLower = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.DIAAlarmLevel = tempb_decode[index];
+                                index += 1;
+                            }
+                            else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.Idle)
+                            {
+                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.Idle);
+                                index += 1;  //报警项ID 枚举值占用1字节；
+                                ((ObstetricDevInfo)DataF14).Alarm.MAPAlarmSwitch = tempb_decode[index];
+                                index += 1;
+                                ((ObstetricDevInfo)DataF14).Alarm.MAPAlarmUpper = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.MAPAlarmLower = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.MAPAlarmUnit = tempb_decode[index];
+                                index += 1;
+                                ((ObstetricDevInfo)DataF14).Alarm.MAPAlarmDelay = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.MAPAlarmDelayLower = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.MAPAlarmLevel = tempb_decode[index];
+                                index += 1;
+                            }
+                            else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.TocoAlarm)
+                            {
+                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.TocoAlarm);
+                                index += 1;  //报警项ID 枚举值占用1字节；
+                                ((ObstetricDevInfo)DataF14).Alarm.RRAlarmSwitch = tempb_decode[index];
+                                index += 1;
+                                ((ObstetricDevInfo)DataF14).Alarm.RRAlarmUpper = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.RRAlarmLower = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.RRAlarmUnit = tempb_decode[index];
+                                index += 1;
+                                ((ObstetricDevInfo)DataF14).Alarm.RRAlarmDelay = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.RRAlarmDelayLower = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.RRAlarmLevel = tempb_decode[index];
+                                index += 1;
+                            }
+                            else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.Temp1Alarm)
+                            {
+                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.Temp1Alarm);
+                                index += 1;  //报警项ID 枚举值占用1字节；
+                                ((ObstetricDevInfo)DataF14).Alarm.Temp2AlarmSwitch = ((ObstetricDevInfo)DataF14).Alarm.Temp1AlarmSwitch = tempb_decode[index];
+                                index += 1;
+                                ((ObstetricDevInfo)DataF14).Alarm.Temp2AlarmUpper = ((ObstetricDevInfo)DataF14).Alarm.Temp1AlarmUpper = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.Temp2AlarmLower = ((ObstetricDevInfo)DataF14).Alarm.Temp1AlarmLower = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.Temp2AlarmUnit = ((ObstetricDevInfo)DataF14).Alarm.Temp1AlarmUnit = tempb_decode[index];
+                                index += 1;
+                                ((ObstetricDevInfo)DataF14).Alarm.Temp2AlarmDelay = ((ObstetricDevInfo)DataF14).Alarm.Temp1AlarmDelay = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.Temp2AlarmDelayLower = ((ObstetricDevInfo)DataF14).Alarm.Temp1AlarmDelayLower = getUint16(tempb_decode, index);
+                                index += 2;
+                                ((ObstetricDevInfo)DataF14).Alarm.Temp2AlarmLevel = ((ObstetricDevInfo)DataF14).Alarm.Temp1AlarmLevel = tempb_decode[index];
+                                index += 1;
+                            }
+                            else
+                                break;
+                        }
+                    }
+                    else
+                    {
+                        LogApp.Instance.logger.Info(this.ClientIP + " ***  PatientInfo type=unknow");
+                    }
+                    // Unit bodies are skipped by their declared length. After 0x81 the index is
+                    // already past the records, so pacLen is added again and may run past the end,
+                    // which stops the outer loop.
+                    index += pacLen;	// 移动内存地址指针，跳出此数据单元
+
+                }
+            }
+            catch (Exception ex)
+            {
+                // A read past the end of a short packet is caught here, and DataF14 keeps the
+                // fields read so far.
+                LogApp.Instance.logger.Error(ex.ToString());
+            }
+        }
+    }
+}

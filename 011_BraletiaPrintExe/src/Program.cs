@@ -1,0 +1,83 @@
+using Braletia.Common;
+using Braletia.Common.Toolkit;
+using Braletia.Print.PrintCore;
+using Braletia.Print.PrintData;
+using ObdaVia;
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+
+namespace Braletia.PrintExe
+{
+    /// <summary>
+    /// Command-line entry point that renders a chart print preview from two JSON files and writes
+    /// the result as JSON.
+    /// </summary>
+    public class Program
+    {
+        /// <summary>
+        /// Returns 1 once a preview has been produced, and 0 on any exception or when the argument
+        /// does not split into exactly six fields.
+        /// </summary>
+        public static int Main(string[] args)
+        {
+            int result = 0;
+            try
+            {
+                FileLog.Instance.Error(String.Join(", ", args));
+                // All fields arrive in args[0]; "|space|" restores spaces and "|split|" separates
+                // fields, so a path containing a literal "|" splits into extra fields.
+                var str=args[0].Replace("|space|", " ").Replace("|split|", "|").Split('|');
+                str.AsParallel().ForAll(s => { FileLog.Instance.Error(s); });
+                if (str.Length == 6)
+                {
+                    FileLog.Instance.Error("----" + str.Length);
+                    string firstPath = str[0];
+                    string secondPath = str[1];
+                    int width = int.Parse(str[2]);
+                    int height = int.Parse(str[3]);
+                    string rusultPath = str[4];
+                    System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo(str[5]);
+                    Thread.CurrentThread.CurrentUICulture =ci;
+                    // Runs after CurrentUICulture is set, because the language is loaded by that
+                    // culture's name.
+                    BraletiaTool.SetLanguage(CommonFunc.LoadLanguage(Thread.CurrentThread.CurrentUICulture.Name));
+                    var data1 = File.ReadAllText(firstPath);
+                    var data2 = File.ReadAllText(secondPath);
+                    CTGDataPre printdata = CommonFuncs.ParseJson<CTGDataPre>(data1);
+                    PrintConfig pconfig = CommonFuncs.ParseJson<PrintConfig>(data2);
+                    pconfig.IfInit = true;
+                    var ctgp = new CTGPrint(printdata, pconfig, null);
+                    var printResult= ctgp.PreviewExe(pconfig.FileNamePath, width,height);
+                    try
+                    {
+                        // Deleting first matters because AppendAllText would otherwise add to an
+                        // old result.
+                        if (File.Exists(rusultPath))
+                        {
+                            File.Delete(rusultPath);
+                        }
+                        var rresult = CommonFuncs.GetJson(printResult);
+                        File.AppendAllText(rusultPath, rresult, System.Text.Encoding.UTF8);
+                    }
+                    catch(Exception ex)
+                    {
+                        FileLog.Instance.Error(ex);
+                    }
+                    // Reached even when writing the result file failed, so 1 does not prove the
+                    // file exists.
+                    result = 1;
+                }
+            }
+            catch (Exception ex)
+            {
+                FileLog.Instance.Error(ex);
+                result = 0;
+            }
+            FileLog.Instance.Error("exe result:" + result);
+            return result;
+
+        }
+    }
+}

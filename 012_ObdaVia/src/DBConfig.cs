@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using System.Collections;
+using System.IO;
+using System.Web;
+using System.Web.Script.Serialization;
+using System.Linq;
+using System.Data.Common;
+using System.Reflection;
+
+
+namespace ObdaVia
+{
+    public class DBConfig
+    {
+        public string TypeName { get; private set; }
+        internal Type ConnType { get; private set; }
+        internal Type CmdType { get; private set; }
+        internal Type AdapterType { get; private set; }
+
+        /// <summary>
+        /// Returns null when no text is given and the file is absent or blank; otherwise a map
+        /// keyed by DB_Type_Name holding only entries whose connection type was found.
+        /// </summary>
+        public static Dictionary<string, DBConfig> LoadConfig(string configJson = "")
+        {
+            Dictionary<string, DBConfig> dbConfig = null;
+
+            string json = string.Empty;
+
+            // Blank text falls back to db_types_config.json in the application base directory.
+            if (string.IsNullOrWhiteSpace(configJson))
+            {
+                var dbTypesConfigPath = System.IO.Path.Combine(
+                    System.AppDomain.CurrentDomain.BaseDirectory,
+                    "db_types_config.json"
+                );
+
+                if (File.Exists(dbTypesConfigPath))
+                {
+                    json = File.ReadAllText(dbTypesConfigPath);
+                }
+            }
+            else
+            {
+                json = configJson;
+            }
+
+            if (!string.IsNullOrWhiteSpace(json))
+            {
+                dbConfig = new Dictionary<string, DBConfig>();
+
+                JavaScriptSerializer json_serializer = new JavaScriptSerializer();
+
+                // Each array element must be a JSON object; its keys are read below through Dyn as
+                // dynamic members. A top-level value that is not an array makes the cast null and
+                // Select throws.
+                var dbConfigsRaw = (json_serializer.DeserializeObject(json) as object[])
+                    .Select(c => new Dyn(c as Dictionary<string, object>)).ToList();
+
+                foreach (dynamic config in dbConfigsRaw)
+                {
+                    if (!string.IsNullOrWhiteSpace(config.DB_Type_NameSpace) && !string.IsNullOrWhiteSpace(config.DB_Type_Name))
+                    {
+                        Assembly assm = null;
+
+                        try
+                        {
+                            // LoadWithPartialName takes a display name; only if it throws is the
+                            // value tried again as a file path, with ".dll" appended when missing.
+                            // A null return does not trigger the fallback.
+                            assm = Assembly.LoadWithPartialName(config.DB_Type_Assembly);
+                        }
+                        catch
+                        {
+                            try
+                            {
+                                assm = Assembly.LoadFrom(
+                                        !config.DB_Type_Assembly.ToLower().EndsWith(".dll") ?
+                                            string.Format("{0}.dll", config.DB_Type_Assembly) :
+                                            config.DB_Type_Assembly
+                                        );
+                            }
+                            catch
+                            {
+                            }
+                        }
+
+                        if (assm != null)
+                        {
+                            var dbConfigObj = new DBConfig();
+
+                            dbConfigObj.TypeName = config.DB_Type_Name;
+
+                            // Only public types whose namespace equals DB_Type_NameSpace exactly
+                            // are considered. If several derive from the same base, the last one
+                            // enumerated wins.
+                            IEnumerable<Type> typesFoundInAssembly = assm.GetExportedTypes()
+                                    .Where(t => !string.IsNullOrWhiteSpace(t.Namespace) && t.Namespace.Equals(config.DB_Type_NameSpace)
+                                        );
+
+                            foreach (var typeInAssembly in typesFoundInAssembly)
+                            {
+                                if (typeInAssembly.IsSubclassOf(typeof(DbConnection)))
+                                {
+                                    dbConfigObj.ConnType = typeInAssembly;
+                                }
+                                else if (typeInAssembly.IsSubclassOf(typeof(DbCommand)))
+                                {
+                                    dbConfigObj.CmdType = typeInAssembly;
+                                }
+                                else if (typeInAssembly.IsSubclassOf(typeof(DbDataAdapter)))
+                                {
+                                    dbConfigObj.AdapterType = typeInAssembly;
+                                }
+                            }
+
+                            // Entries without a DbConnection subclass are dropped; command and
+                            // adapter types may still be null. A repeated DB_Type_Name makes Add
+                            // throw.
+                            if (dbConfigObj.ConnType != null)
+                            {
+                                dbConfig.Add(dbConfigObj.TypeName, dbConfigObj);
+                            }
+                        }
+                    }
+                }
+            }
+
+            return dbConfig;
+        }
+    }
+}
