@@ -7,6 +7,7 @@ namespace RALNEZO.BusinessEntity.DataContract
     /// Licensing and configuration limits. Clone gives a shallow copy, which is enough because
     /// every member is a value type.
     /// </summary>
+    [Serializable]
     [DataContract]
     public class BaseConfigContract
     {

@@ -210,6 +210,7 @@ namespace RALNEZO.BusinessEntity.DataContract
 
 
     // 监护界面属性配置
+    [Serializable]
     [DataContract]
     public class FMOptionConfig
     {
@@ -271,6 +272,7 @@ namespace RALNEZO.BusinessEntity.DataContract
     /// Maternal parameter display options. The unit and source fields hold numeric codes that are
     /// interpreted elsewhere.
     /// </summary>
+    [Serializable]
     [DataContract]
     public class MaternityOptionConfig
     {
@@ -301,6 +303,7 @@ namespace RALNEZO.BusinessEntity.DataContract
     /// <summary>
     /// On/off switches for which items appear on the CTG display.
     /// </summary>
+    [Serializable]
     [DataContract]
     public class CTGAttrConfig
     {
@@ -349,6 +352,7 @@ namespace RALNEZO.BusinessEntity.DataContract
     /// <summary>
     /// RGB colour stored as three uint components. No range limit is enforced here.
     /// </summary>
+    [Serializable]
     [DataContract]
     public class ColorAttr
     {
@@ -526,6 +530,7 @@ namespace RALNEZO.BusinessEntity.DataContract
     /// <summary>
     /// Alarm sound settings. The 0–15 volume range is not enforced in this type.
     /// </summary>
+    [Serializable]
     [DataContract]
     public class AlarmSoundConfig
     {
@@ -544,6 +549,7 @@ namespace RALNEZO.BusinessEntity.DataContract
     /// <summary>
     /// Label settings. The documented entry count and minimum length are not validated here.
     /// </summary>
+    [Serializable]
     [DataContract]
     public class LabelSetting
     {
@@ -574,6 +580,7 @@ namespace RALNEZO.BusinessEntity.DataContract
     /// Print layout and content options. The numeric codes are taken from the comments on each
     /// member and are not range-checked in this type.
     /// </summary>
+    [Serializable]
     [DataContract]
     public class PrintSettingConfig
     {
@@ -670,6 +677,7 @@ namespace RALNEZO.BusinessEntity.DataContract
     /// <summary>
     /// Archive option. The type does not state the unit of the timeout.
     /// </summary>
+    [Serializable]
     [DataContract]
     public class ArchiveOptionConfig
     {
@@ -682,6 +690,7 @@ namespace RALNEZO.BusinessEntity.DataContract
     /// <summary>
     /// Hospital name, used for display and reports.
     /// </summary>
+    [Serializable]
     [DataContract]
     public class HospitalOptionSetup
     {
@@ -692,6 +701,7 @@ namespace RALNEZO.BusinessEntity.DataContract
     /// Each flag shows or enables one maternal information field. None of these flags hold patient
     /// data themselves.
     /// </summary>
+    [Serializable]
     [DataContract]
     public class EnableMaternitConfig
     {
@@ -771,6 +781,7 @@ namespace RALNEZO.BusinessEntity.DataContract
     /// Network settings. The default listening port mentioned in the comment is not applied by this
     /// type.
     /// </summary>
+    [Serializable]
     [DataContract]
     public class NetworkSetupConfig
     {
@@ -795,6 +806,7 @@ namespace RALNEZO.BusinessEntity.DataContract
     /// <summary>
     /// Database selection. DBAddr is only meaningful for the database type it is paired with.
     /// </summary>
+    [Serializable]
     [DataContract]
     public class DataBaseConfig
     {
@@ -813,6 +825,7 @@ namespace RALNEZO.BusinessEntity.DataContract
     /// <summary>
     /// Feature switches. Every flag defaults to false, meaning disabled, unless it is set.
     /// </summary>
+    [Serializable]
     [DataContract]
     public class EnableFunctionConfig
     {
@@ -981,6 +994,7 @@ namespace RALNEZO.BusinessEntity.DataContract
     /// General system settings. Language and ScreenMode are numeric codes interpreted by the
     /// client.
     /// </summary>
+    [Serializable]
     [DataContract]
     public class SystemConfigSetup
     {
@@ -999,6 +1013,7 @@ namespace RALNEZO.BusinessEntity.DataContract
     /// <summary>
     /// Switches that enable diagnosis features. All of them default to false.
     /// </summary>
+    [Serializable]
     [DataContract]
     public class EnableDiagSetupConfig
     {

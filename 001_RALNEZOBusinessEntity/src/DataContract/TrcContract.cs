@@ -2,7 +2,6 @@ using System;
 using RALNEZO.BusinessEntity.DataContract;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using RALNEZO.BusinessEntity.DataAccess;
 
 
 namespace RALNEZO.BusinessEntity.DataContract

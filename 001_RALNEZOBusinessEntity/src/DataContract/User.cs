@@ -8,6 +8,7 @@ namespace RALNEZO.BusinessEntity.DataContract
     /// The constructor creates ObserveDevices, but deserialization bypasses it, so a received User
     /// can still have a null list.
     /// </summary>
+    [Serializable]
     [DataContract]
     public class User
     {
