@@ -8,7 +8,6 @@ using System.Threading;
 using NLog;
 using NLogAPP;
 using static ZenteNia.LinkBase;
-using static ZenteNia.UtilityTools;
 
 namespace ZenteNia
 {

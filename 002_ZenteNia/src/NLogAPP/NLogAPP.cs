@@ -146,7 +146,7 @@ namespace ZenteNia
                         cert.PrivateKey = rsaKey;
 
                         X509Store store = null;
-                        if (findCertifiType == NetOperate.CertificatesType.CLIENT)
+                        if (findCertifiType == NetOperate.CertificatesType.Client)
                             store = new X509Store(StoreName.Root, StoreLocation.LocalMachine);
                         else
                         {
@@ -173,7 +173,7 @@ namespace ZenteNia
             X509Certificate2 resCert = null;
             try
             {
-                if (findCertifiType == NetOperate.CertificatesType.CLIENT)
+                if (findCertifiType == NetOperate.CertificatesType.Client)
                 {
                     using (X509Store store = new X509Store(StoreName.Root, StoreLocation.LocalMachine))
                     {
@@ -282,7 +282,7 @@ namespace ZenteNia
                 if (serialNumbers != null && serialNumbers.Length > 0)
                 {
                     X509Store store = null;
-                    if (findCertifiType == NetOperate.CertificatesType.CLIENT)
+                    if (findCertifiType == NetOperate.CertificatesType.Client)
                         store = new X509Store(StoreName.Root, StoreLocation.LocalMachine);
                     else
                         store = new X509Store(StoreName.My, StoreLocation.LocalMachine);
