@@ -947,7 +947,8 @@ namespace ZenteNia
             Com_SoftVersion_Result = 23, //扬声器软件版本
             Com_ServerState_Result = 24, //查询网络状态
             Com_AllInfoSet_Result = 25, //统一配置报文
-            Online = 26
+            Online = 26,
+            Waveform = 27
 
         }
         public struct SubjoinPatient
@@ -2970,6 +2971,20 @@ namespace ZenteNia
             CMD_0x07DC,//F14CMD_SIGNAL_CHANGE_REPORT
 
             Disconnect,
+
+            // F14/F15 device reports, in the order of their decoders (function codes 2006, 2004,
+            // 2002, 2008, 2011, 2009, 2005, 2007, 2033, 2034, 2013)
+            PatientInfo,
+            NIBPResult,
+            DeviceModelConfig,
+            CommonSetting,
+            DeviceName,
+            Note,
+            AlarmSetting,
+            RealtimeData,
+            RealtimeDataError,
+            RealtimeDataReload,
+            RunMode,
         }
         /// <summary>
         /// The values are implicit positions: SetWindowIDUSID is 0 and Com_AllInfoSet is 21.

@@ -68,12 +68,12 @@ namespace PacketF14
             {
                 LoopDecodeControl = false;
                 isOnline = false;
-                PatientData obstetricData = new ObstetricDevInfo(CommonEnumConst.FrameStyle.F414);
+                PatientData obstetricData = new ObstetricDevInfo(CommonEnumConst.FrameStyle.Disconnect);
                 obstetricData.DeviceID = DeviceId;
                 obstetricData.DeviceIP = currentIP;
-                obstetricData.frameStyle = CommonEnumConst.FrameStyle.F414;
-                obstetricData.DataClass = CommonEnumConst.DataStyle.DataF14;
-                // SetDecodeData overwrites DataClass from the reported version, so the DataF14 set
+                obstetricData.frameStyle = CommonEnumConst.FrameStyle.Disconnect;
+                obstetricData.DataClass = CommonEnumConst.DataStyle.CNS_F14;
+                // SetDecodeData overwrites DataClass from the reported version, so the CNS_F14 set
                 // just above holds only when the version is not "1.5".
                 SetDecodeData(obstetricData);
             }
@@ -220,7 +220,7 @@ namespace PacketF14
                 UInt16 functionCode = (UInt16)(256 * srcBuff[4] + srcBuff[5]);
                 sevEdition = srcBuff[8].ToString("X2");
                 // The version byte is read as two hex digits, so 0x15 becomes "1.5", which chooses
-                // the DataF151 style.
+                // the CNS_F15 style.
                 sevEdition = sevEdition.Substring(0, 1) + "." + sevEdition.Substring(1, 1);
                 if (DataDecodeCarry == null || !DataDecodeCarry.ContainsKey(functionCode) || DataDecodeCarry[functionCode] == null)
                 {
@@ -275,7 +275,7 @@ namespace PacketF14
         public void NotifyOnline()
         {
             // F404 marks a device coming online; SetDecodeData fills in the other common fields.
-            PatientData obstetricData = new ObstetricDevInfo(CommonEnumConst.FrameStyle.F404);
+            PatientData obstetricData = new ObstetricDevInfo(CommonEnumConst.FrameStyle.Online);
             obstetricData.DeviceID = DeviceId;
             obstetricData.DeviceIP = currentIP;
             SetDecodeData(obstetricData);
@@ -295,7 +295,7 @@ namespace PacketF14
                     try
                     {
                         data.CurrentDataType = CommonEnumConst.DataType.Waveform;
-                        data.DataClass = (sevEdition == "1.5") ? CommonEnumConst.DataStyle.DataF151 : CommonEnumConst.DataStyle.DataF14;
+                        data.DataClass = (sevEdition == "1.5") ? CommonEnumConst.DataStyle.CNS_F15 : CommonEnumConst.DataStyle.CNS_F14;
                         data.DeviceID = DeviceId;
                         data.DeviceIP =currentIP;
                         data.DeviceName = deviceName;
@@ -348,7 +348,7 @@ namespace PacketF14
             attributeBed.DeviceName = deviceName;
             attributeBed.DeviceIP = currentIP;
             attributeBed.DataIndex = DataUploadIndex;
-            attributeBed.Protocol = (sevEdition == "1.5") ? CommonEnumConst.DataStyle.DataF151 : CommonEnumConst.DataStyle.DataF14;
+            attributeBed.Protocol = (sevEdition == "1.5") ? CommonEnumConst.DataStyle.CNS_F15 : CommonEnumConst.DataStyle.CNS_F14;
             return attributeBed;
         }
         public void SetBedAttribute(BedAttribute attributes)

@@ -26,6 +26,7 @@ namespace PacketF14
                     index += 2;
                     int pacLen = getUint16(tempb_decode, index);
                     index += 2;
+                    int unitStart = index;
                     // The 0x80 unit only resets the alarm id list; the switch word is read but not
                     // stored.
                     if (type == 0x80)//参数告警开关状态
@@ -44,9 +45,9 @@ namespace PacketF14
                         {
                             // The alarm ids are written to the stored fields as the code pairs
                             // them here; each id fills its own group of fields.
-                            if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.FHR1Alarm)
+                            if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.FHRAlarm)
                             {
-                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.FHR1Alarm);
+                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.FHRAlarm);
                                 index += 1;  //报警项ID 枚举值占用1字节；
                                 ((ObstetricDevInfo)DataF14).Alarm.FHRAlarmSwitch = tempb_decode[index];
                                 index += 1;  //开关占用1字节
@@ -63,9 +64,9 @@ namespace PacketF14
                                 ((ObstetricDevInfo)DataF14).Alarm.FHRAlarmLevel = tempb_decode[index];
                                 index++; //告警级别占用1字节
                             }
-                            else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.FHR2Alarm)
+                            else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.MHRAlarm)
                             {
-                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.FHR2Alarm);
+                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.MHRAlarm);
                                 index += 1;  //报警项ID 枚举值占用1字节；
                                 ((ObstetricDevInfo)DataF14).Alarm.ECGHRAlarmSwitch = tempb_decode[index];
                                 index += 1;
@@ -82,9 +83,9 @@ namespace PacketF14
                                 ((ObstetricDevInfo)DataF14).Alarm.ECGHRAlarmLevel = tempb_decode[index];
                                 index += 1;
                             }
-                            else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.FHR3Alarm)
+                            else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.SPO2Alarm)
                             {
-                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.FHR3Alarm);
+                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.SPO2Alarm);
                                 index += 1;  //报警项ID 枚举值占用1字节；
                                 ((ObstetricDevInfo)DataF14).Alarm.Sp02AlarmSwitch = tempb_decode[index];
                                 index += 1;
@@ -101,9 +102,9 @@ namespace PacketF14
                                 ((ObstetricDevInfo)DataF14).Alarm.Sp02AlarmLevel = tempb_decode[index];
                                 index += 1;
                             }
-                            else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.UA_Alarm)
+                            else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.SYSAlarm)
                             {
-                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.UA_Alarm);
+                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.SYSAlarm);
                                 index += 1;  //报警项ID 枚举值占用1字节；
                                 ((ObstetricDevInfo)DataF14).Alarm.SYSAlarmSwitch = tempb_decode[index];
                                 index += 1;
@@ -120,9 +121,9 @@ namespace PacketF14
                                 ((ObstetricDevInfo)DataF14).Alarm.SYSAlarmLevel = tempb_decode[index];
                                 index += 1;
                             }
-                            else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.AFM_Alarm)
+                            else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.DIAAlarm)
                             {
-                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.AFM_Alarm);
+                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.DIAAlarm);
                                 index += 1;  //报警项ID 枚举值占用1字节；
                                 ((ObstetricDevInfo)DataF14).Alarm.DIAAlarmSwitch = tempb_decode[index];
                                 index += 1;
@@ -139,9 +140,9 @@ namespace PacketF14
                                 ((ObstetricDevInfo)DataF14).Alarm.DIAAlarmLevel = tempb_decode[index];
                                 index += 1;
                             }
-                            else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.Idle)
+                            else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.MAPAlarm)
                             {
-                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.Idle);
+                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.MAPAlarm);
                                 index += 1;  //报警项ID 枚举值占用1字节；
                                 ((ObstetricDevInfo)DataF14).Alarm.MAPAlarmSwitch = tempb_decode[index];
                                 index += 1;
@@ -158,9 +159,9 @@ namespace PacketF14
                                 ((ObstetricDevInfo)DataF14).Alarm.MAPAlarmLevel = tempb_decode[index];
                                 index += 1;
                             }
-                            else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.TocoAlarm)
+                            else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.RRAlarm)
                             {
-                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.TocoAlarm);
+                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.RRAlarm);
                                 index += 1;  //报警项ID 枚举值占用1字节；
                                 ((ObstetricDevInfo)DataF14).Alarm.RRAlarmSwitch = tempb_decode[index];
                                 index += 1;
@@ -177,9 +178,9 @@ namespace PacketF14
                                 ((ObstetricDevInfo)DataF14).Alarm.RRAlarmLevel = tempb_decode[index];
                                 index += 1;
                             }
-                            else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.Temp1Alarm)
+                            else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.TempAlarm)
                             {
-                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.Temp1Alarm);
+                                DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.TempAlarm);
                                 index += 1;  //报警项ID 枚举值占用1字节；
                                 ((ObstetricDevInfo)DataF14).Alarm.Temp2AlarmSwitch = ((ObstetricDevInfo)DataF14).Alarm.Temp1AlarmSwitch = tempb_decode[index];
                                 index += 1;
@@ -204,10 +205,9 @@ namespace PacketF14
                     {
                         LogApp.Instance.logger.Info(this.ClientIP + " ***  PatientInfo type=unknow");
                     }
-                    // Unit bodies are skipped by their declared length. After 0x81 the index is
-                    // already past the records, so pacLen is added again and may run past the end,
-                    // which stops the outer loop.
-                    index += pacLen;	// 移动内存地址指针，跳出此数据单元
+                    // Unit bodies are skipped by their declared length, counted from the start of
+                    // the body, so the records already read in 0x81 are not skipped twice.
+                    index = unitStart + pacLen;	// 移动内存地址指针，跳出此数据单元
 
                 }
             }
