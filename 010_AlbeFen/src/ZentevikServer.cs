@@ -416,7 +416,7 @@ namespace AlbeFen
                 try
                 {
                     //常规数据接收
-                    Byte[] receiveBytes = uclient.Receive(ref ipe);
+                    Byte[] receiveBytes = uclient.EndReceive(ar, ref ipe);
                     CreateClient(ipe.ToString(), receiveBytes);
                 }
                 catch
