@@ -37,7 +37,7 @@ namespace ZenteNia
                 Graphics g = Graphics.FromImage(bmp);
                 g.FillRectangle(Brushes.White, new Rectangle() { X = 0, Y = 0, Height = 16, Width = 8 });
                 g.DrawString(charstr, font, Brushes.Black, new PointF() { X = CM.X, Y = CM.Y });
-                CM.Data = string.Join(",", Enumerable.Range(0, 128).Select(a => new { X = a % 8, Y = a / 16 }).Select(x => (bmp.GetPixel(x.X, x.Y).GetBrightness() > 0.5 ? "0" : "1")));
+                CM.Data = string.Join(",", Enumerable.Range(0, 128).Select(a => new { X = a % 8, Y = a / 8 }).Select(x => (bmp.GetPixel(x.X, x.Y).GetBrightness() > 0.5 ? "0" : "1")));
             }
             catch (Exception ex)
             {

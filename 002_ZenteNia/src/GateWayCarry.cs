@@ -43,9 +43,8 @@ namespace ZenteNia
         /// <returns></returns>
         private bool CheckTailFlag(ref int loopIndex)
         {
-            // Scans forward from loopIndex for each tail byte in turn and leaves loopIndex just
-            // past the last match. Each tail byte only has to appear somewhere after the previous
-            // one, not directly after it.
+            // Scans forward from loopIndex for the whole tail, byte after byte, and leaves
+            // loopIndex just past it. Without a full tail loopIndex ends at Count.
             bool rs = false;
             try
             {
@@ -53,20 +52,19 @@ namespace ZenteNia
                 {
                     if (this.GateWayRule.TailFlag != null && this.GateWayRule.TailFlag.Length > 0)
                     {
-                        for (var i = 0; i < GateWayRule.TailFlag.Length; i++)
+                        for (; loopIndex < BufferQueue.CacheNetData.Count; loopIndex++)
                         {
-                            // When a byte is not found, loopIndex ends at Count and the next tail
-                            // bytes are not searched for. rs can still be true from an earlier
-                            // byte.
-                            while (loopIndex < BufferQueue.CacheNetData.Count)
+                            var i = 0;
+                            while (i < GateWayRule.TailFlag.Length && loopIndex + i < BufferQueue.CacheNetData.Count
+                                && BufferQueue.CacheNetData[loopIndex + i] == GateWayRule.TailFlag[i])
                             {
-                                if (BufferQueue.CacheNetData[loopIndex] == GateWayRule.TailFlag[i])
-                                {
-                                    rs = true;//only one
-                                    loopIndex++;
-                                    break;
-                                }
-                                loopIndex++;
+                                i++;
+                            }
+                            if (i == GateWayRule.TailFlag.Length)
+                            {
+                                rs = true;
+                                loopIndex += i;
+                                break;
                             }
                         }
                     }
@@ -290,40 +288,36 @@ namespace ZenteNia
         /// <returns></returns>
         private bool CheckHeadFlag()
         {
-            // Removes one byte at a time from the front until the buffer starts with the first
-            // head byte. Only HeadFlag[0] is compared, because the loop always breaks after i = 0.
+            // Removes one byte at a time from the front until the buffer starts with the whole
+            // head. A buffer holding only the start of a head is kept for the next read.
             bool rs = false;
             try
             {
                 if (GateWayRule.HeadFlag != null && this.GateWayRule.HeadFlag.Length > 0)
                 {
-                    for (var i = 0; i < GateWayRule.HeadFlag.Length; i++)
+                    var i = 0;
+                    while (BufferQueue != null && BufferQueue.CacheNetData != null
+                        && i < GateWayRule.HeadFlag.Length && i < BufferQueue.CacheNetData.Count)//包头检查
                     {
-                        if (BufferQueue == null || BufferQueue.CacheNetData == null) break;
-                        while (BufferQueue.CacheNetData.Count > 0)//包头检查
+                        // The compare and the RemoveAt are not done in one lock, so the lock
+                        // only guards each single removal.
+                        if (BufferQueue.CacheNetData[i] != GateWayRule.HeadFlag[i])
                         {
-                            // The compare and the RemoveAt are not done in one lock, so the lock
-                            // only guards each single removal.
-                            if (BufferQueue.CacheNetData[i] != GateWayRule.HeadFlag[i])
+                            // Removed bytes are collected as hex so that DataSplit can log
+                            // them once.
+                            errorDatas.Append(BufferQueue.CacheNetData[0].ToString("X2") + " ");
+                            lock (BufferQueue.GetLock())
                             {
-                                // Removed bytes are collected as hex so that DataSplit can log
-                                // them once.
-                                errorDatas.Append(BufferQueue.CacheNetData[0].ToString("X2") + " ");
-                                lock (BufferQueue.GetLock())
-                                {
-                                    BufferQueue.CacheNetData.RemoveAt(0);
-                                }
-
-                                rs = false;
+                                BufferQueue.CacheNetData.RemoveAt(0);
                             }
-                            else
-                            {
-                                rs = true;
-                                break;
-                            }
+                            i = 0;
                         }
-                        break;
+                        else
+                        {
+                            i++;
+                        }
                     }
+                    rs = i == GateWayRule.HeadFlag.Length;
                 }
             }
             catch (Exception err)
@@ -345,8 +339,6 @@ namespace ZenteNia
             {
                 if (GateWayRule.HeadFlag != null && GateWayRule.HeadFlag.Length > 0)
                 {
-                    // Only the first head byte is compared, because both branches break on the
-                    // first pass.
                     for (var i = 0; i < GateWayRule.HeadFlag.Length; i++)
                     {
                         if (srcBuffs == null || srcBuffs.Length == 0) break;
@@ -359,7 +351,6 @@ namespace ZenteNia
                         else
                         {
                             rs = true;
-                            break;
                         }
                     }
                 }

@@ -252,14 +252,11 @@ namespace ZenteNia
         {
             try
             {
-                if (AESEncrypt == null)
-                {
-                    rDel.Key = AES_keyArray;
-                    rDel.Mode = CipherMode.CBC;
-                    rDel.IV = new byte[16];
-                    rDel.Padding = PaddingMode.Zeros;
-                    AESEncrypt = rDel.CreateEncryptor();
-                }
+                rDel.Key = AES_keyArray;
+                rDel.Mode = CipherMode.CBC;
+                rDel.IV = new byte[16];
+                rDel.Padding = PaddingMode.Zeros;
+                AESEncrypt = rDel.CreateEncryptor();
                 byte[] resultArray = AESEncrypt.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
                 return resultArray;
             }
@@ -274,14 +271,11 @@ namespace ZenteNia
         {
             try
             {
-                if (AESDecrypt == null)
-                {
-                    rDel.Key = AES_keyArray;
-                    rDel.Mode = CipherMode.CBC;
-                    rDel.IV = new byte[16];
-                    rDel.Padding = PaddingMode.Zeros;
-                    AESDecrypt = rDel.CreateDecryptor();
-                }
+                rDel.Key = AES_keyArray;
+                rDel.Mode = CipherMode.CBC;
+                rDel.IV = new byte[16];
+                rDel.Padding = PaddingMode.Zeros;
+                AESDecrypt = rDel.CreateDecryptor();
                 byte[] resultArray = AESDecrypt.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
                 return resultArray;
             }
