@@ -138,12 +138,17 @@ namespace ZenteNia
                         cp.KeyContainerName = privatekey.CspKeyContainerInfo.KeyContainerName;
                         cp.ProviderName = privatekey.CspKeyContainerInfo.ProviderName;
                         cp.CryptoKeySecurity = privatekey.CspKeyContainerInfo.CryptoKeySecurity;
-                        cp.CryptoKeySecurity.AddAccessRule(new CryptoKeyAccessRule(
-                            new SecurityIdentifier(WellKnownSidType.AuthenticatedUserSid, null),
-                            CryptoKeyRights.GenericRead, AccessControlType.Allow));
+                        // Mono keeps no access rules on key containers (CryptoKeySecurity is null) and cannot
+                        // set a certificate's private key: there the certificate is stored as read from the file.
+                        if (cp.CryptoKeySecurity != null)
+                        {
+                            cp.CryptoKeySecurity.AddAccessRule(new CryptoKeyAccessRule(
+                                new SecurityIdentifier(WellKnownSidType.AuthenticatedUserSid, null),
+                                CryptoKeyRights.GenericRead, AccessControlType.Allow));
 
-                        RSACryptoServiceProvider rsaKey = new RSACryptoServiceProvider(cp);
-                        cert.PrivateKey = rsaKey;
+                            RSACryptoServiceProvider rsaKey = new RSACryptoServiceProvider(cp);
+                            cert.PrivateKey = rsaKey;
+                        }
 
                         X509Store store = null;
                         if (findCertifiType == NetOperate.CertificatesType.Client)
@@ -248,8 +253,8 @@ namespace ZenteNia
             {
                 using (X509Store store = new X509Store(storeName, storeLocation))
                 {
-                    store.Open(OpenFlags.MaxAllowed);
-                    var list = store.Certificates;
+                    store.Open(OpenFlags.MaxAllowed | OpenFlags.ReadWrite);
+                    var list = new X509Certificate2Collection(store.Certificates); // Mono hands out the store's own list, which Remove changes
                     if (list.Count > 0)
                     {
                         X509Certificate2Enumerator enumerator = list.GetEnumerator();
@@ -288,8 +293,8 @@ namespace ZenteNia
                         store = new X509Store(StoreName.My, StoreLocation.LocalMachine);
                     if (store != null)
                     {
-                        store.Open(OpenFlags.MaxAllowed);
-                        var list = store.Certificates;
+                        store.Open(OpenFlags.MaxAllowed | OpenFlags.ReadWrite);
+                        var list = new X509Certificate2Collection(store.Certificates); // Mono hands out the store's own list, which Remove changes
                         if (list.Count > 0)
                         {
                             X509Certificate2Enumerator enumerator = list.GetEnumerator();
