@@ -11,6 +11,11 @@ namespace Examples
     {
         public static int Main(string[] args)
         {
+            // A child AppDomain started by ExecuteAssembly gets no arguments: it is named after them.
+            if (args.Length == 0 && !AppDomain.CurrentDomain.IsDefaultAppDomain())
+            {
+                args = AppDomain.CurrentDomain.FriendlyName.Split(' ');
+            }
             var examples = Assembly.GetExecutingAssembly().GetTypes()
                 .Where(t => t.Name.EndsWith("Example") && t.GetMethod("Run") != null)
                 .ToList();

@@ -71,7 +71,10 @@ namespace ObdaVia
                 // Runs even after an exception, so the enumerator and the COM host are released on
                 // every path.
                 host.CloseEnum(pEnum);
-                Marshal.ReleaseComObject(host);
+                if (Marshal.IsComObject(host))
+                {
+                    Marshal.ReleaseComObject(host);
+                }
             }
             return retVal;
         }

@@ -77,7 +77,7 @@ namespace ObdaVia
 
                 IpcCreateServer<Excutor>(config, WellKnownObjectMode.Singleton, WellKnownSidType.WorldSid);
 
-                exc = (IExcutor)Activator.GetObject(typeof(Excutor), config.url);
+                exc = (IExcutor)Activator.GetObject(typeof(Excutor), (string)config.url);
             }
         }
 
@@ -107,7 +107,7 @@ namespace ObdaVia
 
                 IpcCreateServer<Excutor>(config, WellKnownObjectMode.Singleton, WellKnownSidType.WorldSid);
 
-                exc = (IExcutor)Activator.GetObject(typeof(Excutor), config.url);
+                exc = (IExcutor)Activator.GetObject(typeof(Excutor), (string)config.url);
             }
         }
 
@@ -134,7 +134,7 @@ namespace ObdaVia
             var secDesc = new CommonSecurityDescriptor(false, false, ControlFlags.GroupDefaulted | ControlFlags.OwnerDefaulted | ControlFlags.DiscretionaryAclPresent, null, null, null, dacl);
 
             var serverProvider = new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Low };
-            var cServerChannel = new IpcServerChannel(dict, serverProvider, secDesc);
+            var cServerChannel = new IpcServerChannel(config.name, config.portName, serverProvider);
 
             ChannelServices.RegisterChannel(cServerChannel, false);
             RemotingConfiguration.RegisterWellKnownServiceType(typeof(T), config.objectUri, objectMode);

@@ -75,8 +75,8 @@ namespace ObdaVia
 
         private static void InitBase(XML config)
         {
-            List<string> names = config.Files.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.ToLower()).Distinct().ToList();
-            List<string> types = config.Types.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.ToLower()).Distinct().ToList();
+            List<string> names = config.Files.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries).Distinct().ToList();
+            List<string> types = config.Types.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries).Distinct().ToList();
 
             DirectoryInfo dirInfo = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             Dictionary<string, string> fileInfos = new Dictionary<string, string>();
