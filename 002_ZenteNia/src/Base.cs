@@ -41,7 +41,7 @@ namespace ZenteNia
         /// <param name="srcBuffer"></param>
         /// <param name="MonitorTypeIndex"></param>
         /// <param name="configIndex"></param>
-        protected void headerSetting(byte[] srcBuffer, int MonitorTypeIndex, int configIndex)
+        protected void headerSetting(byte[] srcBuffer, int MonitorTypeIndex, int configIndex = -1)
         {
             try
             {

@@ -947,7 +947,8 @@ namespace ZenteNia
             Com_SoftVersion_Result = 23, //扬声器软件版本
             Com_ServerState_Result = 24, //查询网络状态
             Com_AllInfoSet_Result = 25, //统一配置报文
-            Online = 26
+            Online = 26,
+            Complete
 
         }
         public struct SubjoinPatient
@@ -2463,6 +2464,7 @@ namespace ZenteNia
             GateWay = 25,//UDP homu communication 20200122
             GateWayExpert = 26,//UDP homu communication 20200122
             FECG = 27,//FHR-ECG
+            Obstetrics,//产科485监护
         }
 
         public enum PATIENT_SOURCE
@@ -2810,7 +2812,14 @@ namespace ZenteNia
             /// <summary>
             /// “0x80 | 0x06” : 模块改变触发重新上线指令 重新定义
             /// </summary>
-            ConfigChange = 0xCE
+            ConfigChange = 0xCE,
+            #endregion
+
+            #region 解码结果类型
+            PacketPatientWaveInfo,
+            AllData,
+            PatientInfo,
+            Notes
             #endregion
         }
 
@@ -2901,7 +2910,8 @@ namespace ZenteNia
             /// <summary>
             /// 自定义患者拓展信息
             /// </summary>
-            PatientUserDefined = 26
+            PatientUserDefined = 26,
+            COMPLETE
         }
 
         public enum KeyOfButeryCoulomb

@@ -43,16 +43,16 @@ namespace Packet485
                 decodeEntry = new Dictionary<string, ZenteNia.InterfaceDecode>();
                 // Real-time keys are the style name plus the protocol number, e.g. "RealTime" + 12
                 // gives "RealTime12". DataTransact must build the same string to find them.
-                decodeEntry.Add((ZenteNia.CommonEnumConst.FrameStyle.RealTime).ToString() + 10, new Protocol10(params1));
-                decodeEntry.Add((ZenteNia.CommonEnumConst.FrameStyle.RealTime).ToString() + 11, new Protocol11(params1));
-                decodeEntry.Add((ZenteNia.CommonEnumConst.FrameStyle.RealTime).ToString() + 12, new Protocol12(params1));
-                decodeEntry.Add((ZenteNia.CommonEnumConst.FrameStyle.RealTime).ToString() + 13, new Protocol13(params1));
-                decodeEntry.Add((ZenteNia.CommonEnumConst.FrameStyle.RealTime).ToString() + 14, new Protocol14(params1));
-                decodeEntry.Add(CommonEnumConst.FrameStyle.PatientInfoFM.ToString(), new ProtocolFMPatientInfo());
-                decodeEntry.Add(CommonEnumConst.FrameStyle.CaseRecord.ToString(), new ProtocolFMNote());
+                decodeEntry.Add((ZenteNia.CommonEnumConst.FrameStyle.FM485).ToString() + 10, new Protocol10(params1));
+                decodeEntry.Add((ZenteNia.CommonEnumConst.FrameStyle.FM485).ToString() + 11, new Protocol11(params1));
+                decodeEntry.Add((ZenteNia.CommonEnumConst.FrameStyle.FM485).ToString() + 12, new Protocol12(params1));
+                decodeEntry.Add((ZenteNia.CommonEnumConst.FrameStyle.FM485).ToString() + 13, new Protocol13(params1));
+                decodeEntry.Add((ZenteNia.CommonEnumConst.FrameStyle.FM485).ToString() + 14, new Protocol14(params1));
+                decodeEntry.Add(CommonEnumConst.FrameStyle.FMPatientInfo.ToString(), new ProtocolFMPatientInfo());
+                decodeEntry.Add(CommonEnumConst.FrameStyle.FMNote.ToString(), new ProtocolFMNote());
 
-                decodeEntry.Add(CommonEnumConst.FrameStyle.M9_ALL.ToString(), new ProtocolCMS_M9AllData());
-                decodeEntry.Add(CommonEnumConst.FrameStyle.M9_patNOMonitor.ToString(), new ProtocolCMS_M9PatientInfo());
+                decodeEntry.Add(CommonEnumConst.FrameStyle.CMS_M9AllData.ToString(), new ProtocolCMS_M9AllData());
+                decodeEntry.Add(CommonEnumConst.FrameStyle.CMS_M9PatientInfo.ToString(), new ProtocolCMS_M9PatientInfo());
                 MAllData = new Dictionary<int, List<byte>>();
 
                 // If any step above throws, the exception is only logged, so later fields (IP,
@@ -77,7 +77,7 @@ namespace Packet485
             {
                 // Sends the current ModelConfig downstream as a DevChange item. It is called only
                 // when the configuration byte changes.
-                var stinfo = new ObstetricDevInfo(ZenteNia.CommonEnumConst.FrameStyle.DevChange)
+                var stinfo = new ObstetricDevInfo(ZenteNia.CommonEnumConst.FrameStyle.ConfigChange)
                 {
                     DeviceID = this.DeviceId,
                     DeviceIP = this.currentIP,
@@ -97,7 +97,7 @@ namespace Packet485
         /// <param name="srcBuffer"></param>
         private void DataTransact(byte[] srcBuffer)
         {
-            CommonEnumConst.FrameStyle curProtocolStyle = CommonEnumConst.FrameStyle.Unknow;
+            CommonEnumConst.FrameStyle curProtocolStyle = CommonEnumConst.FrameStyle.FMZentevik;
             ZenteNia.Rs485Interface packet = null;
             Byte newnConfig = 0;
             try
@@ -112,7 +112,7 @@ namespace Packet485
                 curProtocolStyle = (CommonEnumConst.FrameStyle)srcBuffer[3];
                 switch (curProtocolStyle)
                 {
-                    case CommonEnumConst.FrameStyle.RealTime:
+                    case CommonEnumConst.FrameStyle.FM485:
                         this.DeviceId = srcBuffer[2];
                         // Byte 7 picks the real-time protocol revision. It is also shown as a
                         // version string: 0x12 gives "12", which becomes "1.2".
@@ -163,7 +163,7 @@ namespace Packet485
                         }
 
                         break;
-                    case CommonEnumConst.FrameStyle.PatientInfoFM:
+                    case CommonEnumConst.FrameStyle.FMPatientInfo:
                         // Patient-info frames are dropped entirely unless the last constructor
                         // parameter was true.
                         if (acceptPID)
@@ -187,7 +187,7 @@ namespace Packet485
                             }
                         }
                         break;
-                    case CommonEnumConst.FrameStyle.CaseRecord://病历信息
+                    case CommonEnumConst.FrameStyle.FMNote://病历信息
                         packet = (Packet485.ProtocolFMNote)decodeEntry[curProtocolStyle.ToString()];
                         if (packet != null)
                         {
@@ -203,7 +203,7 @@ namespace Packet485
                             }
                         }
                         break;
-                    case CommonEnumConst.FrameStyle.M9_ALL://产科M9监护全部数据
+                    case CommonEnumConst.FrameStyle.CMS_M9AllData://产科M9监护全部数据
                         // Returns null until a complete set of parts has been collected. Only then
                         // is the joined frame decoded.
                         srcBuffer = MDataToPacket(srcBuffer);
@@ -230,7 +230,7 @@ namespace Packet485
                             }
                         }
                         break;
-                    case CommonEnumConst.FrameStyle.M9_patNOMonitor:// 产科M9监护病人信息
+                    case CommonEnumConst.FrameStyle.CMS_M9PatientInfo:// 产科M9监护病人信息
                         if (acceptPID)
                         {
                             packet = (Packet485.ProtocolCMS_M9PatientInfo)decodeEntry[curProtocolStyle.ToString()];
@@ -292,7 +292,7 @@ namespace Packet485
                 var len = newBuff.Count;
                 // New header: length low byte, length high byte, device ID, then the M9_ALL style.
                 // For 300 payload bytes this gives 44, 1.
-                var header = new[] { (Byte)(len % 256), (Byte)(len / 256), (Byte)DeviceId, (Byte)CommonEnumConst.FrameStyle.M9_ALL };
+                var header = new[] { (Byte)(len % 256), (Byte)(len / 256), (Byte)DeviceId, (Byte)CommonEnumConst.FrameStyle.CMS_M9AllData };
                 newBuff.InsertRange(0, header);
                 MAllData.Clear();
                 // The part that closed this set is kept as the first part of the next one.
@@ -312,7 +312,7 @@ namespace Packet485
                 // offline notice.
                 LoopDecodeControl = false;
                 isOnline = false;
-                PatientData data = new ObstetricDevInfo(ZenteNia.CommonEnumConst.FrameStyle.DevOffline);
+                PatientData data = new ObstetricDevInfo(ZenteNia.CommonEnumConst.FrameStyle.Disconnect);
                 data.DeviceID = this.DeviceId;
                 data.DeviceIP = this.currentIP;
                 this.SetDecodeData(data);
@@ -394,7 +394,7 @@ namespace Packet485
                                 // the next frame.
                                 if (curFrameLen == 244 || curFrameLen == 235)
                                 {
-                                    if ((Byte)CommonEnumConst.FrameStyle.M9_patNOMonitor == tempBuffer[3])
+                                    if ((Byte)CommonEnumConst.FrameStyle.CMS_M9PatientInfo == tempBuffer[3])
                                     {
                                         curFrameLen = 242;
                                         tempBuffer = BufferQueue.Carry.GetRange(0, curFrameLen).ToArray();
@@ -478,10 +478,10 @@ namespace Packet485
         {
             try
             {
-                if (pk_cmd == (Byte)CommonEnumConst.FrameStyle.RealTime ||
-                    pk_cmd == (Byte)CommonEnumConst.FrameStyle.PatientInfoFM ||
-                    pk_cmd == (Byte)CommonEnumConst.FrameStyle.CaseRecord ||
-                    pk_cmd == (Byte)CommonEnumConst.FrameStyle.Unknow
+                if (pk_cmd == (Byte)CommonEnumConst.FrameStyle.FM485 ||
+                    pk_cmd == (Byte)CommonEnumConst.FrameStyle.FMPatientInfo ||
+                    pk_cmd == (Byte)CommonEnumConst.FrameStyle.FMNote ||
+                    pk_cmd == (Byte)CommonEnumConst.FrameStyle.FMZentevik
                     )
                 {
                     return true;
@@ -502,7 +502,7 @@ namespace Packet485
         /// </summary>
         public void NotifyOnline()
         {
-            PatientData data = new ObstetricDevInfo(ZenteNia.CommonEnumConst.FrameStyle.DevInfo);
+            PatientData data = new ObstetricDevInfo(ZenteNia.CommonEnumConst.FrameStyle.Online);
             data.DeviceID = this.DeviceId;
             data.DeviceIP = this.currentIP;
             this.SetDecodeData(data);

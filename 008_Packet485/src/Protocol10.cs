@@ -41,7 +41,7 @@ namespace Packet485
             try
             {
                 // A fresh result object per frame, so no values carry over between frames.
-                decodeData = new ZenteNia.ObstetricDevInfo(ZenteNia.CommonEnumConst.FrameStyle.RealTime);
+                decodeData = new ZenteNia.ObstetricDevInfo(ZenteNia.CommonEnumConst.FrameStyle.FM485);
                 HardDevID = srcBuffer[2];
 
                 this.headerSetting(srcBuffer, 10);
@@ -108,11 +108,11 @@ namespace Packet485
                             //ECG数据包
                             var tempBytes = this.PackWave(srcBuffer, nSubIndex, ECGRate * 2);
                             List<Byte> readlyData = new List<byte>();
-                            for (int i = 0; i < (ECGRate * 2); i++)
+                            for (int i = 0; i < ECGRate; i++)
                             {
                                 readlyData.Add(tempBytes[i]);
                             }
-                            this.decodeData.WaveData.Add((uint)ZenteNia.CommonEnumConst.WaveType.ECG, readlyData);
+                            this.decodeData.WaveData.Add((uint)ZenteNia.CommonEnumConst.ms_WAVE_ECG_I, readlyData);
                             nSubIndex += ECGRate * 2;
                             //HR/RESP包
                             List<Byte> rotoxData = new List<byte>();
@@ -120,7 +120,7 @@ namespace Packet485
                             {
                                 rotoxData.Add(srcBuffer[nSubIndex + i]);
                             }
-                            this.decodeData.WaveData.Add((uint)ZenteNia.CommonEnumConst.WaveType.RESP, rotoxData);
+                            this.decodeData.WaveData.Add((uint)ZenteNia.CommonEnumConst.ms_WAVE_RESP, rotoxData);
                             nSubIndex += RESPRate;
                             this.decodeData.Param.ECGHR = (Int16)(srcBuffer[nSubIndex + 0]);
                             this.decodeData.Param.RR = (Int16)(srcBuffer[nSubIndex + 1]);
@@ -162,7 +162,7 @@ namespace Packet485
                             {
                                 spO2Data.Add(srcBuffer[nSubIndex + i]);
                             }
-                            this.decodeData.WaveData.Add((uint)ZenteNia.CommonEnumConst.WaveType.PLETH, spO2Data);
+                            this.decodeData.WaveData.Add((uint)ZenteNia.CommonEnumConst.ms_WAVE_PLETH, spO2Data);
                             nSubIndex += PlethRate;
 
                             this.decodeData.Param.SpO2 = (Int16)(srcBuffer[nSubIndex + 0]);

@@ -199,10 +199,10 @@ namespace Packet485
                             }
                             num++;
                             // PackWave turns ECGRate*2 source bytes into the ECG wave buffer. Only
-                            // its first ECGRate*2 bytes are kept.
+                            // its first ECGRate bytes, the samples, are kept.
                             byte[] array2 = base.PackWave(srcBuffer, (long)num, (long)(this.ECGRate * 2));
                             List<byte> list2 = new List<byte>();
-                            for (int j = 0; j < this.ECGRate * 2; j++)
+                            for (int j = 0; j < this.ECGRate; j++)
                             {
                                 list2.Add(array2[j]);
                             }
