@@ -41,8 +41,8 @@ namespace Packet485
             {
                 String[] params1 = (String[])paras;
                 decodeEntry = new Dictionary<string, ZenteNia.InterfaceDecode>();
-                // Real-time keys are the style name plus the protocol number, e.g. "RealTime" + 12
-                // gives "RealTime12". DataTransact must build the same string to find them.
+                // Real-time keys are the style name plus the protocol number, e.g. "FM485" + 12
+                // gives "FM48512". DataTransact must build the same string to find them.
                 decodeEntry.Add((ZenteNia.CommonEnumConst.FrameStyle.FM485).ToString() + 10, new Protocol10(params1));
                 decodeEntry.Add((ZenteNia.CommonEnumConst.FrameStyle.FM485).ToString() + 11, new Protocol11(params1));
                 decodeEntry.Add((ZenteNia.CommonEnumConst.FrameStyle.FM485).ToString() + 12, new Protocol12(params1));
@@ -75,7 +75,7 @@ namespace Packet485
         {
             try
             {
-                // Sends the current ModelConfig downstream as a DevChange item. It is called only
+                // Sends the current ModelConfig downstream as a ConfigChange item. It is called only
                 // when the configuration byte changes.
                 var stinfo = new ObstetricDevInfo(ZenteNia.CommonEnumConst.FrameStyle.ConfigChange)
                 {
@@ -290,7 +290,7 @@ namespace Packet485
                     newBuff.AddRange(item.Value.GetRange(4, item.Value.Count - 4));
                 }
                 var len = newBuff.Count;
-                // New header: length low byte, length high byte, device ID, then the M9_ALL style.
+                // New header: length low byte, length high byte, device ID, then the CMS_M9AllData style.
                 // For 300 payload bytes this gives 44, 1.
                 var header = new[] { (Byte)(len % 256), (Byte)(len / 256), (Byte)DeviceId, (Byte)CommonEnumConst.FrameStyle.CMS_M9AllData };
                 newBuff.InsertRange(0, header);
@@ -308,7 +308,7 @@ namespace Packet485
         {
             try
             {
-                // Stops the decode loop before reporting DevOffline, so no more frames follow the
+                // Stops the decode loop before reporting Disconnect, so no more frames follow the
                 // offline notice.
                 LoopDecodeControl = false;
                 isOnline = false;
