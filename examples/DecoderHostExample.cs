@@ -24,7 +24,7 @@ namespace Examples
             if (args.Length < 2 || !int.TryParse(args[1], out port))
             {
                 Console.WriteLine("usage: decoderhost <protocol> <port> [pleth resp ecg acceptPID]");
-                Console.WriteLine("protocols: packet485");
+                Console.WriteLine("protocols: packet485, packetf14");
                 return 1;
             }
             var listener = new TcpListener(IPAddress.Loopback, port);
@@ -50,6 +50,8 @@ namespace Examples
                     // are taken.
                     return new Packet485.DeviceCarry(ref results, ref bytes, new string[] { endpoint,
                         Arg(args, 2, "60"), Arg(args, 3, "60"), Arg(args, 4, "125"), Arg(args, 5, "true") });
+                case "packetf14":
+                    return new PacketF14.DeviceCarry(ref results, ref bytes, new object[] { endpoint });
                 default:
                     return null;
             }
