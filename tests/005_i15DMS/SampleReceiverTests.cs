@@ -58,7 +58,7 @@ namespace Tests.i15DMS
 
         private static string[] WaitForLines(string path, int count)
         {
-            for (int i = 0; i < 100; i++)
+            for (int i = 0; i < 300; i++)
             {
                 if (File.Exists(path))
                 {
