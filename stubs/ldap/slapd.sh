@@ -56,6 +56,6 @@ CONF
 case "${1:-start}" in
     start) start ;;
     stop) stop; echo "slapd stopped" ;;
-    restart) stop; mkdir -p "$dir"; start ;;
+    restart) stop; start ;;
     *) echo "usage: $0 [start|stop|restart]" >&2; exit 2 ;;
 esac
