@@ -84,7 +84,7 @@ namespace ZenteNia
 
                 LinkSendDataIndex++;
 
-                int lRead = sender.Receive(buffer, bufferSize, SocketFlags.None);
+                int lRead = ReceivePacket(sender, buffer);
                 if (lRead > 0)
                 {
                     byte[] copyBuffer = new byte[lRead];
@@ -92,7 +92,7 @@ namespace ZenteNia
                     if (CheckData(lRead, copyBuffer))
                     {
                         LinkReceiveDataIndex++;
-                        lRead = sender.Receive(buffer, bufferSize, SocketFlags.None);
+                        lRead = ReceivePacket(sender, buffer);
                         if (lRead > 0)
                         {
                             byte[] publicKey = new byte[lRead];
@@ -110,7 +110,7 @@ namespace ZenteNia
                                     LinkSendDataIndex++;
 
                                     clierntPacket = null;
-                                    lRead = sender.Receive(buffer, bufferSize, SocketFlags.None);//说已经连接上了,可以发送连接数据
+                                    lRead = ReceivePacket(sender, buffer);//说已经连接上了,可以发送连接数据
                                     if (lRead > 0)
                                     {
                                         byte[] tmpBuffer = new byte[lRead];
@@ -125,7 +125,7 @@ namespace ZenteNia
                                             {
                                                 sender.Send(clierntPacket);
                                                 LinkSendDataIndex++;
-                                                lRead = sender.Receive(buffer, bufferSize, SocketFlags.None);//说已经连接上了,可以发送连接数据
+                                                lRead = ReceivePacket(sender, buffer);//说已经连接上了,可以发送连接数据
                                                 if (lRead > 0)
                                                 {
                                                     byte[] theByte = new byte[lRead];
@@ -152,6 +152,25 @@ namespace ZenteNia
                 LogApp.Instance.logger.Info(ex.Message);
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Reads one whole packet: its first 5 bytes end with the packet length, then the rest follows.
+        /// </summary>
+        private int ReceivePacket(Socket sender, byte[] buffer)
+        {
+            int lRead = 0;
+            int lengthPacket = 5;
+            while (lRead < lengthPacket)
+            {
+                int count = sender.Receive(buffer, lRead, lengthPacket - lRead, SocketFlags.None);
+                if (count <= 0)
+                    return 0;
+                lRead += count;
+                if (lRead == 5)
+                    lengthPacket = BitConverter.ToUInt16(buffer, 3);
+            }
+            return lRead;
         }
 
         private bool CheckData(int lengthPacket, byte[] DataPacket)

@@ -115,6 +115,51 @@ namespace Tests.ZenteNia
         }
 
         [Fact]
+        public async Task HandshakeTakesAnswersThatArriveInOneRead()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                var server = Task.Run(() =>
+                {
+                    using (var socket = listener.AcceptSocket())
+                    {
+                        var host = new Host();
+                        var buffer = new byte[4096];
+                        int count;
+                        while ((count = socket.Receive(buffer)) > 0)
+                        {
+                            host.Feed(buffer.Take(count).ToArray());
+                            var answers = new List<byte>();
+                            foreach (var answer in host.Answers)
+                            {
+                                answers.AddRange(host.Link.EncryptData(answer));
+                                host.Link.LinkSendDataIndex++;
+                            }
+                            host.Answers.Clear();
+                            socket.Send(answers.ToArray());
+                        }
+                    }
+                });
+
+                using (var socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+                {
+                    socket.ReceiveTimeout = 5000;
+                    socket.Connect((IPEndPoint)listener.LocalEndpoint);
+                    var received = new DataCarry<List<byte>>(47311);
+                    var decrypted = new DataCarry<List<byte>>(47311);
+                    Assert.True(new ClientLinkCarry(ref received, ref decrypted, "server", LinkKey).InitTSLClient(socket));
+                }
+                Assert.Same(server, await Task.WhenAny(server, Task.Delay(5000)));
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        [Fact]
         public void AesOnlyHandshakeUsesEachKeyItIsGiven()
         {
             var host = new Host();
