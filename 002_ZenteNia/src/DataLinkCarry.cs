@@ -89,6 +89,12 @@ namespace ZenteNia
 
                         LengthB = (CipherTextList.GetRange(3, 2)).ToArray();
                         lengthPacket = BitConverter.ToUInt16(LengthB, 0);
+                        if (lengthPacket < 12)
+                        {
+                            CipherTextList.Clear();
+                            if (LinkStateHandler != null) LinkStateHandler(ClientIp, ref DecryptQueue, false); //error
+                            break;
+                        }
                         if (CipherTextList.Count < lengthPacket)
                         {
                             Thread.Sleep(1);

@@ -194,6 +194,18 @@ namespace Tests.ZenteNia
         }
 
         [Fact]
+        public void ZeroPacketLengthReportsFailedLink()
+        {
+            var host = new Host();
+            byte[] packet = new LinkBase().MakeResponseData(ConstLink.Cmd_SayHello, 1, new byte[] { 0xA5 ^ 1 });
+            packet[3] = packet[4] = 0;
+
+            host.Feed(packet);
+
+            Assert.Equal(new[] { false }, host.States);
+        }
+
+        [Fact]
         public void UnknownCommandIsSkippedAndTheLinkGoesOn()
         {
             var host = new Host();
