@@ -147,14 +147,15 @@ namespace ZenteNia
                     }
                     #endregion
                 }
-                // The output is read in a loop for 5000 ms. ReadLine blocks, so the method can
-                // take longer than that if cmd stops writing.
+                // Closing the input ends cmd once it has run the commands; the output is then read
+                // until it ends, and the loop stops after 5000 ms.
+                p.StandardInput.Close();
                 string strRst = p.StandardOutput.ReadLine() + "\n";
                 // Environment.TickCount is a 32-bit value that wraps after about 24.9 days. The
                 // difference is computed in long, so a wrap during the wait changes the elapsed
                 // time.
                 long dTimeEntering = Environment.TickCount;
-                while (Environment.TickCount - dTimeEntering < 5000)
+                while (Environment.TickCount - dTimeEntering < 5000 && !p.StandardOutput.EndOfStream)
                 {
                     try
                     {

@@ -34,6 +34,27 @@ namespace Tests.ZenteNia
         }
 
         [Fact]
+        public void GatewayRoutesReturnOnceTheShellHasRunThem()
+        {
+            // cmd.exe stands in as a shell that echoes each line until its input ends.
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            File.WriteAllText(Path.Combine(dir, "cmd.exe"), "#!/bin/sh\nwhile read line; do echo \"$line\"; done\n");
+            Process.Start("chmod", "+x " + Path.Combine(dir, "cmd.exe")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+            try
+            {
+                var run = System.Threading.Tasks.Task.Run(() => NetOperate.CreateGatawayByParas("192.168.1.1", new System.Collections.Generic.List<NetOperate.NetworkPara>()));
+                Assert.True(run.Wait(15000));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void GlyphBitmapReadsAllSixteenRows()
         {
             var underscore = new CharMatricCenter().getMatricBytes("DejaVu Sans", "_");
