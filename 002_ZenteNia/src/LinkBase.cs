@@ -334,20 +334,22 @@ namespace ZenteNia
             try
             {
                 RSAParameters parameters = new RSAParameters();
-                RSACryptoServiceProvider rsa = new RSACryptoServiceProvider(1024); //建立RSA对像
-                rsa.PersistKeyInCsp = true;
-                parameters.D = privatekey_D;
-                parameters.DP = privatekey_DP;
-                parameters.DQ = privatekey_DQ;
-                parameters.InverseQ = privatekey_InverseQ;
-                parameters.P = privatekey_P;
-                parameters.Q = privatekey_Q;
-                parameters.Modulus = privatekey_Modulus;
-                parameters.Exponent = privatekey_Exponent;
-                rsa.ImportParameters(parameters);
-                byte[] enBytes = rsa.Decrypt(encryptData, fOAEP);
+                using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider(1024)) //建立RSA对像
+                {
+                    rsa.PersistKeyInCsp = false;
+                    parameters.D = privatekey_D;
+                    parameters.DP = privatekey_DP;
+                    parameters.DQ = privatekey_DQ;
+                    parameters.InverseQ = privatekey_InverseQ;
+                    parameters.P = privatekey_P;
+                    parameters.Q = privatekey_Q;
+                    parameters.Modulus = privatekey_Modulus;
+                    parameters.Exponent = privatekey_Exponent;
+                    rsa.ImportParameters(parameters);
+                    byte[] enBytes = rsa.Decrypt(encryptData, fOAEP);
 
-                return enBytes;
+                    return enBytes;
+                }
             }
             catch (Exception e)
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -178,6 +179,25 @@ namespace Tests.ZenteNia
             host.Feed(peer.MakeResponseData(ConstLink.Cmd_HelloDone, 16, new LinkBase().AES_Encrypt(serverKey, serverKey)));
             Assert.Equal(new[] { true }, host.States);
             Assert.Equal(new[] { ConstLink.Cmd_HelloDone }.Concat(clientKey), host.Answers[2]);
+        }
+
+        [Fact]
+        public void RsaKeyExchangeLeavesNoKeyFile()
+        {
+            string keypairs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono", "keypairs");
+            Func<string[]> files = () => Directory.Exists(keypairs) ? Directory.GetFiles(keypairs) : new string[0];
+            var before = files();
+            var host = new Host();
+            var peer = new LinkBase();
+
+            host.Feed(peer.MakeResponseData(ConstLink.Cmd_SayHello, 1, new byte[] { 0xA5 ^ (byte)LinkBase.EncyptType.RSA_1024_AES_CBC_256 }));
+            peer.LinkSendDataIndex++;
+            peer.privatekey_Modulus = host.Link.privatekey_Modulus;
+            peer.pub_Exponent = host.Link.pub_Exponent;
+            host.Feed(peer.MakeResponseData(ConstLink.Cmd_AESCipher, 32, peer.RSAEncrypt(Encoding.UTF8.GetBytes("0123456789abcdef0123456789abcdef"))));
+
+            Assert.Equal(3, host.Answers.Count);
+            Assert.Empty(files().Except(before));
         }
 
         [Fact]
