@@ -143,7 +143,7 @@ namespace ZenteNia
                         if (cp.CryptoKeySecurity != null)
                         {
                             cp.CryptoKeySecurity.AddAccessRule(new CryptoKeyAccessRule(
-                                new SecurityIdentifier(WellKnownSidType.AuthenticatedUserSid, null),
+                                WindowsIdentity.GetCurrent().User,
                                 CryptoKeyRights.GenericRead, AccessControlType.Allow));
 
                             RSACryptoServiceProvider rsaKey = new RSACryptoServiceProvider(cp);
