@@ -249,8 +249,7 @@ namespace ZenteNia
                 if (!string.IsNullOrEmpty(dataString))
                 {
                     // Entries split on ';'. An entry without ',' must be exactly key=value;
-                    // anything else is skipped. Dictionary.Add throws on a duplicate key, which
-                    // ends parsing and returns only the pairs added so far.
+                    // anything else is skipped. A key that comes again takes its later value.
                     string[] underSplit = dataString.Split(';');
                     if (underSplit != null)
                     {
@@ -265,7 +264,7 @@ namespace ZenteNia
                                     data = tt.Split('=');
                                     if (data != null && data.Length == 2)
                                     {
-                                        keyValuePairs.Add(data[0].ToString(), data[1].ToString());
+                                        keyValuePairs[data[0].ToString()] = data[1].ToString();
                                         data = null;
                                     }
                                 }
@@ -288,7 +287,7 @@ namespace ZenteNia
                                             {
                                                 if (k == data[0])
                                                 {
-                                                    keyValuePairs.Add(data[0].ToString() + flag, data[1].ToString());
+                                                    keyValuePairs[data[0].ToString() + flag] = data[1].ToString();
                                                     break;
                                                 }
                                             }
@@ -339,7 +338,7 @@ namespace ZenteNia
                                 data = tt.Split('=');
                                 if (data != null && data.Length == 2)
                                 {
-                                    keyValuePairs.Add(data[0].ToString(), data[1].ToString());
+                                    keyValuePairs[data[0].ToString()] = data[1].ToString();
                                     data = null;
                                 }
                             }
