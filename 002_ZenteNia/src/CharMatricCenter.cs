@@ -32,12 +32,14 @@ namespace ZenteNia
         {
             try
             {
-                Font font = new Font(FontName, float.Parse(CM.fontsize), FontStyle.Regular, GraphicsUnit.Point);
-                Bitmap bmp = new Bitmap(8, 16);
-                Graphics g = Graphics.FromImage(bmp);
-                g.FillRectangle(Brushes.White, new Rectangle() { X = 0, Y = 0, Height = 16, Width = 8 });
-                g.DrawString(charstr, font, Brushes.Black, new PointF() { X = CM.X, Y = CM.Y });
-                CM.Data = string.Join(",", Enumerable.Range(0, 128).Select(a => new { X = a % 8, Y = a / 8 }).Select(x => (bmp.GetPixel(x.X, x.Y).GetBrightness() > 0.5 ? "0" : "1")));
+                using (Font font = new Font(FontName, float.Parse(CM.fontsize), FontStyle.Regular, GraphicsUnit.Point))
+                using (Bitmap bmp = new Bitmap(8, 16))
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.FillRectangle(Brushes.White, new Rectangle() { X = 0, Y = 0, Height = 16, Width = 8 });
+                    g.DrawString(charstr, font, Brushes.Black, new PointF() { X = CM.X, Y = CM.Y });
+                    CM.Data = string.Join(",", Enumerable.Range(0, 128).Select(a => new { X = a % 8, Y = a / 8 }).Select(x => (bmp.GetPixel(x.X, x.Y).GetBrightness() > 0.5 ? "0" : "1")));
+                }
             }
             catch (Exception ex)
             {
