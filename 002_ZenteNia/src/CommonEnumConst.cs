@@ -2234,14 +2234,15 @@ namespace ZenteNia
             public UInt16 Week;
             public NetTimeStruct()
             {
-                Year = (UInt16)DateTime.Now.Year;
-                Month = (UInt16)DateTime.Now.Month;
-                Day = (UInt16)DateTime.Now.Day;
-                Hour = (UInt16)DateTime.Now.Hour;
-                Minute = (UInt16)DateTime.Now.Minute;
-                Second = (UInt16)DateTime.Now.Second;
+                DateTime now = DateTime.Now;
+                Year = (UInt16)now.Year;
+                Month = (UInt16)now.Month;
+                Day = (UInt16)now.Day;
+                Hour = (UInt16)now.Hour;
+                Minute = (UInt16)now.Minute;
+                Second = (UInt16)now.Second;
                 // DayOfWeek runs from Sunday as 0 to Saturday as 6.
-                Week = (UInt16)DateTime.Now.DayOfWeek;
+                Week = (UInt16)now.DayOfWeek;
             }
         }
 
