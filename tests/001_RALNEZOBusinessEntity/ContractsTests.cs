@@ -93,5 +93,13 @@ namespace Tests.BusinessEntity
             Assert.Equal(AuthorityLevel.ReadOnly, guest.HospitalInfor);
             Assert.Equal(AuthorityLevel.None, guest.DiagoseMethod);
         }
+
+        [Fact]
+        public void ExamStartKeepsWholeSecondsOnly()
+        {
+            var exam = new ExamInfoContract { Start = new System.DateTime(2026, 12, 14, 10, 15, 30).AddTicks(7891234) };
+
+            Assert.Equal(new System.DateTime(2026, 12, 14, 10, 15, 30), exam.Start);
+        }
     }
 }

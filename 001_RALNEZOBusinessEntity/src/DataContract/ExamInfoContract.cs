@@ -48,9 +48,7 @@ namespace RALNEZO.BusinessEntity.DataContract
                 if (value != null)
                 {
                     DateTime originalValue = value.Value;
-                    // Subtracting Millisecond leaves any sub-millisecond ticks in place; only
-                    // whole milliseconds are removed.
-                    _start = originalValue.AddMilliseconds(-originalValue.Millisecond);
+                    _start = originalValue.AddTicks(-(originalValue.Ticks % TimeSpan.TicksPerSecond));
                 }
                 else
                 {
