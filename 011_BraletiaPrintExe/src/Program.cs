@@ -17,8 +17,8 @@ namespace Braletia.PrintExe
     public class Program
     {
         /// <summary>
-        /// Returns 1 once a preview has been produced, and 0 on any exception or when the argument
-        /// does not split into exactly six fields.
+        /// Returns 1 once a preview has been produced and its result written, and 0 on any exception
+        /// or when the argument does not split into exactly six fields.
         /// </summary>
         public static int Main(string[] args)
         {
@@ -60,14 +60,12 @@ namespace Braletia.PrintExe
                         }
                         var rresult = CommonFuncs.GetJson(printResult);
                         File.AppendAllText(rusultPath, rresult, System.Text.Encoding.UTF8);
+                        result = 1;
                     }
                     catch(Exception ex)
                     {
                         FileLog.Instance.Error(ex);
                     }
-                    // Reached even when writing the result file failed, so 1 does not prove the
-                    // file exists.
-                    result = 1;
                 }
             }
             catch (Exception ex)

@@ -54,5 +54,13 @@ namespace Tests.PrintExe
             Assert.Equal(0, Braletia.PrintExe.Program.Main(new[] { Fields(Path.Combine(dir, "missing.json"), Path.Combine(dir, "config.json"), "5", "60", result, "en-US") }));
             Assert.False(File.Exists(result));
         }
+
+        [Fact]
+        public void ResultThatCannotBeWrittenGivesZero()
+        {
+            var result = Path.Combine(dir, "missing", "result.json");
+
+            Assert.Equal(0, Braletia.PrintExe.Program.Main(new[] { Fields(Path.Combine(dir, "data.json"), Path.Combine(dir, "config.json"), "5", "60", result, "en-US") }));
+        }
     }
 }
