@@ -303,19 +303,19 @@ namespace i15DMS
                 //判断括号是否以（1000）+10这种格式出现,这样会影响计算
                 if (formala.LastIndexOf('+') > 0 && formala.LastIndexOf('+') > i)
                 {
-                    return UnitCompute(formala.Substring(1, i - 1)) + UnitCompute(formala.Substring(i + 2));
+                    return UnitCompute(formala.Substring(0, formala.IndexOf('+', i))) + UnitCompute(formala.Substring(formala.IndexOf('+', i) + 1));
                 }
 
                 //判断括号是否以（1000）-10这种格式出现,这样会影响计算
                 if (formala.LastIndexOf('-') > 0 && formala.LastIndexOf('-') > i)
                 {
-                    return UnitCompute(formala.Substring(1, i - 1)) - UnitCompute(formala.Substring(i + 2));
+                    return UnitCompute(formala.Substring(0, formala.IndexOf('-', i))) - UnitCompute(formala.Substring(formala.IndexOf('-', i) + 1));
                 }
 
                 //判断括号是否以（1000）*10这种格式出现,这样会影响计算
                 if (formala.LastIndexOf('*') > 0 && formala.LastIndexOf('*') > i)
                 {
-                    return UnitCompute(formala.Substring(1, i - 1)) * UnitCompute(formala.Substring(i + 2));
+                    return UnitCompute(formala.Substring(0, formala.IndexOf('*', i))) * UnitCompute(formala.Substring(formala.IndexOf('*', i) + 1));
                 }
 
                 //判断括号是否以（1000）/10这种格式出现,这样会影响计算
@@ -367,7 +367,7 @@ namespace i15DMS
             }
             if (formala.IndexOf('-') > 0)
             {
-                return UnitCompute(formala.Substring(0, formala.IndexOf('-'))) - UnitCompute(formala.Substring(formala.IndexOf('-') + 1));
+                return UnitCompute(formala.Substring(0, formala.LastIndexOf('-'))) - UnitCompute(formala.Substring(formala.LastIndexOf('-') + 1));
             }
             if (formala.IndexOf('*') > 0)
             {
@@ -375,7 +375,7 @@ namespace i15DMS
             }
             if (formala.IndexOf('/') > 0)
             {
-                return UnitCompute(formala.Substring(0, formala.IndexOf('/'))) / UnitCompute(formala.Substring(formala.IndexOf('/') + 1));
+                return UnitCompute(formala.Substring(0, formala.LastIndexOf('/'))) / UnitCompute(formala.Substring(formala.LastIndexOf('/') + 1));
             }
 
             return result;

@@ -136,5 +136,18 @@ namespace Tests.i15DMS
 
             Assert.Equal(new[] { "Hb:12.5:g/dL" }, File.ReadAllLines(path));
         }
+
+        [Fact]
+        public void UnitFormulaSubtractsAndDividesLeftToRight()
+        {
+            Assert.Equal(5m, CommonFun.UnitCompute("10-3-2"));
+            Assert.Equal(1m, CommonFun.UnitCompute("8/4/2"));
+        }
+
+        [Fact]
+        public void UnitFormulaAppliesTheOperatorAfterAGroup()
+        {
+            Assert.Equal(13m, CommonFun.UnitCompute("(1+2)*3+4"));
+        }
     }
 }
