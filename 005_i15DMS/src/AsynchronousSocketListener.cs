@@ -54,7 +54,10 @@ namespace i15DMS
                 state.WorkSocket = handler;
                 handler.BeginReceive(state.Buffer, 0, StateObject.BufferSize, 0,
                     ReadCallback, state);
-                _socketList.Add(handler);
+                lock (_socketList)
+                {
+                    _socketList.Add(handler);
+                }
             }
             catch { }
         }
@@ -119,10 +122,15 @@ namespace i15DMS
                     handler.BeginReceive(state.Buffer, 0, StateObject.BufferSize, 0,
                     ReadCallback, state);
                 }
+                else
+                {
+                    handler.Close();
+                }
             }
             catch (Exception ex)
             {
                 CommonFun.GetInnerException(ex);
+                ((StateObject)ar.AsyncState).WorkSocket.Close();
                 AllDone.Set();
             }
         }
@@ -138,25 +146,28 @@ namespace i15DMS
 
         public static bool IsReadSocket()
         {
-            try
+            lock (_socketList)
             {
-                for (int i = _socketList.Count - 1; i >= 0; i--)
+                try
                 {
-                    if (!_socketList[i].Poll(100, SelectMode.SelectRead))
+                    for (int i = _socketList.Count - 1; i >= 0; i--)
                     {
-                        return true;
+                        if (!_socketList[i].Poll(100, SelectMode.SelectRead))
+                        {
+                            continue;
+                        }
+
+                        _socketList.RemoveAt(i);
                     }
 
-                    _socketList.RemoveAt(i);
+                    return false;
                 }
-
-                return false;
-            }
-            catch
-            {
-                if (_socketList != null)
+                catch
                 {
-                    _socketList.Clear();
+                    if (_socketList != null)
+                    {
+                        _socketList.Clear();
+                    }
                 }
             }
 
