@@ -389,15 +389,16 @@ namespace Packet485
                             tempBuffer = BufferQueue.Carry.GetRange(0, curFrameLen).ToArray();
                             if (checkBufferData(tempBuffer))
                             {
-                                // Patient-info frames arriving with length 244 or 235 are cut to
-                                // 242 bytes. The extra bytes stay in the buffer as the start of
-                                // the next frame.
+                                // The patient-info decoder reads 242 bytes. A 244-byte frame is cut
+                                // to them, its last 2 bytes staying in the buffer as the start of
+                                // the next frame; a 235-byte frame is taken whole and padded with
+                                // zeros.
                                 if (curFrameLen == 244 || curFrameLen == 235)
                                 {
                                     if ((Byte)CommonEnumConst.FrameStyle.CMS_M9PatientInfo == tempBuffer[3])
                                     {
-                                        curFrameLen = 242;
-                                        tempBuffer = BufferQueue.Carry.GetRange(0, curFrameLen).ToArray();
+                                        curFrameLen = Math.Min(curFrameLen, 242);
+                                        Array.Resize(ref tempBuffer, 242);
                                     }
                                 }
                                 // Bytes are removed only after a frame passes the check. A failed

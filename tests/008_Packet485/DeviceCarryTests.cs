@@ -218,6 +218,18 @@ namespace Tests.Packet485
 
             Assert.Equal(new[] { Style.Online }, items.Select(i => i.frameStyle).ToArray());
         }
+
+        [Fact]
+        public void M9PatientFrameOf235BytesLeavesTheNextFrameWhole()
+        {
+            var patient = Monitor.M9Patient().Take(235).ToArray();
+            patient[0] = 233;
+
+            var items = new Monitor().Send(patient, Monitor.RealTime13(140));
+
+            Assert.Equal("WANG FEI", items.Single(i => i.frameStyle == Style.PatientInfo).patientInfo.PatName);
+            Assert.Equal(140, items.Single(i => i.frameStyle == Style.PacketPatientWaveInfo).Param.US1);
+        }
     }
 
     public class ResyncTests
