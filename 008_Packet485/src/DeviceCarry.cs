@@ -276,9 +276,9 @@ namespace Packet485
             List<byte> newBuff = new List<byte>();
             if (srcBuffer[4] == 10 || srcBuffer[4] == 12 || srcBuffer[4] == 13 || srcBuffer[4] == 14)
             {
-                // The first copy of a part number is stored and yields no output. A repeated part
-                // number marks the start of the next set.
-                if (MAllData.ContainsKey(srcBuffer[4]) == false)
+                // Parts come in rising number order. A part numbered above every stored part is
+                // stored and yields no output; any other part marks the start of the next set.
+                if (MAllData.Keys.All(k => k < srcBuffer[4]))
                 {
                     MAllData.Add(srcBuffer[4], srcBuffer.ToList());
                     return null;

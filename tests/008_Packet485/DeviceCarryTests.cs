@@ -189,6 +189,26 @@ namespace Tests.Packet485
             Assert.Equal("+MECG+BrilaLinO2+NIBP", items.Single(i => i.frameStyle == Style.ConfigChange).ModelConfig.sConfig);
         }
 
+        private static byte[] M9Part(byte number, byte[] body)
+        {
+            var part = Monitor.Frame(2, Style.CMS_M9AllData, body);
+            part[4] = number;
+            return part;
+        }
+
+        [Fact]
+        public void M9PartsAreJoinedRoundByRoundAfterALostPart()
+        {
+            Func<byte, byte[]> nibp = map => M9Part(0x0C, new byte[] { map, 0 }.Concat(new byte[22]).ToArray());
+            Func<float, byte[]> temp = t => M9Part(0x0E, BitConverter.GetBytes(t).Concat(new byte[26]).ToArray());
+
+            // Each round sends NIBP then TEMP; the second round loses its NIBP part.
+            var all = new Monitor().Send(nibp(91), temp(36.1f), temp(36.2f), nibp(93), temp(36.3f), nibp(94)).Where(i => i.frameStyle == Style.AllData);
+
+            Assert.Equal(new[] { 91, DecodeParam.NoValue, 93 }, all.Select(i => (int)i.Param.MAP));
+            Assert.Equal(new[] { 36.1m, 36.2m, 36.3m }, all.Select(i => i.Param.Temp1));
+        }
+
         [Fact]
         public void M9PatientInfoTakesItsDeviceIdFromTheFrame()
         {
