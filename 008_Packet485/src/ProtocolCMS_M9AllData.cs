@@ -168,7 +168,7 @@ namespace Packet485
                             #region SpO2 功能
                             // SpO2 block: 2-byte ID, 256 pleth bytes, 4 value bytes, then 12 alarm
                             // bytes.
-                            if (srcBufferCur + 272 > bufferLen)
+                            if (srcBufferCur + 274 > bufferLen)
                                 return null;
 
                             srcBufferCur += 2;
