@@ -38,10 +38,10 @@ namespace PacketF14
                     }
                     else if (type == 0x81)
                     {
-                        // Inside 0x81 each record is 11 bytes: id 1, switch 1, upper 2, lower 2,
+                        // Inside 0x81 each record is 12 bytes: id 1, switch 1, upper 2, lower 2,
                         // unit 1, delay 2, delay lower 2, level 1. Records are read until an
-                        // unknown id or the end of the buffer, not up to pacLen.
-                        while (index < tempb_decode.Length)
+                        // unknown id or the end of the unit (pacLen).
+                        while (index < unitStart + pacLen)
                         {
                             // The alarm ids are written to the stored fields as the code pairs
                             // them here; each id fills its own group of fields.
