@@ -85,7 +85,7 @@ namespace PacketF14
                             DecodeStatusSegment(tempb_decode, index);
                             break;
                         case 136:
-                            DecodeAlarmSegment(tempb_decode, index);
+                            DecodeAlarmSegment(tempb_decode.Take(index + segmentLength).ToArray(), index);
                             break;
                         default:
                             LogApp.Instance.logger.Info(ClientIP + ",decode IsRuntime=" + IsRuntime.ToString()
@@ -319,8 +319,8 @@ namespace PacketF14
             DataF14.Param.US2CTGAlarm = CTGAlarmDictionary(tempb_decode, index + 13);
             DataF14.Param.US1CTGAlarm = CTGAlarmDictionary(tempb_decode, index + 16);
             // The two transmission bytes are optional in the payload. They are read only when
-            // index+19 and index+20 exist in the buffer, otherwise these alarms keep their
-            // previous values.
+            // index+19 and index+20 exist in the buffer, which ends with the segment, otherwise
+            // these alarms keep their previous values.
             if (tempb_decode.Length >= index + 21)
             {
                 DataF14.Param.DetectorTransmissionAlarm = TransmissionAlarm(tempb_decode, index + 19);
