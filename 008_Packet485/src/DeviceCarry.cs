@@ -368,7 +368,7 @@ namespace Packet485
                             // A partial frame is waited for, but once more than 5 s have passed
                             // since the last decoded item, its first byte is discarded. This stops
                             // a false length from stalling the stream.
-                            if (LastDecodeClk > 0 && (Environment.TickCount - LastDecodeClk) > 5000)
+                            if (LastDecodeClk != 0 && unchecked(Environment.TickCount - (int)LastDecodeClk) > 5000)
                             {
                                 ErrorSb.Append(BufferQueue.Carry[0].ToString("X2") + " ");
                                 BufferQueue.Carry.RemoveAt(0);

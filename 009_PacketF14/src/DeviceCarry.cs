@@ -136,7 +136,7 @@ namespace PacketF14
                             // decoded output one byte is discarded so a false length cannot block
                             // the stream forever. Before the first decode LastDecodeClk is 0 and
                             // it waits without limit.
-                            if (LastDecodeClk > 0 && (Environment.TickCount - LastDecodeClk > 5000))//超过5s没出数则删掉1字节，继续解包
+                            if (LastDecodeClk != 0 && unchecked(Environment.TickCount - (int)LastDecodeClk) > 5000)//超过5s没出数则删掉1字节，继续解包
                             { 
                                 ErrorSb.Append(BufferQueue.Carry[0].ToString("X2") + " ");
                                
