@@ -276,9 +276,9 @@ namespace Packet485
             List<byte> newBuff = new List<byte>();
             if (srcBuffer[4] == 10 || srcBuffer[4] == 12 || srcBuffer[4] == 13 || srcBuffer[4] == 14)
             {
-                // The first copy of a part number is stored and yields no output. A repeated part
-                // number marks the start of the next set.
-                if (MAllData.ContainsKey(srcBuffer[4]) == false)
+                // Parts come in rising number order. A part numbered above every stored part is
+                // stored and yields no output; any other part marks the start of the next set.
+                if (MAllData.Keys.All(k => k < srcBuffer[4]))
                 {
                     MAllData.Add(srcBuffer[4], srcBuffer.ToList());
                     return null;
@@ -368,7 +368,7 @@ namespace Packet485
                             // A partial frame is waited for, but once more than 5 s have passed
                             // since the last decoded item, its first byte is discarded. This stops
                             // a false length from stalling the stream.
-                            if (LastDecodeClk > 0 && (Environment.TickCount - LastDecodeClk) > 5000)
+                            if (LastDecodeClk != 0 && unchecked(Environment.TickCount - (int)LastDecodeClk) > 5000)
                             {
                                 ErrorSb.Append(BufferQueue.Carry[0].ToString("X2") + " ");
                                 BufferQueue.Carry.RemoveAt(0);
@@ -389,15 +389,16 @@ namespace Packet485
                             tempBuffer = BufferQueue.Carry.GetRange(0, curFrameLen).ToArray();
                             if (checkBufferData(tempBuffer))
                             {
-                                // Patient-info frames arriving with length 244 or 235 are cut to
-                                // 242 bytes. The extra bytes stay in the buffer as the start of
-                                // the next frame.
+                                // The patient-info decoder reads 242 bytes. A 244-byte frame is cut
+                                // to them, its last 2 bytes staying in the buffer as the start of
+                                // the next frame; a 235-byte frame is taken whole and padded with
+                                // zeros.
                                 if (curFrameLen == 244 || curFrameLen == 235)
                                 {
                                     if ((Byte)CommonEnumConst.FrameStyle.CMS_M9PatientInfo == tempBuffer[3])
                                     {
-                                        curFrameLen = 242;
-                                        tempBuffer = BufferQueue.Carry.GetRange(0, curFrameLen).ToArray();
+                                        curFrameLen = Math.Min(curFrameLen, 242);
+                                        Array.Resize(ref tempBuffer, 242);
                                     }
                                 }
                                 // Bytes are removed only after a frame passes the check. A failed
