@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net.NetworkInformation;
@@ -353,15 +354,15 @@ namespace ObdaVia
             {
                 // Ticks finer than a millisecond are lost; Local and Unspecified kinds are written
                 // alike and read back as Unspecified.
-                return $"{dt.ToString("yyyy-MM-dd HH:mm:ss.fff")}{(dt.Kind == DateTimeKind.Utc ? U : string.Empty)}";
+                return $"{dt.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture)}{(dt.Kind == DateTimeKind.Utc ? U : string.Empty)}";
             }
 
             private DateTime Parse(string dts)
             {
                 bool isUtc = dts.EndsWith(U);
                 // The marker is removed before parsing because DateTime.Parse does not recognize "
-                // U"; parsing uses the current culture.
-                DateTime retVal = DateTime.Parse(dts.Replace(U, string.Empty));
+                // U"; parsing uses the invariant culture, as writing does.
+                DateTime retVal = DateTime.Parse(dts.Replace(U, string.Empty), CultureInfo.InvariantCulture);
                 return isUtc ? DateTime.SpecifyKind(retVal, DateTimeKind.Utc) : retVal;
             }
 

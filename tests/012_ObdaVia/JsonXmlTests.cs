@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using ObdaVia;
 using Xunit;
@@ -42,6 +43,23 @@ namespace Tests.ObdaVia
             Assert.Equal(record.Trace, back.Trace);
             Assert.Null(back.Empty);
             Assert.Equal(new byte[] { 4, 5 }, back.Wave.ToArray());
+        }
+
+        [Fact]
+        public void DatesKeepTheirFormUnderAnotherCalendar()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("th-TH");
+            try
+            {
+                var since = new DateTime(2024, 5, 1, 8, 30, 15, 250);
+                Assert.Equal("\"2024-05-01 08:30:15.250\"", CommonFuncs.GetJson(since));
+                Assert.Equal(since, CommonFuncs.ParseJson<DateTime>("\"2024-05-01 08:30:15.250\""));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
