@@ -56,7 +56,7 @@ namespace ObdaVia {
         /// <summary>
         /// Lookup is case-insensitive and the first match in insertion order wins. It tries the
         /// alias first, then the concrete type name, then any interface whose name equals the
-        /// requested name or the service's alias.
+        /// requested name.
         /// </summary>
         public static ServiceUnit GetService(string typeName)
         {
@@ -81,7 +81,7 @@ namespace ObdaVia {
                     else
                     {
                         var interfaces = ctype.GetInterfaces();
-                        if (interfaces?.Any(i => i.Name.ToLower().Equals(typeName.ToLower())|| i.Name.ToLower().Equals(service.MirrorTypeName.ToLower())) == true)
+                        if (interfaces?.Any(i => i.Name.ToLower().Equals(typeName.ToLower())) == true)
                         {
                             su = service;
                             break;
@@ -119,7 +119,7 @@ namespace ObdaVia {
                     else
                     {
                         var interfaces = ctype.GetInterfaces();
-                        if (interfaces?.Any(i => i.Name.ToLower().Equals(typeName.ToLower()) || i.Name.ToLower().Equals(service.MirrorTypeName.ToLower())) == true)
+                        if (interfaces?.Any(i => i.Name.ToLower().Equals(typeName.ToLower())) == true)
                         {
                             su = service;
                             break;

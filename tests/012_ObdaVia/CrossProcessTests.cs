@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -110,6 +111,15 @@ namespace Tests.ObdaVia
         {
             Assert.Throws<ArgumentNullException>(() => CrossDomain.RemoteExcute<Bed, int>("Admit", 1, "Dora"));
             Assert.Throws<NotImplementedException>(() => CrossDomain.RemoteExcute<BedService>("Transfer", 1));
+        }
+
+        [Fact]
+        public void ServiceAliasedAsItsInterfaceHidesNoOtherService()
+        {
+            fixture.PeerOutput();
+            ServiceManager.AddService(new MemoryStream(), "IDisposable");
+            ServiceManager.AddService(new StringBuilder());
+            Assert.IsType<StringBuilder>(ServiceManager.GetService("StringBuilder").Service);
         }
 
         [Fact]
