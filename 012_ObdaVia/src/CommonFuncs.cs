@@ -21,10 +21,11 @@ namespace ObdaVia
     public class CommonFuncs
     {
         /// <summary>
-        /// Matches hex character references for control characters 0x00-0x08, 0x0B-0x0C, 0x0E-0x1F,
-        /// which XML 1.0 forbids even as references; tab, LF and CR are left alone.
+        /// Matches hex character references (either case, one or two digits) for control characters
+        /// 0x00-0x08, 0x0B-0x0C, 0x0E-0x1F, which XML 1.0 forbids even as references; tab, LF and CR
+        /// are left alone.
         /// </summary>
-        public const string Pattern = @"\&\#x(?<content>0[0-8B-CE-F]|1[0-F])\;";
+        public const string Pattern = @"\&\#x(?<content>0?[0-8B-CE-Fb-ce-f]|1[0-9A-Fa-f])\;";
 
         /// <summary>
         /// Wraps the matched reference in CDATA so XElement.Parse accepts it; the reference then

@@ -75,6 +75,7 @@ namespace Tests.ObdaVia
             var xe = CommonFuncs.GetXE("<m:Monitor xmlns:m=\"urn:fm\" id=\"7\"><Bed>3</Bed><Bed>4</Bed><Note>a&#x01;b</Note></m:Monitor>");
 
             Assert.Equal("{\"Monitor\":{\"Bed\":[\"3\",\"4\"],\"Note\":\"a&#x01;b\"}}", CommonFuncs.XmlStringToJson(xe));
+            Assert.Equal("{\"Note\":\"a&#x1;b&#x0b;c\"}", CommonFuncs.XmlStringToJson(CommonFuncs.GetXE("<Note>a&#x1;b&#x0b;c</Note>")));
         }
     }
 }
