@@ -66,10 +66,14 @@ namespace ObdaVia
 
                         try
                         {
-                            // LoadWithPartialName takes a display name; only if it throws is the
-                            // value tried again as a file path, with ".dll" appended when missing.
-                            // A null return does not trigger the fallback.
+                            // LoadWithPartialName takes a display name; if it throws or finds
+                            // nothing, the value is tried again as a file path, with ".dll"
+                            // appended when missing.
                             assm = Assembly.LoadWithPartialName(config.DB_Type_Assembly);
+                            if (assm == null)
+                            {
+                                throw new FileNotFoundException(config.DB_Type_Assembly);
+                            }
                         }
                         catch
                         {

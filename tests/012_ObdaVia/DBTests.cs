@@ -61,5 +61,13 @@ namespace Tests.ObdaVia
             Assert.Equal("Invalid databaseType.", e.Message);
             Assert.Empty(DBConfig.LoadConfig("[{\"DB_Type_Name\":\"Oracle\",\"DB_Type_Assembly\":\"System.Data\"}]"));
         }
+
+        [Fact]
+        public void ProviderNamedByItsFilePathIsLoaded()
+        {
+            var file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "System.Data.SQLite.dll").Replace("\\", "/");
+            var config = DBConfig.LoadConfig($"[{{\"DB_Type_Name\":\"SQLiteFile\",\"DB_Type_NameSpace\":\"System.Data.SQLite\",\"DB_Type_Assembly\":\"{file}\"}}]");
+            Assert.True(config.ContainsKey("SQLiteFile"));
+        }
     }
 }
