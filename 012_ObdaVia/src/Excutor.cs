@@ -78,14 +78,11 @@ namespace ObdaVia
                     }
                     else
                     {
-                        throw new TargetInvocationException(e.Message, null);
+                        throw new TargetInvocationException(e.InnerException?.Message ?? e.Message, null);
                     }
                 }
 
-                if (!string.IsNullOrWhiteSpace(msg))
-                {
-                    throw msg.ToInnerException();
-                }
+                throw (string.IsNullOrWhiteSpace(msg) ? ServiceManager.DefaultExceptionMessage : msg).ToInnerException();
             }
 
             //支持原生的调用,这里不支持强制类型,强制类型在客户端做
