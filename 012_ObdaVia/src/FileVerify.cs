@@ -59,7 +59,7 @@ namespace ObdaVia
 
             try
             {
-                if (!result && config != null)
+                if (!result && config != null && string.IsNullOrEmpty(error))
                 {
                     Verify(config);
                     result = true;
