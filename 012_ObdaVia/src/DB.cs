@@ -309,10 +309,9 @@ namespace ObdaVia
             {
                 cmd.CommandText = sql;
                 var obj = cmd.ExecuteScalar();
-                // SQL NULL gives default(T). A null result (no rows) reaches the cast as well,
-                // which throws for value types. The cast is an unboxing, so T must match the
-                // provider's runtime type exactly: a 64-bit count read as int throws.
-                t = obj == DBNull.Value ? t : (T)(obj);
+                // SQL NULL and a null result (no rows) give default(T); a value of another type,
+                // such as a 64-bit count read as int, is converted to T.
+                t = obj == null || obj == DBNull.Value ? t : obj is T ? (T)obj : (T)Convert.ChangeType(obj, typeof(T));
             }
             catch (Exception ex)
             {
