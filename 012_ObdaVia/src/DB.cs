@@ -212,9 +212,13 @@ namespace ObdaVia
                     catch (Exception ex)
                     {
                         // Failures are only written to debug output, and the method returns false.
-                        // If creation succeeded but setting the password failed, the file stays on
-                        // disk unencrypted.
+                        // A file created here but left without its password is removed, so a
+                        // later call can create it again.
                         Debug.WriteLine(ex.ToString());
+                        if (!string.IsNullOrWhiteSpace(password) && File.Exists(filePath))
+                        {
+                            File.Delete(filePath);
+                        }
                     }
                 }
             }
