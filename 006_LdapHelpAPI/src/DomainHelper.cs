@@ -188,11 +188,11 @@ namespace LdapHelpAPI
                         deSearch.Filter = filter;
                     }
 					
-					var userCollection = deSearch.FindAll ();
-					// FindAll returns a SearchResultCollection that is not disposed here.
-					foreach (SearchResult user in userCollection) {
-						var item = GetDic (user);
-						result.Add (item);
+					using (var userCollection = deSearch.FindAll ()) {
+						foreach (SearchResult user in userCollection) {
+							var item = GetDic (user);
+							result.Add (item);
+						}
 					}
 				}
 			} catch (Exception ex) {
