@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net.NetworkInformation;
@@ -20,10 +21,11 @@ namespace ObdaVia
     public class CommonFuncs
     {
         /// <summary>
-        /// Matches hex character references for control characters 0x00-0x08, 0x0B-0x0C, 0x0E-0x1F,
-        /// which XML 1.0 forbids even as references; tab, LF and CR are left alone.
+        /// Matches hex character references (either case, one or two digits) for control characters
+        /// 0x00-0x08, 0x0B-0x0C, 0x0E-0x1F, which XML 1.0 forbids even as references; tab, LF and CR
+        /// are left alone.
         /// </summary>
-        public const string Pattern = @"\&\#x(?<content>0[0-8B-CE-F]|1[0-F])\;";
+        public const string Pattern = @"\&\#x(?<content>0?[0-8B-CE-Fb-ce-f]|1[0-9A-Fa-f])\;";
 
         /// <summary>
         /// Wraps the matched reference in CDATA so XElement.Parse accepts it; the reference then
@@ -353,15 +355,15 @@ namespace ObdaVia
             {
                 // Ticks finer than a millisecond are lost; Local and Unspecified kinds are written
                 // alike and read back as Unspecified.
-                return $"{dt.ToString("yyyy-MM-dd HH:mm:ss.fff")}{(dt.Kind == DateTimeKind.Utc ? U : string.Empty)}";
+                return $"{dt.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture)}{(dt.Kind == DateTimeKind.Utc ? U : string.Empty)}";
             }
 
             private DateTime Parse(string dts)
             {
                 bool isUtc = dts.EndsWith(U);
                 // The marker is removed before parsing because DateTime.Parse does not recognize "
-                // U"; parsing uses the current culture.
-                DateTime retVal = DateTime.Parse(dts.Replace(U, string.Empty));
+                // U"; parsing uses the invariant culture, as writing does.
+                DateTime retVal = DateTime.Parse(dts.Replace(U, string.Empty), CultureInfo.InvariantCulture);
                 return isUtc ? DateTime.SpecifyKind(retVal, DateTimeKind.Utc) : retVal;
             }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using ObdaVia;
 using Xunit;
@@ -45,6 +46,23 @@ namespace Tests.ObdaVia
         }
 
         [Fact]
+        public void DatesKeepTheirFormUnderAnotherCalendar()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("th-TH");
+            try
+            {
+                var since = new DateTime(2024, 5, 1, 8, 30, 15, 250);
+                Assert.Equal("\"2024-05-01 08:30:15.250\"", CommonFuncs.GetJson(since));
+                Assert.Equal(since, CommonFuncs.ParseJson<DateTime>("\"2024-05-01 08:30:15.250\""));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void EnumsAreReadByNameOnly()
         {
             Assert.Equal(BedState.Free, CommonFuncs.ParseJson<BedState>("\"Free\""));
@@ -57,6 +75,7 @@ namespace Tests.ObdaVia
             var xe = CommonFuncs.GetXE("<m:Monitor xmlns:m=\"urn:fm\" id=\"7\"><Bed>3</Bed><Bed>4</Bed><Note>a&#x01;b</Note></m:Monitor>");
 
             Assert.Equal("{\"Monitor\":{\"Bed\":[\"3\",\"4\"],\"Note\":\"a&#x01;b\"}}", CommonFuncs.XmlStringToJson(xe));
+            Assert.Equal("{\"Note\":\"a&#x1;b&#x0b;c\"}", CommonFuncs.XmlStringToJson(CommonFuncs.GetXE("<Note>a&#x1;b&#x0b;c</Note>")));
         }
     }
 }
