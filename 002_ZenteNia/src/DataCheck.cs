@@ -115,12 +115,12 @@ namespace ZenteNia
                         //不再进行超时比较
                     }
                     //Online
-                    if (isOnline && LastDecodeClk > 0)
+                    if (isOnline && LastDecodeClk != 0)
                     {
                         timeTicks = 1000 * TimeoutSeconds;
                         //最近数据产生到目前已经6秒中没有新数据则进行解码
-                        timespan = Environment.TickCount - LastDecodeClk;
-                        if (timespan > timeTicks && LastDecodeClk > 0)
+                        timespan = unchecked(Environment.TickCount - (int)LastDecodeClk);
+                        if (timespan > timeTicks && LastDecodeClk != 0)
                         {
                             // For it20 devices the buffered data is kept, and the log line is
                             // written at most once every 5000 ms.
