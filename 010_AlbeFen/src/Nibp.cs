@@ -149,9 +149,6 @@ namespace AlbeFen
                 {
                     DecodeResult = false;
                 }
-                // The base record is built here in the constructor even when decoding failed, and
-                // the caller never calls MakeBraletiaData for a standby block.
-                base.MakeBraletiaData();
             }
             catch (Exception ex)
             {

@@ -93,10 +93,9 @@ namespace AlbeFen
                                 }
                             }
                         }
-                        // Only frames that ended up with a successfully decoded dalvibexData are
-                        // returned; a 07d3 frame also returns null here unless something set
-                        // dalvibexData.
-                        if (braletia485data != null && braletia485data.dalvibexData != null && braletia485data.dalvibexData.DecodeResult == true)
+                        // Only frames that ended up with a successfully decoded dalvibexData, or a
+                        // fully decoded history in HistoryData, are returned.
+                        if (braletia485data != null && ((braletia485data.dalvibexData != null && braletia485data.dalvibexData.DecodeResult == true) || (braletia485data.is07d3Decode && braletia485data.DecodeResult)))
                         {
                             return braletia485data;
                         }
@@ -141,8 +140,8 @@ namespace AlbeFen
             {
                 int otherlength = 0;
                 byte[] buffmy = null;
-                // The check uses the size of the previous block; the first pass uses 0.
-                while (otherlength + 2 + indexflag <= length)
+                // Blocks are read until only the CRC is left.
+                while (indexflag + 2 < length)
                 {
                     //单个额外数据长度
                     otherlength = U16(messageBuffer, indexflag);
@@ -250,11 +249,11 @@ namespace AlbeFen
                         {
                             index++;
                             byte[] standbytmp = new byte[1];
-                            // The standby byte is 6 bytes past the type byte. deviceID is not set
-                            // here, and MakeBraletiaData has already run inside the Standby
-                            // constructor.
+                            // The standby byte is 6 bytes past the type byte.
                             standbytmp[0] = buffmy[index + 6];
                             braletia485data.dalvibexData = new Standby(moniData, standbytmp);
+                            braletia485data.dalvibexData.deviceID = this.deviceID; //设置设备ID
+                            braletia485data.dalvibexData.MakeBraletiaData();
                             index += length - 2 - index;
                             NLogAPP.LogApp.Instance.logger.Trace(braletia485data.DataID + "*****Standby ");
                         }
@@ -463,6 +462,7 @@ namespace AlbeFen
                     }
                 }
                 NLogAPP.LogApp.Instance.logger.Info(sbTemp.ToString());
+                braletia485data.DecodeResult = true;
                 #endregion
             }
             catch (Exception ex)
