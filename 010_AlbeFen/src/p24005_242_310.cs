@@ -54,7 +54,7 @@ namespace AlbeFen
                         String submask = new IPAddress(isa).ToString();
                         d.Add("SubNetMask", submask);
                         offset += 4;
-                        opType = (ushort)(messageBuffer[offset] * 256 + messageBuffer[offset + 1]);
+                        opType = (ushort)(offset + 1 < messageBuffer.Length ? U16(messageBuffer, offset) : 0);
                         offset += 2;
                         break;
 
@@ -102,7 +102,7 @@ namespace AlbeFen
                             offset += 2;
                             offset += 2;
                         }
-                        opType = (ushort)(messageBuffer[offset] * 256 + messageBuffer[offset + 1]);
+                        opType = (ushort)(offset + 1 < messageBuffer.Length ? U16(messageBuffer, offset) : 0);
                         offset += 2;
                         break;
 
@@ -114,7 +114,7 @@ namespace AlbeFen
                         str = str.Split('\0').First();
                         d.Add("EquipmentLabel", str);//BigEndianUnicode
                         offset += strLength;
-                        opType = (ushort)(messageBuffer[offset] * 256 + messageBuffer[offset + 1]);
+                        opType = (ushort)(offset + 1 < messageBuffer.Length ? U16(messageBuffer, offset) : 0);
                         offset += 2;
                         break;
 
@@ -124,7 +124,7 @@ namespace AlbeFen
                         byte[] mds = new byte[mdsLen];
                         System.Buffer.BlockCopy(messageBuffer, offset, mds, 0, mdsLen);
                         offset += mdsLen;
-                        opType = (ushort)(messageBuffer[offset] * 256 + messageBuffer[offset + 1]);
+                        opType = (ushort)(offset + 1 < messageBuffer.Length ? U16(messageBuffer, offset) : 0);
                         offset += 2;
                         break;
 
@@ -135,7 +135,7 @@ namespace AlbeFen
                         System.Buffer.BlockCopy(messageBuffer, offset,
                             systemModel, 0, systemModelLen);
                         offset += systemModelLen;
-                        opType = (ushort)(messageBuffer[offset] * 256 + messageBuffer[offset + 1]);
+                        opType = (ushort)(offset + 1 < messageBuffer.Length ? U16(messageBuffer, offset) : 0);
                         offset += 2;
                         break;
 
@@ -144,7 +144,8 @@ namespace AlbeFen
                         offset += 2;
                         int anaDataProtoLen = U32(messageBuffer, offset);
                         offset += 4;
-                        opType = (ushort)(messageBuffer[offset] * 256 + messageBuffer[offset + 1]);
+                        offset += anaDataProtoLen;
+                        opType = (ushort)(offset + 1 < messageBuffer.Length ? U16(messageBuffer, offset) : 0);
                         offset += 2;
                         break;
 
@@ -154,7 +155,7 @@ namespace AlbeFen
                         byte[] mAddr = new byte[remSapInitiateAssocLen];
                         System.Buffer.BlockCopy(messageBuffer, offset, mAddr, 0, remSapInitiateAssocLen);
                         offset += remSapInitiateAssocLen;
-                        opType = (ushort)(messageBuffer[offset] * 256 + messageBuffer[offset + 1]);
+                        opType = (ushort)(offset + 1 < messageBuffer.Length ? U16(messageBuffer, offset) : 0);
                         offset += 2;
                         break;
 
@@ -164,7 +165,7 @@ namespace AlbeFen
                         byte[] omAddr = new byte[omASOAssocLen];
                         System.Buffer.BlockCopy(messageBuffer, offset, omAddr, 0, omASOAssocLen);
                         offset += omASOAssocLen;
-                        opType = (ushort)(messageBuffer[offset] * 256 + messageBuffer[offset + 1]);
+                        opType = (ushort)(offset + 1 < messageBuffer.Length ? U16(messageBuffer, offset) : 0);
                         offset += 2;
                         break;
 
@@ -174,7 +175,7 @@ namespace AlbeFen
                         byte[] block = new byte[blockLen];
                         System.Buffer.BlockCopy(messageBuffer, offset, block, 0, blockLen);
                         offset += blockLen;
-                        opType = (ushort)(messageBuffer[offset] * 256 + messageBuffer[offset + 1]);
+                        opType = (ushort)(offset + 1 < messageBuffer.Length ? U16(messageBuffer, offset) : 0);
                         offset += 2;
                         break;
 
@@ -204,7 +205,7 @@ namespace AlbeFen
                                 attrLen = U16(messageBuffer, offset);
                                 offset += 2;
                                 npsStr = Encoding.UTF8.GetString(messageBuffer, offset, attrLen);
-                                d.Add("0x092d_segment" + attrId + "" + attrLen, npsStr);
+                                d["0x092d_segment" + attrId + "" + attrLen] = npsStr;
                                 offset += attrLen;
                             }
                             else if (attrOid == 0x0005)
@@ -214,7 +215,7 @@ namespace AlbeFen
                                 attrLen = U16(messageBuffer, offset);
                                 offset += 2;
                                 npsStr = Encoding.UTF8.GetString(messageBuffer, offset, attrLen);
-                                d.Add("0x092d_segment" + attrOid, npsStr);
+                                d["0x092d_segment" + attrOid] = npsStr;
                                 offset += attrLen;
                             }
 
@@ -226,6 +227,7 @@ namespace AlbeFen
                     default:
                         return d;
                 }
+                len = offset + 1 < messageBuffer.Length ? U16(messageBuffer, offset) : 0;
             }
             }
             return d;
