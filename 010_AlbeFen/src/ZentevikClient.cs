@@ -431,8 +431,7 @@ namespace AlbeFen
 
         #endregion
         /// <summary>
-        /// Handles at most one packet every 250 ms, about 4 per second; a faster monitor lets the
-        /// queue grow without bound.
+        /// Every 250 ms decodes all the packets queued so far.
         /// </summary>
         void DecodeAndSend()
         {
@@ -440,10 +439,8 @@ namespace AlbeFen
             {
                 try
                 {
-                    // The sleep comes before the Count check, so even an empty queue costs one 250
-                    // ms wait per pass.
                     Thread.Sleep(250);
-                    if (receiveAllData.Count > 0)
+                    while (receiveAllData.Count > 0)
                     {
                         byte[] buff = DeQueueData();
                         if (buff == null) continue;
@@ -527,8 +524,9 @@ namespace AlbeFen
         }
 
         /// <summary>
-        /// Restarts itself at the end. When EndReceive throws, as after CloseSocket, it returns
-        /// without restarting, which ends the chain.
+        /// Restarts itself at the end, also after a socket error on the receive. When EndReceive
+        /// throws anything else, as after CloseSocket, it returns without restarting, which ends
+        /// the chain.
         /// </summary>
         private void AsyncCallbackReceive(IAsyncResult ar)
         {
@@ -544,6 +542,9 @@ namespace AlbeFen
                 try
                 {
                     num = SocketClient.EndReceive(ar);
+                }
+                catch (SocketException)
+                {
                 }
                 catch
                 {
@@ -582,11 +583,17 @@ namespace AlbeFen
                 if (SocketClient != null)
                 {
                     SocketClient.Shutdown(SocketShutdown.Both);
-                    SocketClient.Close();
                 }
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                if (SocketClient != null)
+                {
+                    SocketClient.Close();
+                }
             }
         }
         #endregion
@@ -663,13 +670,14 @@ namespace AlbeFen
         /// </summary>
         private Socket CreateSelfClient()
         {
+            Socket sendSocket = null;
             try
             {
                 //6.创建接收服务端信息的EndPoint对象
                 IPEndPoint endpoint = new IPEndPoint(IPAddress.Parse(serverIP), serverPort);
 
                 //7.创建客户端Socket对象
-                Socket sendSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                sendSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 //设置发送超时
                 sendSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.SendTimeout, 800);
                 sendSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Debug, true);
@@ -679,6 +687,10 @@ namespace AlbeFen
             }
             catch
             {
+                if (sendSocket != null)
+                {
+                    sendSocket.Close();
+                }
                 return null;
             }
         }
@@ -848,11 +860,17 @@ namespace AlbeFen
                 if (msocket != null)
                 {
                     msocket.Shutdown(SocketShutdown.Both);
-                    msocket.Close();
                 }
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                if (msocket != null)
+                {
+                    msocket.Close();
+                }
             }
         }
         #endregion
