@@ -28,8 +28,6 @@ namespace AlbeFen
 
         public void addPatient(string mac, string pid, string did)
         {
-            // Only addPatient takes the lock; the other members read or write the dictionary
-            // without it.
             lock (dataLock)
             {
                 // An existing entry is kept unchanged; use resetPatient to replace it.
@@ -45,27 +43,36 @@ namespace AlbeFen
         /// </summary>
         public void resetPatient(string mac, string pid, string did)
         {
-            if (DevicePatientList.ContainsKey(mac))
+            lock (dataLock)
             {
-                DevicePatientList[mac] = new PatientInfo(pid, did);
+                if (DevicePatientList.ContainsKey(mac))
+                {
+                    DevicePatientList[mac] = new PatientInfo(pid, did);
+                }
             }
         }
 
         public void setLastDataID(string mac, string did)
         {
-            if (DevicePatientList.ContainsKey(mac))
+            lock (dataLock)
             {
+                if (DevicePatientList.ContainsKey(mac))
+                {
 
-                DevicePatientList[mac].LastdataID = did;
+                    DevicePatientList[mac].LastdataID = did;
+                }
             }
         }
 
         public bool existMonitor(string mac)
         {
-            if (DevicePatientList.ContainsKey(mac))
+            lock (dataLock)
             {
+                if (DevicePatientList.ContainsKey(mac))
+                {
 
-                return true;
+                    return true;
+                }
             }
             return false;
         }
@@ -75,7 +82,10 @@ namespace AlbeFen
         /// </summary>
         public PatientInfo GetMonitor(string mac)
         {
-            return DevicePatientList[mac];
+            lock (dataLock)
+            {
+                return DevicePatientList[mac];
+            }
         }
 
         public class PatientInfo

@@ -18,6 +18,7 @@ namespace AlbeFen
         /// The serial is static, so every server instance in the process shares one counter.
         /// </summary>
         private static Int32 serail = 1;
+        private static readonly object serailLock = new object();
         private readonly object clientLock = new object();
         private string serverIP = "";
         private Int32 serverPort = 5510;
@@ -68,10 +69,13 @@ namespace AlbeFen
         /// <returns></returns>
         public int getSerail()
         {
-            // The increment is not atomic and runs outside clientLock, although it is called from
-            // the receive callback and from client events. The first value returned is 2.
-            serail++;
-            return serail;
+            // Called from the receive callback and from client events, so the increment is locked.
+            // The first value returned is 2.
+            lock (serailLock)
+            {
+                serail++;
+                return serail;
+            }
         }
         #endregion
 
@@ -110,9 +114,9 @@ namespace AlbeFen
         {
             try
             {
-                if (clients.ContainsKey(iPport))
+                lock (clientLock)
                 {
-                    lock (clientLock)
+                    if (clients.ContainsKey(iPport))
                     {
                         // Stopping the client's loop before removing it keeps it from running on
                         // after it leaves the dictionary.
@@ -132,9 +136,12 @@ namespace AlbeFen
 
         public ZentevikClient getClientDevice(string clientIP)
         {
-            if (clients.ContainsKey(clientIP))
+            lock (clientLock)
             {
-                return clients[clientIP];
+                if (clients.ContainsKey(clientIP))
+                {
+                    return clients[clientIP];
+                }
             }
             return null;
         }
@@ -332,12 +339,15 @@ namespace AlbeFen
             try
             {
                 string clientIP = ip.Split(':')[0];
-                if (clients.ContainsKey(clientIP))
+                lock (clientLock)
                 {
-                    byte[] patientBuff = pcontrol.makeQueryHistoryData(getSerail(), startid, endid);
+                    if (clients.ContainsKey(clientIP))
+                    {
+                        byte[] patientBuff = pcontrol.makeQueryHistoryData(getSerail(), startid, endid);
 
-                    NLogAPP.LogApp.Instance.logger.Info("startid=" + startid + " ,endid=" + endid);
-                    clients[clientIP].SendCmdData(patientBuff);
+                        NLogAPP.LogApp.Instance.logger.Info("startid=" + startid + " ,endid=" + endid);
+                        clients[clientIP].SendCmdData(patientBuff);
+                    }
                 }
             }
             catch (Exception ex)
@@ -361,9 +371,12 @@ namespace AlbeFen
                 // here.
                 DalvibexControl pcontrol = new DalvibexControl();
                 byte[] patientBuff = pcontrol.GetPatientSetBuff((uint)getSerail(), name, " ", id);//name
-                if (clients.ContainsKey(clientIP))
+                lock (clientLock)
                 {
-                    clients[clientIP].SendDataToClient(patientBuff);
+                    if (clients.ContainsKey(clientIP))
+                    {
+                        clients[clientIP].SendDataToClient(patientBuff);
+                    }
                 }
             }
             catch (Exception ex)
@@ -384,18 +397,24 @@ namespace AlbeFen
                 DalvibexControl pcontrol = new DalvibexControl();
                 byte[] dischagebuff = pcontrol.makeDischarge((uint)getSerail());
 
-                if (clients.ContainsKey(ipclient))
+                lock (clientLock)
                 {
-                    clients[ipclient].SendDataToClient(dischagebuff);
+                    if (clients.ContainsKey(ipclient))
+                    {
+                        clients[ipclient].SendDataToClient(dischagebuff);
+                    }
                 }
                 // The discharge command and the discharge-link command are sent one second apart;
                 // the client is looked up again before the second send in case it was removed
                 // meanwhile.
                 Thread.Sleep(1000);
                 dischagebuff = pcontrol.makeDischargeLink((uint)getSerail());
-                if (clients.ContainsKey(ipclient))
+                lock (clientLock)
                 {
-                    clients[ipclient].SendDataToClient(dischagebuff);
+                    if (clients.ContainsKey(ipclient))
+                    {
+                        clients[ipclient].SendDataToClient(dischagebuff);
+                    }
                 }
             }
             catch (Exception ex)
@@ -419,8 +438,9 @@ namespace AlbeFen
                     Byte[] receiveBytes = uclient.EndReceive(ar, ref ipe);
                     CreateClient(ipe.ToString(), receiveBytes);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    NLogAPP.LogApp.Instance.logger.Error(ex.ToString());
                 }
                 // The next receive is started only after the datagram has been handled, so
                 // datagrams are handled one at a time.
