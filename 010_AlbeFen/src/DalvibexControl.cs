@@ -19,15 +19,17 @@ namespace AlbeFen
             System.Collections.Generic.List<byte> builder = new System.Collections.Generic.List<byte>();
 
             // The year is split into its first and last two decimal digits, each sent as one BCD
-            // byte. For example, 2024 gives byteTobcd(20) then byteTobcd(24).
-            builder.Add(byteTobcd(int.Parse(System.DateTime.Now.Year.ToString().Substring(0, 2))));
-            builder.Add(byteTobcd(int.Parse(System.DateTime.Now.Year.ToString().Substring(2, 2))));
-            builder.Add(byteTobcd(System.DateTime.Now.Month));
-            builder.Add(byteTobcd(System.DateTime.Now.Day));
-            builder.Add(byteTobcd(System.DateTime.Now.Hour));
-            builder.Add(byteTobcd(System.DateTime.Now.Minute));
-            builder.Add(byteTobcd(System.DateTime.Now.Second));
-            builder.Add(byteTobcd(System.DateTime.Now.Millisecond));
+            // byte. For example, 2024 gives byteTobcd(20) then byteTobcd(24). All fields come
+            // from one reading of the clock; the last byte holds hundredths of a second.
+            System.DateTime now = System.DateTime.Now;
+            builder.Add(byteTobcd(int.Parse(now.Year.ToString().Substring(0, 2))));
+            builder.Add(byteTobcd(int.Parse(now.Year.ToString().Substring(2, 2))));
+            builder.Add(byteTobcd(now.Month));
+            builder.Add(byteTobcd(now.Day));
+            builder.Add(byteTobcd(now.Hour));
+            builder.Add(byteTobcd(now.Minute));
+            builder.Add(byteTobcd(now.Second));
+            builder.Add(byteTobcd(now.Millisecond / 10));
             // Eight time bytes plus these four zero bytes make a 12-byte body.
             builder.AddRange(new byte[4]);
 
