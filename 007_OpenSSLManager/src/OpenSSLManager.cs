@@ -74,7 +74,7 @@ namespace OpenSSLManager
 
          try
          {
-            if (!Directory.Exists(Path.GetDirectoryName(outFilePath)))
+            if (!Directory.Exists(Path.GetDirectoryName(Path.GetFullPath(outFilePath))))
                throw new OpenSSLException("The destination directory does not exist.");
          }
          catch (OpenSSLException)
@@ -88,20 +88,6 @@ namespace OpenSSLManager
             // Path.GetDirectoryName throws on invalid characters or over-long paths, so any such
             // failure is reported as one OpenSSLException.
             throw new OpenSSLException("Invalid destination directory.");
-         }
-
-         // The existing output file is deleted here, before the key and salt are checked, so a
-         // call that then fails validation has still removed it.
-         if (File.Exists(outFilePath))
-         {
-            try
-            {
-               File.Delete(outFilePath);
-            }
-            catch
-            {
-               throw new OpenSSLException("The destination file already exists and cannot be overwritten.");
-            }
          }
 
          if (String.IsNullOrWhiteSpace(key))
@@ -118,6 +104,22 @@ namespace OpenSSLManager
          // throw.
          if (salt.Length != 8)
             throw new OpenSSLException("The salt must be 8 characters long.");
+
+         if (String.Equals(Path.GetFullPath(srcFilePath), Path.GetFullPath(outFilePath), StringComparison.OrdinalIgnoreCase))
+            throw new OpenSSLException("The source and destination files must differ.");
+
+         // The existing output file is deleted only once every check has passed.
+         if (File.Exists(outFilePath))
+         {
+            try
+            {
+               File.Delete(outFilePath);
+            }
+            catch
+            {
+               throw new OpenSSLException("The destination file already exists and cannot be overwritten.");
+            }
+         }
       }
 
       private static void CheckParams(String data, String key, String salt)

@@ -20,13 +20,15 @@ namespace Tests.OpenSSLManager
         public void Dispose()
         {
             Directory.Delete(dir, true);
+            File.Delete(Path.GetFileName(dir) + ".enc");
         }
 
         [Fact]
         public void EncryptFile_ThenDecryptFile_GivesTheOriginalBack()
         {
             var original = Enumerable.Range(0, 10000).Select(i => (byte)(i * 7)).ToArray();
-            string src = Path.Combine(dir, "data.bin"), enc = Path.Combine(dir, "data.enc"), dec = Path.Combine(dir, "data.dec");
+            // A bare file name as destination lands in the current folder.
+            string src = Path.Combine(dir, "data.bin"), enc = Path.GetFileName(dir) + ".enc", dec = Path.Combine(dir, "data.dec");
             File.WriteAllBytes(src, original);
 
             Assert.True(OpenSSL.EncryptFile(src, enc, Key, Salt));
@@ -52,6 +54,7 @@ namespace Tests.OpenSSLManager
         [InlineData("no folder", Key, Salt, "The destination directory does not exist.")]
         [InlineData("", " ", Salt, "The key can not be empty.")]
         [InlineData("", "k", "abc", "The salt must be 8 characters long.")]
+        [InlineData("same", Key, Salt, "The source and destination files must differ.")]
         public void FileParams_AreRefused(string fault, string key, string salt, string message)
         {
             string src = Path.Combine(dir, "in.txt"), output = Path.Combine(dir, "out.enc");
@@ -61,11 +64,12 @@ namespace Tests.OpenSSLManager
                 src = Path.Combine(dir, "missing.txt");
             if (fault == "no folder")
                 output = Path.Combine(dir, "missing", "out.enc");
+            if (fault == "same")
+                output = src;
 
             var e = Assert.Throws<OpenSSLException>(() => OpenSSL.EncryptFile(src, output, key, salt));
             Assert.Equal(message, e.Message);
-            // The existing output goes once source and folder pass, before key and salt are checked.
-            Assert.Equal(fault == "", !File.Exists(Path.Combine(dir, "out.enc")));
+            Assert.Equal("old", File.ReadAllText(Path.Combine(dir, "out.enc")));
         }
 
         [Theory]
