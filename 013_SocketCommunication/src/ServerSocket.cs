@@ -531,9 +531,9 @@ namespace SocketCommunication
         {
             Socket acceptedclient;
             String clientInfo;
-            try
+            while (mainLooplisten)
             {
-                while (mainLooplisten)
+                try
                 {
                     if (m_socket_listen != null && m_socket_listen.IsBound)
                     {
@@ -552,14 +552,14 @@ namespace SocketCommunication
                         }
                     }
                 }
-            }
-            catch (Exception ex)
-            {
-                // Any exception ends the accept loop. After that no connections are accepted until
-                // OpenServerListening runs again.
-                if (ex.Message.IndexOf("WSACancelBlockingCall") < 0)
+                catch (Exception ex)
                 {
-                    LogApp.Instance.logger.Error("Accept fail.error message is:" + ex.Message);
+                    // An exception ends only this accept; the loop ends once mainLooplisten is
+                    // cleared, as StopAllConnects does before it closes the listener.
+                    if (ex.Message.IndexOf("WSACancelBlockingCall") < 0)
+                    {
+                        LogApp.Instance.logger.Error("Accept fail.error message is:" + ex.Message);
+                    }
                 }
             }
         }

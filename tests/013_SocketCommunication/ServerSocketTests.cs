@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using SocketCommunication;
@@ -149,6 +150,35 @@ namespace Tests.SocketCommunication
                 b.Close();
                 string extra;
                 Assert.False(drops.TryTake(out extra, 1500), "unexpected disconnect " + extra);
+            }
+            finally
+            {
+                server.StopAllConnects();
+            }
+        }
+
+        [Fact]
+        public void AcceptGoesOnAfterAClientResetsBeforeItIsLookedUp()
+        {
+            var data = new BlockingCollection<DataInfo>();
+            var drops = new BlockingCollection<string>();
+            var server = Listen(47106, 30, data, drops);
+            // Holding the accept lock keeps the server between Accept and the endpoint lookup.
+            object createLock = typeof(ServerSocket).GetField("CreateLock", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            try
+            {
+                lock (createLock)
+                {
+                    var reset = Connect(47106);
+                    reset.LingerState = new LingerOption(true, 0);
+                    reset.Close();
+                    Thread.Sleep(300);
+                }
+                using (var next = Connect(47106))
+                {
+                    next.Send(Encoding.ASCII.GetBytes("after"));
+                    Assert.Equal("after", Encoding.ASCII.GetString(Next(data).Original_Buff));
+                }
             }
             finally
             {
