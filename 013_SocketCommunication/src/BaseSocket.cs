@@ -104,9 +104,9 @@ namespace SocketCommunication
                     if (m_socket.Connected)
                     {
                         m_socket.Shutdown(SocketShutdown.Both);
-                        m_socket.Close();
-                        m_socket = null;
                     }
+                    m_socket.Close();
+                    m_socket = null;
                 }
             }
             catch (Exception)
@@ -154,10 +154,10 @@ namespace SocketCommunication
             catch (Exception ex)
             {
                 // ResultCode 1 with null data reports that the socket could not be set up;
-                // m_socket stays null so the caller skips sending.
+                // m_socket is closed and cleared so the caller skips sending.
                 DataInfo mdata = new DataInfo(serverIP, serverPort, null, 0, 1);
                 this.OnSoceketDataReceiveHandlerFire(mdata);
-                m_socket = null;
+                CloseSelf();
                 LogApp.Instance.logger.Error("fail,Connect to:" + serverIP + ",port:" + serverPort + "message:" + ex.Message);
             }
         }

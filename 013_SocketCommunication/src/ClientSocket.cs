@@ -52,6 +52,8 @@ namespace SocketCommunication
                 IPEndPoint endPoint = new IPEndPoint(IPAddress.Parse(this.serverIP), this.serverPort);
                 this.m_socket.Connect(endPoint);
                 LogApp.Instance.logger.Debug("connect to :" + this.serverIP + "succes,port:" + this.serverPort);
+                // One receive loop per connection, started here; later exchanges only send.
+                BeginReceive();
             }
             catch (Exception error)
             {
@@ -59,8 +61,8 @@ namespace SocketCommunication
                 // trailing 1. Received packets use a trailing 0.
                 DataInfo datainfo = new DataInfo(this.serverIP, this.serverPort, null, 0, 1);
                 OnSoceketDataReceiveHandlerFire(datainfo);
-                // With m_socket null, DataExchange skips the send.
-                this.m_socket = null;
+                // Closed and cleared, so DataExchange skips the send.
+                CloseSelf();
                 LogApp.Instance.logger.Error("connect to :" + this.serverIP + "fail,port:" + this.serverPort + "错误信息:" + error.Message);
             }
         }
@@ -87,14 +89,13 @@ namespace SocketCommunication
                 try
                 {
                     // The send is synchronous and subject to the 30 s SendTimeout. The reply is
-                    // read asynchronously afterwards.
+                    // read by the receive loop that SocketOpen started.
                     SendNumber = this.m_socket.Send(sendData);
                     //更改空闲时间，
                     if (SendNumber > 0)
                     {
                         lastBusyTicks = DateTime.Now.Ticks;
                     }
-                    BeginReceive();
                 }
                 catch (Exception er)
                 {
@@ -167,6 +168,8 @@ namespace SocketCommunication
         public void CloseSelf()
         {
             Close(m_socket);
+            // Cleared so that the next exchange connects again.
+            m_socket = null;
         }
 
     }

@@ -495,7 +495,13 @@ namespace SocketCommunication
                 //标志退出
                 clsocekt.loopCheck = false;
                 //移除循环
-                removeFileCmd_newConnect(clsocekt.serverIP, clsocekt.serverPort);
+                // This connection itself: another one to the same ip and port may still be in use.
+                clsocekt.CloseSelf();
+                lock (fileConectLock)
+                {
+                    fileConect_list.Remove(clsocekt);
+                }
+                OnSoceketDisConnectHandlerFire(clsocekt.strRemoteEndPoint);
                 clsocekt = null;
             }
             catch (Exception er)

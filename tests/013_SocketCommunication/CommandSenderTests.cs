@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using SocketCommunication;
 using Xunit;
@@ -110,6 +111,105 @@ namespace Tests.SocketCommunication
                 client.loopCheck = false;
                 client.CloseSelf();
             }
+        }
+
+        [Fact]
+        public void ClientSocketConnectsAgainAfterThePeerDrops()
+        {
+            var responses = new BlockingCollection<DataInfo>();
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var client = new ClientSocket("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, 5);
+            client.OnSoceketDataReceive += info => responses.Add(info);
+            try
+            {
+                client.DataExchange(Encoding.ASCII.GetBytes("one"));
+                using (var dropped = listener.AcceptSocket())
+                {
+                    dropped.LingerState = new LingerOption(true, 0);
+                }
+                Assert.Equal(1, Next(responses).ResultCode);
+                client.DataExchange(Encoding.ASCII.GetBytes("two"));
+                var accept = listener.AcceptSocketAsync();
+                Assert.True(accept.Wait(5000), "no new connection");
+                using (var again = accept.Result)
+                {
+                    var buffer = new byte[16];
+                    Assert.Equal("two", Encoding.ASCII.GetString(buffer, 0, again.Receive(buffer)));
+                }
+            }
+            finally
+            {
+                listener.Stop();
+                client.loopCheck = false;
+                client.CloseSelf();
+            }
+        }
+
+        [Fact]
+        public void ClientSocketHandsOverOneReadAtATime()
+        {
+            var responses = new BlockingCollection<DataInfo>();
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var client = new ClientSocket("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, 5);
+            int busy = 0, overlaps = 0;
+            client.OnSoceketDataReceive += info =>
+            {
+                if (Interlocked.Increment(ref busy) > 1)
+                    Interlocked.Increment(ref overlaps);
+                Thread.Sleep(1000);
+                Interlocked.Decrement(ref busy);
+                responses.Add(info);
+            };
+            try
+            {
+                client.DataExchange(Encoding.ASCII.GetBytes("one"));
+                client.DataExchange(Encoding.ASCII.GetBytes("two"));
+                using (var device = listener.AcceptSocket())
+                {
+                    device.Send(Encoding.ASCII.GetBytes("a"));
+                    Thread.Sleep(100);
+                    device.Send(Encoding.ASCII.GetBytes("b"));
+                    Assert.Equal("a", Encoding.ASCII.GetString(Next(responses).Original_Buff));
+                    Assert.Equal("b", Encoding.ASCII.GetString(Next(responses).Original_Buff));
+                    Assert.Equal(0, overlaps);
+                }
+            }
+            finally
+            {
+                listener.Stop();
+                client.loopCheck = false;
+                client.CloseSelf();
+            }
+        }
+
+        [Fact]
+        public void IdleTimeoutClosesThatConnectionNotAnotherToTheSameDevice()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var server = Sender(new BlockingCollection<DataInfo>());
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            server.SendCMDgetData_newConnect("127.0.0.1", port, "busy");
+            using (var busy = listener.AcceptSocket())
+            {
+                server.SendCMDgetData_newConnect("127.0.0.1", port, "idle");
+                using (var idle = listener.AcceptSocket())
+                {
+                    idle.ReceiveTimeout = 5000;
+                    // The first connection gets data every 300 ms; the second one times out after 1 s.
+                    for (int i = 0; i < 10; i++)
+                    {
+                        busy.Send(Encoding.ASCII.GetBytes("data"));
+                        Thread.Sleep(300);
+                    }
+                    var buffer = new byte[16];
+                    Assert.Equal("idle", Encoding.ASCII.GetString(buffer, 0, idle.Receive(buffer)));
+                    Assert.Equal(0, idle.Receive(buffer));
+                }
+            }
+            listener.Stop();
         }
     }
 }
