@@ -193,7 +193,7 @@ namespace SocketCommunication
                 {
                     if (sendNum == 0)
                         LogApp.Instance.logger.Error("UDP send cmd fail,length=0,error：" + ex.Message);
-                    DataInfo mdata = new DataInfo(serverIP, serverPort, null, 0, 0);
+                    DataInfo mdata = new DataInfo(serverIP, serverPort, null, 0, 1);
                     OnSoceketDataReceiveHandlerFire(mdata);
                     this.CloseSelf();
                 }

@@ -90,6 +90,14 @@ namespace Tests.SocketCommunication
         }
 
         [Fact]
+        public void UdpCommandTooLongForADatagramReportsCode1()
+        {
+            var responses = new BlockingCollection<DataInfo>();
+            Sender(responses).SendUDPCMDgetData_newConnect("127.0.0.1", 47112, new byte[70000]);
+            Assert.Equal(1, Next(responses).ResultCode);
+        }
+
+        [Fact]
         public void ClientSocketKeepsItsConnectionAcrossExchanges()
         {
             var responses = new BlockingCollection<DataInfo>();
