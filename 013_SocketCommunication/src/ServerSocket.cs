@@ -495,7 +495,13 @@ namespace SocketCommunication
                 //标志退出
                 clsocekt.loopCheck = false;
                 //移除循环
-                removeFileCmd_newConnect(clsocekt.serverIP, clsocekt.serverPort);
+                // This connection itself: another one to the same ip and port may still be in use.
+                clsocekt.CloseSelf();
+                lock (fileConectLock)
+                {
+                    fileConect_list.Remove(clsocekt);
+                }
+                OnSoceketDisConnectHandlerFire(clsocekt.strRemoteEndPoint);
                 clsocekt = null;
             }
             catch (Exception er)
@@ -531,9 +537,9 @@ namespace SocketCommunication
         {
             Socket acceptedclient;
             String clientInfo;
-            try
+            while (mainLooplisten)
             {
-                while (mainLooplisten)
+                try
                 {
                     if (m_socket_listen != null && m_socket_listen.IsBound)
                     {
@@ -552,14 +558,14 @@ namespace SocketCommunication
                         }
                     }
                 }
-            }
-            catch (Exception ex)
-            {
-                // Any exception ends the accept loop. After that no connections are accepted until
-                // OpenServerListening runs again.
-                if (ex.Message.IndexOf("WSACancelBlockingCall") < 0)
+                catch (Exception ex)
                 {
-                    LogApp.Instance.logger.Error("Accept fail.error message is:" + ex.Message);
+                    // An exception ends only this accept; the loop ends once mainLooplisten is
+                    // cleared, as StopAllConnects does before it closes the listener.
+                    if (ex.Message.IndexOf("WSACancelBlockingCall") < 0)
+                    {
+                        LogApp.Instance.logger.Error("Accept fail.error message is:" + ex.Message);
+                    }
                 }
             }
         }
