@@ -54,7 +54,7 @@ namespace AlbeFen
                         String submask = new IPAddress(isa).ToString();
                         d.Add("SubNetMask", submask);
                         offset += 4;
-                        opType = (ushort)(offset + 1 < messageBuffer.Length ? U16(messageBuffer, offset) : 0);
+                        opType = (ushort)U16OrEnd(messageBuffer, offset);
                         offset += 2;
                         break;
 
@@ -102,7 +102,7 @@ namespace AlbeFen
                             offset += 2;
                             offset += 2;
                         }
-                        opType = (ushort)(offset + 1 < messageBuffer.Length ? U16(messageBuffer, offset) : 0);
+                        opType = (ushort)U16OrEnd(messageBuffer, offset);
                         offset += 2;
                         break;
 
@@ -114,7 +114,7 @@ namespace AlbeFen
                         str = str.Split('\0').First();
                         d.Add("EquipmentLabel", str);//BigEndianUnicode
                         offset += strLength;
-                        opType = (ushort)(offset + 1 < messageBuffer.Length ? U16(messageBuffer, offset) : 0);
+                        opType = (ushort)U16OrEnd(messageBuffer, offset);
                         offset += 2;
                         break;
 
@@ -124,7 +124,7 @@ namespace AlbeFen
                         byte[] mds = new byte[mdsLen];
                         System.Buffer.BlockCopy(messageBuffer, offset, mds, 0, mdsLen);
                         offset += mdsLen;
-                        opType = (ushort)(offset + 1 < messageBuffer.Length ? U16(messageBuffer, offset) : 0);
+                        opType = (ushort)U16OrEnd(messageBuffer, offset);
                         offset += 2;
                         break;
 
@@ -135,7 +135,7 @@ namespace AlbeFen
                         System.Buffer.BlockCopy(messageBuffer, offset,
                             systemModel, 0, systemModelLen);
                         offset += systemModelLen;
-                        opType = (ushort)(offset + 1 < messageBuffer.Length ? U16(messageBuffer, offset) : 0);
+                        opType = (ushort)U16OrEnd(messageBuffer, offset);
                         offset += 2;
                         break;
 
@@ -145,7 +145,7 @@ namespace AlbeFen
                         int anaDataProtoLen = U32(messageBuffer, offset);
                         offset += 4;
                         offset += anaDataProtoLen;
-                        opType = (ushort)(offset + 1 < messageBuffer.Length ? U16(messageBuffer, offset) : 0);
+                        opType = (ushort)U16OrEnd(messageBuffer, offset);
                         offset += 2;
                         break;
 
@@ -155,7 +155,7 @@ namespace AlbeFen
                         byte[] mAddr = new byte[remSapInitiateAssocLen];
                         System.Buffer.BlockCopy(messageBuffer, offset, mAddr, 0, remSapInitiateAssocLen);
                         offset += remSapInitiateAssocLen;
-                        opType = (ushort)(offset + 1 < messageBuffer.Length ? U16(messageBuffer, offset) : 0);
+                        opType = (ushort)U16OrEnd(messageBuffer, offset);
                         offset += 2;
                         break;
 
@@ -165,7 +165,7 @@ namespace AlbeFen
                         byte[] omAddr = new byte[omASOAssocLen];
                         System.Buffer.BlockCopy(messageBuffer, offset, omAddr, 0, omASOAssocLen);
                         offset += omASOAssocLen;
-                        opType = (ushort)(offset + 1 < messageBuffer.Length ? U16(messageBuffer, offset) : 0);
+                        opType = (ushort)U16OrEnd(messageBuffer, offset);
                         offset += 2;
                         break;
 
@@ -175,7 +175,7 @@ namespace AlbeFen
                         byte[] block = new byte[blockLen];
                         System.Buffer.BlockCopy(messageBuffer, offset, block, 0, blockLen);
                         offset += blockLen;
-                        opType = (ushort)(offset + 1 < messageBuffer.Length ? U16(messageBuffer, offset) : 0);
+                        opType = (ushort)U16OrEnd(messageBuffer, offset);
                         offset += 2;
                         break;
 
@@ -227,11 +227,18 @@ namespace AlbeFen
                     default:
                         return d;
                 }
-                len = offset + 1 < messageBuffer.Length ? U16(messageBuffer, offset) : 0;
+                len = U16OrEnd(messageBuffer, offset);
             }
             }
             return d;
         }
-        
+
+        /// <summary>
+        /// The 16-bit value at offset, or 0 where the message ends before it.
+        /// </summary>
+        private int U16OrEnd(byte[] messageBuffer, int offset)
+        {
+            return offset + 1 < messageBuffer.Length ? U16(messageBuffer, offset) : 0;
+        }
     }
 }
