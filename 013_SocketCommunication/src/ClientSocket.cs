@@ -157,10 +157,12 @@ namespace SocketCommunication
                 // Receive errors are reported to the subscriber in the same no-data form as a
                 // failed connect.
                 LogApp.Instance.logger.Error("socket closing error:" + ex.Message);
-                DataInfo datainfo = new DataInfo(serverIP, serverPort, null, 0, 1);
-                OnSoceketDataReceiveHandlerFire(datainfo);
+                // Closed and cleared before the report, so a subscriber that sends again on it
+                // connects anew instead of writing to the dropped socket.
                 //错误关闭
                 CloseSelf();
+                DataInfo datainfo = new DataInfo(serverIP, serverPort, null, 0, 1);
+                OnSoceketDataReceiveHandlerFire(datainfo);
             }
 
         }
