@@ -35,7 +35,8 @@ namespace Tests.ObdaVia
             }
             finally
             {
-                AppDomain.Unload(domain);
+                // The domain stays loaded: under Mono, unloading it can abort a pool thread that
+                // FileVerify's parallel hashing used, and that aborts the whole test process.
                 Directory.Delete(dir, true);
             }
         }
