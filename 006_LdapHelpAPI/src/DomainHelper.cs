@@ -126,8 +126,8 @@ namespace LdapHelpAPI
 
 				// The bind uses the caller's own credentials, so a wrong password surfaces as an
 				// exception in FindOne and leaves flag false.
-				using (DirectoryEntry entry = new DirectoryEntry (configDomainName, userMailorName, userPwd)) {
-					DirectorySearcher search = new DirectorySearcher (entry);
+				using (DirectoryEntry entry = new DirectoryEntry (configDomainName, userMailorName, userPwd))
+				using (DirectorySearcher search = new DirectorySearcher (entry)) {
 					search.SearchRoot = entry;
 					// The user name is escaped before being placed into the filter, so characters
 					// like '*' or ')' cannot widen the match.
@@ -179,8 +179,8 @@ namespace LdapHelpAPI
 				return null;
 			}
 			try {
-				using (DirectoryEntry entry = new DirectoryEntry (configDomainName, authenticatedUser.Operator, authenticatedUser.Password)) {
-					DirectorySearcher deSearch = new DirectorySearcher (entry);
+				using (DirectoryEntry entry = new DirectoryEntry (configDomainName, authenticatedUser.Operator, authenticatedUser.Password))
+				using (DirectorySearcher deSearch = new DirectorySearcher (entry)) {
 					deSearch.SearchRoot = entry;
 					deSearch.SearchScope = GetSearchScope (searchScope);
                     //扩展功能：查询域账户信息支持自定义查询,效果如：域账户关键词
