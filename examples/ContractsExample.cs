@@ -6,7 +6,7 @@ using RALNEZO.BusinessEntity.DataContract;
 namespace Examples
 {
     /// <summary>
-    /// Data contracts (001): the rights of each user level, and a deep copy of the settings contract.
+    /// Data contracts (RALNEZO.BusinessEntity): the rights of each user level, and a deep copy of the settings contract.
     /// </summary>
     public static class ContractsExample
     {
