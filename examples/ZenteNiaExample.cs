@@ -10,7 +10,7 @@ using ZenteNia;
 namespace Examples
 {
     /// <summary>
-    /// ZenteNia (002): the host's part of the encrypted link on 127.0.0.1 (a listener feeding DataLinkCarry, a client
+    /// ZenteNia: the host's part of the encrypted link on 127.0.0.1 (a listener feeding DataLinkCarry, a client
     /// through ClientLinkCarry sending a line), then a byte stream cut into packets by a gateway rule.
     /// Arguments: [line] [port] (defaults "hello" and 5520).
     /// </summary>

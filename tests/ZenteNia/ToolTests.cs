@@ -78,7 +78,7 @@ namespace Tests.ZenteNia
         [Fact]
         public void CertificateIsInstalledQueriedAndRemoved()
         {
-            string pfx = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "002_ZenteNia", "ZenteNiaTest.pfx");
+            string pfx = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ZenteNia", "ZenteNiaTest.pfx");
             var manage = CertificateManage.Instance;
             string serial = manage.GetSerialNumber(pfx, "secret");
             var cert = new X509Certificate2(pfx, "secret");
