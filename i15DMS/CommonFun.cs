@@ -43,13 +43,13 @@ namespace i15DMS
                 pwd = "";
             }
             MD5 md5 = new MD5CryptoServiceProvider();
-            byte[] b = Encoding.Unicode.GetBytes(pwd);
-            byte[] b1 = md5.ComputeHash(b);
+            byte[] bytes = Encoding.Unicode.GetBytes(pwd);
+            byte[] hash = md5.ComputeHash(bytes);
             md5.Clear();
             String ret = "";
-            for (int i = 0; i < b1.Length - 1; i++)
+            for (int i = 0; i < hash.Length - 1; i++)
             {
-                ret += b1[i].ToString("x").PadLeft(2, '0');
+                ret += hash[i].ToString("x").PadLeft(2, '0');
             }
             return ret;
         }
@@ -128,10 +128,10 @@ namespace i15DMS
         public static bool IsValid(ComboBox element)
         {
             var be = element.GetBindingExpression(ComboBox.TextProperty);
-            var be2 = element.GetBindingExpression(ComboBox.SelectedValueProperty);
-            if (be2 != null)
+            var valueBinding = element.GetBindingExpression(ComboBox.SelectedValueProperty);
+            if (valueBinding != null)
             {
-                be2.UpdateSource();
+                valueBinding.UpdateSource();
             }
 
             if (be != null)
@@ -163,12 +163,12 @@ namespace i15DMS
             input.Position = 0;
             while (true)
             {
-                int num = input.Read(buffer, 0, buffer.Length);
-                if (num <= 0)
+                int count = input.Read(buffer, 0, buffer.Length);
+                if (count <= 0)
                 {
                     return;
                 }
-                output.Write(buffer, 0, num);
+                output.Write(buffer, 0, count);
             }
         }
 
@@ -222,10 +222,10 @@ namespace i15DMS
 
             if (!string.IsNullOrEmpty(content))
             {
-                using (MemoryStream stream1 = new MemoryStream(Encoding.UTF8.GetBytes(content)))
+                using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(content)))
                 {
                     DataContractJsonSerializer deseralizer = new DataContractJsonSerializer(typeof(T));
-                    entity = (T)deseralizer.ReadObject(stream1);
+                    entity = (T)deseralizer.ReadObject(stream);
                 }
             }
 
@@ -261,12 +261,12 @@ namespace i15DMS
         public static bool CheckDecimal(decimal? value, int partInt, int partFloat) {
             if(value!=null){
                 string result = Convert.ToString(value);
-                string[] s = result.Split('.');
-                if (s[0].Length >partInt)
+                string[] parts = result.Split('.');
+                if (parts[0].Length >partInt)
                 {
                     return false;
                 }
-                if (s.Length>1 && s[1].Length > partFloat)
+                if (parts.Length>1 && parts[1].Length > partFloat)
                 {
                     return false;
                 }
@@ -290,14 +290,14 @@ namespace i15DMS
             //因为用的是递归，初步考虑，首先排除第一个字符是括号的原因
             if (formala.IndexOf('(') == 0)
             {
-                var num = 0;
+                var depth = 0;
                 int i = 0;
                 //根据括号的数量来得出最后一个括号出现的位置
                 for (i = 0; i < formala.Length; i++)
                 {
-                    if (formala[i] == '(') num++;
-                    if (formala[i] == ')') num--;
-                    if (num == 0) break;
+                    if (formala[i] == '(') depth++;
+                    if (formala[i] == ')') depth--;
+                    if (depth == 0) break;
                 }
 
                 //判断括号是否以（1000）+10这种格式出现,这样会影响计算

@@ -203,12 +203,12 @@ namespace i15DMS
 
                 if (!isUpdate && obs.Limit != null)
                 {
-                    var lows = Regex.Matches(obs.Limit.V, @"\-?\d+\.?\d*");
+                    var limits = Regex.Matches(obs.Limit.V, @"\-?\d+\.?\d*");
 
                     decimal high;
                     decimal low;
 
-                    if (lows.Count > 1 && decimal.TryParse(lows[0].Value, out low)) decimal.TryParse(lows[1].Value, out high);  //上下限
+                    if (limits.Count > 1 && decimal.TryParse(limits[0].Value, out low)) decimal.TryParse(limits[1].Value, out high);  //上下限
                 }
             }
         }
