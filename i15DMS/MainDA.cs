@@ -144,7 +144,7 @@ namespace i15DMS
             return (Enum_Qualitative)Enum.Parse(typeof(Enum_Qualitative), v, true);
         }
 
-        private Enum_QCResult? GetQCType(string v)
+        private Enum_QCResult? GetQCResult(string v)
         {
             if (v == "NUL")
             {
