@@ -167,11 +167,11 @@ namespace i15DMS
 
             if (patientId == null)
             {
-                fileName = dateTime.ToString("yyyyMMddHHmmss");
+                fileName = dateTime.ToString(CommonFun.FileFormat);
             }
             else
             {
-                fileName = patientId + "-" + dateTime.ToString("yyyyMMddHHmmss"); //一个患者可能有多个检测结果
+                fileName = patientId + "-" + dateTime.ToString(CommonFun.FileFormat); //一个患者可能有多个检测结果
             }
 
             if (File.Exists(String.Format(SampleDir + "\\{0}.txt", fileName)))
