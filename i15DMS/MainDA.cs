@@ -144,7 +144,7 @@ namespace i15DMS
             return (Enum_Qualitative)Enum.Parse(typeof(Enum_Qualitative), v, true);
         }
 
-        private Enum_QCResult? GetQCType(string v)
+        private Enum_QCResult? GetQCResult(string v)
         {
             if (v == "NUL")
             {
@@ -167,11 +167,11 @@ namespace i15DMS
 
             if (patientId == null)
             {
-                fileName = dateTime.ToString("yyyyMMddHHmmss");
+                fileName = dateTime.ToString(CommonFun.FileFormat);
             }
             else
             {
-                fileName = patientId + "-" + dateTime.ToString("yyyyMMddHHmmss"); //一个患者可能有多个检测结果
+                fileName = patientId + "-" + dateTime.ToString(CommonFun.FileFormat); //一个患者可能有多个检测结果
             }
 
             if (File.Exists(String.Format(SampleDir + "\\{0}.txt", fileName)))
@@ -203,12 +203,12 @@ namespace i15DMS
 
                 if (!isUpdate && obs.Limit != null)
                 {
-                    var lows = Regex.Matches(obs.Limit.V, @"\-?\d+\.?\d*");
+                    var limits = Regex.Matches(obs.Limit.V, @"\-?\d+\.?\d*");
 
                     decimal high;
                     decimal low;
 
-                    if (lows.Count > 1 && decimal.TryParse(lows[0].Value, out low)) decimal.TryParse(lows[1].Value, out high);  //上下限
+                    if (limits.Count > 1 && decimal.TryParse(limits[0].Value, out low)) decimal.TryParse(limits[1].Value, out high);  //上下限
                 }
             }
         }
