@@ -95,23 +95,23 @@ namespace SocketCommunication
         protected long lastBusyTicks;
 
         #region socket关闭
-        protected void Close(Socket m_socket)
+        protected void Close(Socket socket)
         {
             try
             {
-                if (m_socket != null)
+                if (socket != null)
                 {
-                    if (m_socket.Connected)
+                    if (socket.Connected)
                     {
-                        m_socket.Shutdown(SocketShutdown.Both);
+                        socket.Shutdown(SocketShutdown.Both);
                     }
-                    m_socket.Close();
-                    m_socket = null;
+                    socket.Close();
+                    socket = null;
                 }
             }
             catch (Exception)
             {
-                m_socket = null;
+                socket = null;
                 LogApp.Instance.logger.Debug("when closing the fact socket,it have been closed.");
             }
         }
