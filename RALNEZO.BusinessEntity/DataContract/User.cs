@@ -78,8 +78,7 @@ namespace RALNEZO.BusinessEntity.DataContract
         /// </summary>
         public static User Clone(User usr) 
         {
-            User target=(User)usr.MemberwiseClone();
-            return target;
+            return (User)usr.MemberwiseClone();
         }
     }
 
@@ -140,8 +139,7 @@ namespace RALNEZO.BusinessEntity.DataContract
         /// </summary>
         public static UserForPerMission Clone(UserForPerMission usr)
         {
-            UserForPerMission target = (UserForPerMission)usr.MemberwiseClone();
-            return target;
+            return (UserForPerMission)usr.MemberwiseClone();
         }
     }
 
