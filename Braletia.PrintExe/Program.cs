@@ -28,25 +28,25 @@ namespace Braletia.PrintExe
                 FileLog.Instance.Error(String.Join(", ", args));
                 // All fields arrive in args[0]; "|space|" restores spaces and "|split|" separates
                 // fields, so a path containing a literal "|" splits into extra fields.
-                var str=args[0].Replace("|space|", " ").Replace("|split|", "|").Split('|');
-                str.AsParallel().ForAll(s => { FileLog.Instance.Error(s); });
-                if (str.Length == 6)
+                var fields=args[0].Replace("|space|", " ").Replace("|split|", "|").Split('|');
+                fields.AsParallel().ForAll(s => { FileLog.Instance.Error(s); });
+                if (fields.Length == 6)
                 {
-                    FileLog.Instance.Error("----" + str.Length);
-                    string firstPath = str[0];
-                    string secondPath = str[1];
-                    int width = int.Parse(str[2]);
-                    int height = int.Parse(str[3]);
-                    string rusultPath = str[4];
-                    System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo(str[5]);
+                    FileLog.Instance.Error("----" + fields.Length);
+                    string dataPath = fields[0];
+                    string configPath = fields[1];
+                    int width = int.Parse(fields[2]);
+                    int height = int.Parse(fields[3]);
+                    string rusultPath = fields[4];
+                    System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo(fields[5]);
                     Thread.CurrentThread.CurrentUICulture =ci;
                     // Runs after CurrentUICulture is set, because the language is loaded by that
                     // culture's name.
                     BraletiaTool.SetLanguage(CommonFunc.LoadLanguage(Thread.CurrentThread.CurrentUICulture.Name));
-                    var data1 = File.ReadAllText(firstPath);
-                    var data2 = File.ReadAllText(secondPath);
-                    CTGDataPre printdata = CommonFuncs.ParseJson<CTGDataPre>(data1);
-                    PrintConfig pconfig = CommonFuncs.ParseJson<PrintConfig>(data2);
+                    var dataJson = File.ReadAllText(dataPath);
+                    var configJson = File.ReadAllText(configPath);
+                    CTGDataPre printdata = CommonFuncs.ParseJson<CTGDataPre>(dataJson);
+                    PrintConfig pconfig = CommonFuncs.ParseJson<PrintConfig>(configJson);
                     pconfig.IfInit = true;
                     var ctgp = new CTGPrint(printdata, pconfig, null);
                     var printResult= ctgp.PreviewExe(pconfig.FileNamePath, width,height);
@@ -58,8 +58,8 @@ namespace Braletia.PrintExe
                         {
                             File.Delete(rusultPath);
                         }
-                        var rresult = CommonFuncs.GetJson(printResult);
-                        File.AppendAllText(rusultPath, rresult, System.Text.Encoding.UTF8);
+                        var resultJson = CommonFuncs.GetJson(printResult);
+                        File.AppendAllText(rusultPath, resultJson, System.Text.Encoding.UTF8);
                         result = 1;
                     }
                     catch(Exception ex)
