@@ -73,10 +73,10 @@ namespace ObdaVia
         /// </summary>
         public bool Connect() 
         {
-            var c = false;
+            var connected = false;
             if (Conn?.State == ConnectionState.Open) 
             {
-                c = true;
+                connected = true;
             }
             else
             {
@@ -85,9 +85,9 @@ namespace ObdaVia
                 Conn = Conn??Activator.CreateInstance(this.DatabaseType.ConnType) as DbConnection;
                 Conn.ConnectionString = connString;
                 Conn.Open();
-                c = Conn.State== ConnectionState.Open; 
+                connected = Conn.State== ConnectionState.Open; 
             }
-            return c;
+            return connected;
         }
         /// <summary>
         /// A blank or whitespace password falls back to a plain Connect. With a password, this only
@@ -96,16 +96,16 @@ namespace ObdaVia
         /// </summary>
         private bool ConnectSqlite(string password = "") 
         {
-            var c = false;
+            var connected = false;
             if (string.IsNullOrWhiteSpace(password))
             {
-                c = this.Connect();
+                connected = this.Connect();
             }
             else 
             {
                 if (Conn?.State == ConnectionState.Open)
                 {
-                    c = true;
+                    connected = true;
                 }
                 else if(this.DatabaseType.ConnType.Name.Equals(SQLiteConnection))
                 {
@@ -115,10 +115,10 @@ namespace ObdaVia
                     // Open, otherwise the encrypted file is opened without the key.
                     this.DatabaseType.ConnType.GetMethod("SetPassword", new Type[] { typeof(string) }).Invoke(Conn, new object[] { password });
                     Conn.Open();
-                    c = Conn.State == ConnectionState.Open;
+                    connected = Conn.State == ConnectionState.Open;
                 }
             }
-            return c;
+            return connected;
         }
         public bool IsConnection 
         {
@@ -173,7 +173,7 @@ namespace ObdaVia
         /// </summary>
         public static bool CreatSqliteFile(string filePath, string password = "") 
         {
-            var c = false;
+            var created = false;
             if (!File.Exists(filePath)) 
             {
                 LoadDatabaseTypes();
@@ -190,7 +190,7 @@ namespace ObdaVia
                         {
                             if (string.IsNullOrWhiteSpace(password)) 
                             {
-                                c = true;
+                                created = true;
                             }
                             else 
                             {
@@ -202,7 +202,7 @@ namespace ObdaVia
                                     if (sDb.Connect()) 
                                     {
                                         dtype.ConnType.GetMethod("ChangePassword", new Type[] { typeof(string) }).Invoke(sDb.Conn, new object[] { password });
-                                        c = true;
+                                        created = true;
                                     }
                                 }
                             }
@@ -222,7 +222,7 @@ namespace ObdaVia
                     }
                 }
             }
-            return c;
+            return created;
         }
         /// <summary>
         /// db is replaced only when the file exists and a SQLite type is configured. The new DB is
@@ -231,7 +231,7 @@ namespace ObdaVia
         /// </summary>
         public static bool ConnectSqlite(string filePath, ref DB db, string password = "")
         {
-            var c = false;
+            var connected = false;
             if (File.Exists(filePath))
             {
                 LoadDatabaseTypes();
@@ -244,12 +244,12 @@ namespace ObdaVia
 
                     if (db.ConnectSqlite(password)) 
                     {
-                        c = true;
+                        connected = true;
                     }
 
                 }
             }
-            return c;
+            return connected;
         }
         /// <summary>
         /// Parameters are added through the provider's AddWithValue, found by reflection, so the
@@ -257,7 +257,7 @@ namespace ObdaVia
         /// </summary>
         public int ExecuteNonQuery(string sql, params KeyValuePair<string,object>[] parameters) {
             var cmd = GetCmd();
-            var i = -1;
+            var affected = -1;
             try {
                 cmd.CommandText = sql;
                 var methodInfo = cmd.Parameters.GetType().GetMethod("AddWithValue");
@@ -266,7 +266,7 @@ namespace ObdaVia
                     methodInfo.Invoke(cmd.Parameters, new object[] { p.Key, p.Value });
                 }
 
-                i = cmd.ExecuteNonQuery();
+                affected = cmd.ExecuteNonQuery();
             }
             catch (Exception ex) 
             {
@@ -278,17 +278,17 @@ namespace ObdaVia
                 cmd?.Dispose();
             }
 
-            return i;
+            return affected;
 
         }
         public int ExecuteNonQuery(string sql)
         {
             var cmd = GetCmd();
-            var i = -1;
+            var affected = -1;
             try
             {
                 cmd.CommandText = sql;
-                i = cmd.ExecuteNonQuery();
+                affected = cmd.ExecuteNonQuery();
             }
             catch (Exception ex)
             {
@@ -301,7 +301,7 @@ namespace ObdaVia
             
 
             
-            return i;
+            return affected;
             
 
         }
@@ -312,10 +312,10 @@ namespace ObdaVia
             try
             {
                 cmd.CommandText = sql;
-                var obj = cmd.ExecuteScalar();
+                var value = cmd.ExecuteScalar();
                 // SQL NULL and a null result (no rows) give default(T); a value of another type,
                 // such as a 64-bit count read as int, is converted to T.
-                t = obj == null || obj == DBNull.Value ? t : obj is T ? (T)obj : (T)Convert.ChangeType(obj, typeof(T));
+                t = value == null || value == DBNull.Value ? t : value is T ? (T)value : (T)Convert.ChangeType(value, typeof(T));
             }
             catch (Exception ex)
             {
@@ -384,19 +384,19 @@ namespace ObdaVia
                     {
                         if (row[col.ColumnName] != DBNull.Value)
                         {
-                            var fie = type.GetField(col.ColumnName);
-                            if (fie == null)
+                            var field = type.GetField(col.ColumnName);
+                            if (field == null)
                             {
-                                var pro = type.GetProperty(col.ColumnName);
-                                if (pro == null) 
+                                var property = type.GetProperty(col.ColumnName);
+                                if (property == null) 
                                 {
                                     continue;
                                 }
-                                pro.SetValue(inst, row[col.ColumnName], null);
+                                property.SetValue(inst, row[col.ColumnName], null);
                             }
                             else
                             {
-                                fie.SetValue(inst, row[col.ColumnName]);
+                                field.SetValue(inst, row[col.ColumnName]);
                             }
                         }
                     }
@@ -424,8 +424,8 @@ namespace ObdaVia
                 lst = new List<T>();
                 for (var i = 0; i < dtbl.Rows.Count; i++)
                 {
-                    var o = dtbl.Rows[i][0];
-                    lst.Add(o == DBNull.Value ? default(T) : (T)o);
+                    var value = dtbl.Rows[i][0];
+                    lst.Add(value == DBNull.Value ? default(T) : (T)value);
                 }
 
                 dtbl.Clear();
@@ -450,13 +450,13 @@ namespace ObdaVia
                 lst = new List<object>();
                 foreach (DataRow row in dtbl.Rows)
                 {
-                    Dictionary<string, object> dir = new Dictionary<string, object>();
+                    Dictionary<string, object> values = new Dictionary<string, object>();
                     foreach (DataColumn col in dtbl.Columns)
                     {
                         var val = row[col.ColumnName];
-                        dir.Add(col.ColumnName, val == DBNull.Value ? null : val);
+                        values.Add(col.ColumnName, val == DBNull.Value ? null : val);
                     }
-                    lst.Add(new Dyn(dir));
+                    lst.Add(new Dyn(values));
                 }
                 dtbl.Clear();
                 dtbl.Dispose();
@@ -466,22 +466,22 @@ namespace ObdaVia
         }
         public bool IsTableExist(string table) 
         {
-            var c = false;
+            var exists = false;
             // The pattern allows only word characters, dots, brackets, backticks and quotes,
             // because the name is pasted into the SQL text.
             if (string.IsNullOrWhiteSpace(table) || !Regex.IsMatch(table, @"^[\w\.\[\]`""]+$"))
             {
-                return c;
+                return exists;
             }
             var cmd = this.GetCmd();
             
             try
             {
                 cmd.CommandText = $"SELECT count(1) FROM {table}";
-                var i = Convert.ToInt64(cmd.ExecuteScalar());
+                var count = Convert.ToInt64(cmd.ExecuteScalar());
                 // Any count, including 0, means the query ran. A missing table shows up as an
                 // exception and returns false.
-                c = i > -1;
+                exists = count > -1;
             }
             catch
             {
@@ -495,7 +495,7 @@ namespace ObdaVia
 
             
 
-            return c;
+            return exists;
 
         }
 

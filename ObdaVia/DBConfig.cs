@@ -24,7 +24,7 @@ namespace ObdaVia
         /// </summary>
         public static Dictionary<string, DBConfig> LoadConfig(string configJson = "")
         {
-            Dictionary<string, DBConfig> dbConfig = null;
+            Dictionary<string, DBConfig> dbConfigs = null;
 
             string json = string.Empty;
 
@@ -48,29 +48,29 @@ namespace ObdaVia
 
             if (!string.IsNullOrWhiteSpace(json))
             {
-                dbConfig = new Dictionary<string, DBConfig>();
+                dbConfigs = new Dictionary<string, DBConfig>();
 
-                JavaScriptSerializer json_serializer = new JavaScriptSerializer();
+                JavaScriptSerializer serializer = new JavaScriptSerializer();
 
                 // Each array element must be a JSON object; its keys are read below through Dyn as
                 // dynamic members. A top-level value that is not an array makes the cast null and
                 // Select throws.
-                var dbConfigsRaw = (json_serializer.DeserializeObject(json) as object[])
+                var dbConfigsRaw = (serializer.DeserializeObject(json) as object[])
                     .Select(c => new Dyn(c as Dictionary<string, object>)).ToList();
 
                 foreach (dynamic config in dbConfigsRaw)
                 {
                     if (!string.IsNullOrWhiteSpace(config.DB_Type_NameSpace) && !string.IsNullOrWhiteSpace(config.DB_Type_Name))
                     {
-                        Assembly assm = null;
+                        Assembly assembly = null;
 
                         try
                         {
                             // LoadWithPartialName takes a display name; if it throws or finds
                             // nothing, the value is tried again as a file path, with ".dll"
                             // appended when missing.
-                            assm = Assembly.LoadWithPartialName(config.DB_Type_Assembly);
-                            if (assm == null)
+                            assembly = Assembly.LoadWithPartialName(config.DB_Type_Assembly);
+                            if (assembly == null)
                             {
                                 throw new FileNotFoundException(config.DB_Type_Assembly);
                             }
@@ -79,7 +79,7 @@ namespace ObdaVia
                         {
                             try
                             {
-                                assm = Assembly.LoadFrom(
+                                assembly = Assembly.LoadFrom(
                                         !config.DB_Type_Assembly.ToLower().EndsWith(".dll") ?
                                             string.Format("{0}.dll", config.DB_Type_Assembly) :
                                             config.DB_Type_Assembly
@@ -90,16 +90,16 @@ namespace ObdaVia
                             }
                         }
 
-                        if (assm != null)
+                        if (assembly != null)
                         {
-                            var dbConfigObj = new DBConfig();
+                            var dbConfig = new DBConfig();
 
-                            dbConfigObj.TypeName = config.DB_Type_Name;
+                            dbConfig.TypeName = config.DB_Type_Name;
 
                             // Only public types whose namespace equals DB_Type_NameSpace exactly
                             // are considered. If several derive from the same base, the last one
                             // enumerated wins.
-                            IEnumerable<Type> typesFoundInAssembly = assm.GetExportedTypes()
+                            IEnumerable<Type> typesFoundInAssembly = assembly.GetExportedTypes()
                                     .Where(t => !string.IsNullOrWhiteSpace(t.Namespace) && t.Namespace.Equals(config.DB_Type_NameSpace)
                                         );
 
@@ -107,31 +107,31 @@ namespace ObdaVia
                             {
                                 if (typeInAssembly.IsSubclassOf(typeof(DbConnection)))
                                 {
-                                    dbConfigObj.ConnType = typeInAssembly;
+                                    dbConfig.ConnType = typeInAssembly;
                                 }
                                 else if (typeInAssembly.IsSubclassOf(typeof(DbCommand)))
                                 {
-                                    dbConfigObj.CmdType = typeInAssembly;
+                                    dbConfig.CmdType = typeInAssembly;
                                 }
                                 else if (typeInAssembly.IsSubclassOf(typeof(DbDataAdapter)))
                                 {
-                                    dbConfigObj.AdapterType = typeInAssembly;
+                                    dbConfig.AdapterType = typeInAssembly;
                                 }
                             }
 
                             // Entries without a DbConnection subclass are dropped; command and
                             // adapter types may still be null. A repeated DB_Type_Name makes Add
                             // throw.
-                            if (dbConfigObj.ConnType != null)
+                            if (dbConfig.ConnType != null)
                             {
-                                dbConfig.Add(dbConfigObj.TypeName, dbConfigObj);
+                                dbConfigs.Add(dbConfig.TypeName, dbConfig);
                             }
                         }
                     }
                 }
             }
 
-            return dbConfig;
+            return dbConfigs;
         }
     }
 }

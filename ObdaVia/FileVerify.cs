@@ -128,13 +128,13 @@ namespace ObdaVia
                 string errFile = string.Empty;
                 ParallelOptions options = new ParallelOptions();
                 options.MaxDegreeOfParallelism = 5;
-                Parallel.ForEach(fileInfos, options, (i, pls) =>
+                Parallel.ForEach(fileInfos, options, (i, loopState) =>
                 {
                     string file = Path.Combine(basePath, i.Key);
                     if (File.Exists(file) && !i.Value.Equals(GetFileHash(file)))
                     {
                         errFile = i.Key;
-                        pls.Break();
+                        loopState.Break();
                     }
                 });
                 if (!string.IsNullOrWhiteSpace(errFile))
