@@ -134,12 +134,12 @@ namespace ObdaVia
             var secDesc = new CommonSecurityDescriptor(false, false, ControlFlags.GroupDefaulted | ControlFlags.OwnerDefaulted | ControlFlags.DiscretionaryAclPresent, null, null, null, dacl);
 
             var serverProvider = new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Low };
-            var cServerChannel = new IpcServerChannel(config.name, config.portName, serverProvider);
+            var serverChannel = new IpcServerChannel(config.name, config.portName, serverProvider);
 
-            ChannelServices.RegisterChannel(cServerChannel, false);
+            ChannelServices.RegisterChannel(serverChannel, false);
             RemotingConfiguration.RegisterWellKnownServiceType(typeof(T), config.objectUri, objectMode);
 
-            return cServerChannel;
+            return serverChannel;
         }
 
         /// <summary>

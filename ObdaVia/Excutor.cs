@@ -32,31 +32,31 @@ namespace ObdaVia
 
             }
 
-            var s = su.Service;
+            var service = su.Service;
 
-            var type = s.GetType();
+            var type = service.GetType();
             var target = type.GetMethod(method);
             if (target == null)
             {
                 throw new NotImplementedException(method);
             }
 
-            var ps = target.GetParameters();
-            List<object> ppss = null;
+            var parameters = target.GetParameters();
+            List<object> arguments = null;
 
-            if (ps != null && ps.Length > 0 && jsonParams != null && jsonParams.Length > 0 && ps.Length == jsonParams.Length)
+            if (parameters != null && parameters.Length > 0 && jsonParams != null && jsonParams.Length > 0 && parameters.Length == jsonParams.Length)
             {
-                ppss = new List<object>();
+                arguments = new List<object>();
                 for (var i = 0; i < jsonParams.Length; i++)
                 {
-                    ppss.Add(CommonFuncs.ParseJsonEx(ps[i].ParameterType, jsonParams[i]));
+                    arguments.Add(CommonFuncs.ParseJsonEx(parameters[i].ParameterType, jsonParams[i]));
                 }
             }
 
             object value = null;
             try
             {
-                value = target.Invoke(s, ppss == null ? null : ppss.ToArray());
+                value = target.Invoke(service, arguments == null ? null : arguments.ToArray());
             }
             catch (Exception e)
             {

@@ -43,14 +43,14 @@ namespace ObdaVia {
 
         public static bool AttachRequestListener<T>( Action<string, string> action) 
         {
-            bool c = false;
+            bool attached = false;
             var service = ServiceManager.GetService<T>();
             if (service != null)
             {
                 service.RequestListener = action;
-                c = true;
+                attached = true;
             }
-            return c;
+            return attached;
         }
 
         /// <summary>
