@@ -351,7 +351,7 @@ namespace ObdaVia
 
             private const string U = " U";
 
-            private string Parse(DateTime dt)
+            private string Format(DateTime dt)
             {
                 // Ticks finer than a millisecond are lost; Local and Unspecified kinds are written
                 // alike and read back as Unspecified.
@@ -420,7 +420,7 @@ namespace ObdaVia
                 }
                 try
                 {
-                    writer.WriteValue(Parse((DateTime)value));
+                    writer.WriteValue(Format((DateTime)value));
                 }
                 catch
                 {
