@@ -89,7 +89,7 @@ namespace ObdaVia
         {
             // The lookup is by name, so renaming ParseJson or adding an overload of it breaks this
             // line at run time.
-            MethodInfo method = (typeof(CommonFuncs)).GetMethod("ParseJson").MakeGenericMethod(type);
+            MethodInfo method = typeof(CommonFuncs).GetMethod("ParseJson").MakeGenericMethod(type);
             return method.Invoke(null, new object[] { json });
         }
 
@@ -108,8 +108,7 @@ namespace ObdaVia
             {
                 ContractResolver = ShouldDeserializeContractResolver.Instance
             });
-            string retVal = JsonConvert.SerializeObject(obj, dtConv, strEnumConv, byteArrConv, mmArrConv);
-            return retVal;
+            return JsonConvert.SerializeObject(obj, dtConv, strEnumConv, byteArrConv, mmArrConv);
         }
 
         /// <summary>
@@ -148,8 +147,7 @@ namespace ObdaVia
             {
                 ContractResolver = ShouldDeserializeContractResolver.Instance
             });
-            string retVal = JsonConvert.SerializeXNode(xe);
-            return retVal;
+            return JsonConvert.SerializeXNode(xe);
         }
 
         /// <summary>
@@ -184,8 +182,7 @@ namespace ObdaVia
             {
                 ContractResolver = ShouldDeserializeContractResolver.Instance
             });
-            T retVal = JsonConvert.DeserializeObject<T>(json, dtConv, strEnumConv, byteArrConv, mmArrConv);
-            return retVal;
+            return JsonConvert.DeserializeObject<T>(json, dtConv, strEnumConv, byteArrConv, mmArrConv);
         }
 
         /// <summary>

@@ -119,13 +119,6 @@ namespace ObdaVia
         /// <param name="sids">安全策略列表</param>
         private static IpcServerChannel IpcCreateServer<T>(dynamic config, WellKnownObjectMode objectMode, params WellKnownSidType[] sids) where T : MarshalByRefObject
         {
-            IDictionary dict = new Dictionary<string, string>
-            {
-                {"name", config.name},
-                {"portName", config.portName}
-            };
-
-
             var dacl = new DiscretionaryAcl(false, false, 1);
             sids?.ToList().ForEach(sid =>
             {

@@ -38,8 +38,7 @@ namespace ObdaVia
             if (databaseTypes?.ContainsKey(databaseType) == true)
             {
                 this.connString = connStr;
-                var dbType = databaseTypes[databaseType];
-                this.DatabaseType = dbType;
+                this.DatabaseType = databaseTypes[databaseType];
             }
             else
             {

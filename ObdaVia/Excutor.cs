@@ -86,9 +86,7 @@ namespace ObdaVia
             }
 
             //支持原生的调用,这里不支持强制类型,强制类型在客户端做
-            var json = CommonFuncs.GetJson(value);
-
-            return json;
+            return CommonFuncs.GetJson(value);
         }
 
         // 覆盖默认生命周期服务
