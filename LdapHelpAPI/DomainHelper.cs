@@ -116,16 +116,16 @@ namespace LdapHelpAPI
 		/// <returns>访问域是否成立</returns>
 		public bool DomainCheck (string userMailorName, string userPwd, IdentityWayEnum identityWay)
 		{
-			bool flag = false;
+			bool passed = false;
 			try {
 				//判断用户名或者邮箱是否为空
 				if (string.IsNullOrEmpty (userPwd) || string.IsNullOrEmpty (userMailorName)) {
 					logAction (new Exception ("The username or password is empty!"));
-					return flag;
+					return passed;
 				}
 
 				// The bind uses the caller's own credentials, so a wrong password surfaces as an
-				// exception in FindOne and leaves flag false.
+				// exception in FindOne and leaves passed false.
 				using (DirectoryEntry entry = new DirectoryEntry (configDomainName, userMailorName, userPwd))
 				using (DirectorySearcher search = new DirectorySearcher (entry)) {
 					search.SearchRoot = entry;
@@ -135,7 +135,7 @@ namespace LdapHelpAPI
 					search.SearchScope = SearchScope.Subtree;
 					SearchResult result = search.FindOne ();
 					if (result != null && result.Properties.PropertyNames != null && result.Properties.PropertyNames.Count > 0) {
-						flag = true;
+						passed = true;
 						// Only a successful lookup updates the remembered user; a failed check
 						// keeps any earlier signed-in user and its password.
 						authenticatedUser.Operator = userMailorName;
@@ -149,7 +149,7 @@ namespace LdapHelpAPI
 			} catch (Exception ex) {
 				logAction (ex);
 			}
-			return flag;
+			return passed;
 		}
 
 		/// <summary>
