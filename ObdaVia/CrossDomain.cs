@@ -119,13 +119,6 @@ namespace ObdaVia
         /// <param name="sids">安全策略列表</param>
         private static IpcServerChannel IpcCreateServer<T>(dynamic config, WellKnownObjectMode objectMode, params WellKnownSidType[] sids) where T : MarshalByRefObject
         {
-            IDictionary dict = new Dictionary<string, string>
-            {
-                {"name", config.name},
-                {"portName", config.portName}
-            };
-
-
             var dacl = new DiscretionaryAcl(false, false, 1);
             sids?.ToList().ForEach(sid =>
             {
@@ -134,12 +127,12 @@ namespace ObdaVia
             var secDesc = new CommonSecurityDescriptor(false, false, ControlFlags.GroupDefaulted | ControlFlags.OwnerDefaulted | ControlFlags.DiscretionaryAclPresent, null, null, null, dacl);
 
             var serverProvider = new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Low };
-            var cServerChannel = new IpcServerChannel(config.name, config.portName, serverProvider);
+            var serverChannel = new IpcServerChannel(config.name, config.portName, serverProvider);
 
-            ChannelServices.RegisterChannel(cServerChannel, false);
+            ChannelServices.RegisterChannel(serverChannel, false);
             RemotingConfiguration.RegisterWellKnownServiceType(typeof(T), config.objectUri, objectMode);
 
-            return cServerChannel;
+            return serverChannel;
         }
 
         /// <summary>
