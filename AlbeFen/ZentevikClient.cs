@@ -336,9 +336,9 @@ namespace AlbeFen
                     )
                 {
                     // The decoded IpAddress is read but not used beyond this point.
-                    p24005_242_310 p310 = new p24005_242_310();
-                    Dictionary<string, string> dic310 = p310.decode(data);
-                    string IpAddress = dic310["IpAddress"];
+                    MonitorInfoDecoder infoDecoder = new MonitorInfoDecoder();
+                    Dictionary<string, string> info = infoDecoder.decode(data);
+                    string IpAddress = info["IpAddress"];
                 }
 
 

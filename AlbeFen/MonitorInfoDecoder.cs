@@ -8,9 +8,9 @@ using NLog;
 
 namespace AlbeFen
 {
-    public class p24005_242_310 : DataBase
+    public class MonitorInfoDecoder : DataBase
     {
-        public p24005_242_310() : base()
+        public MonitorInfoDecoder() : base()
         {
             
         }
