@@ -108,20 +108,20 @@ namespace AlbeFen
             BRALETIAData.Add((byte)monitorData.HR1Movement);
             // HR1 quality in the low bits, HR2 quality shifted up two, 0x40 when any toco mode is
             // set, and 0x10, 0x20 or 0x30 for the HRCountByte values 0x10, 0x02 and 0x12.
-            Int32 s = 0xff & monitorData.HR1Signal;
-            s = (0xff & (monitorData.HR2Signal << 2)) | s;
+            Int32 flags = 0xff & monitorData.HR1Signal;
+            flags = (0xff & (monitorData.HR2Signal << 2)) | flags;
             if(monitorData.TocoMode==0)
-                s = s;
+                flags = flags;
             else
-                s = (0x40 )| s;
+                flags = (0x40 )| flags;
             if (monitorData.HRCountByte == 0x10)
-                s = (0x10)| s;
+                flags = (0x10)| flags;
             if (monitorData.HRCountByte == 0x02)
-                s = (0x20) | s;
+                flags = (0x20) | flags;
             if (monitorData.HRCountByte == 0x12)
-                s = (0x30) | s;
+                flags = (0x30) | flags;
 
-            BRALETIAData.Add((byte)s);
+            BRALETIAData.Add((byte)flags);
             AddSPO2MHR((byte)monitorData.SPO2, (byte)monitorData.MHR);
             AddNIBP();
             SetPrintState();

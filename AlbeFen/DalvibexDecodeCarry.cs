@@ -26,48 +26,48 @@ namespace AlbeFen
             try
             {
                 //Get the entire length.
-                int L = messageBuffer[2] * 0x100 + messageBuffer[3] + 6;
-                if (L == messageBuffer.Length)
+                int length = messageBuffer[2] * 0x100 + messageBuffer[3] + 6;
+                if (length == messageBuffer.Length)
                 {
                     // Get crc check code.
-                    int y1 = messageBuffer[L - 2] * 0x100 + messageBuffer[L - 1];
+                    int receivedCrc = messageBuffer[length - 2] * 0x100 + messageBuffer[length - 1];
                     // Zero remove crc cheack code.
-                    messageBuffer[L - 2] = 0;
-                    messageBuffer[L - 1] = 0;
+                    messageBuffer[length - 2] = 0;
+                    messageBuffer[length - 1] = 0;
                     // Create a CRC calculator.
                     ZentevikCRC Crc = new ZentevikCRC();
-                    Crc.ConCRC(ref messageBuffer, L - 2);
+                    Crc.ConCRC(ref messageBuffer, length - 2);
                     // Get the good CRC codes.
-                    int y2 = messageBuffer[L - 2] * 0x100 + messageBuffer[L - 1];
+                    int computedCrc = messageBuffer[length - 2] * 0x100 + messageBuffer[length - 1];
                     //compare CRC codes.
-                    if (y1 == y2)
+                    if (receivedCrc == computedCrc)
                     {
                         // The device list starts at offset 16 after a count and an extension flag.
                         // Each entry is 14 bytes: a 4-byte serial, a 6-byte MAC and a 4-byte port.
                         // A count larger than the packet throws, and the method returns null.
-                        int y = 16;
+                        int offset = 16;
                         /*获得节点数 device count ,astricrx all the device */
-                        int deviceCount = U16(messageBuffer, y);
-                        y += 2;
+                        int deviceCount = U16(messageBuffer, offset);
+                        offset += 2;
                         /*获得扩展标志*/
-                        int ExtendFlag = U16(messageBuffer, y);
-                        y += 2;
+                        int ExtendFlag = U16(messageBuffer, offset);
+                        offset += 2;
                         for (int i = 0; i < deviceCount; i++)
                         {
                             /* Get the serial number.*/
-                            string DeviceID = getSerailNumber(messageBuffer, y);
-                            y += 4;
+                            string DeviceID = getSerailNumber(messageBuffer, offset);
+                            offset += 4;
                             /*MAC 地址*/
-                            string MacString = getMacString(messageBuffer, y);
-                            y += 6;
+                            string MacString = getMacString(messageBuffer, offset);
+                            offset += 6;
 
-                            string SrvPort = getSerailNumber(messageBuffer, y);
-                            y += 4;
+                            string SrvPort = getSerailNumber(messageBuffer, offset);
+                            offset += 4;
                             LogApp.Instance.logger.Info(SrvPort+"     "+MacString+"     "+DeviceID);
 
                         }
-                        y += 2;
-                        int indexflag = y;
+                        offset += 2;
+                        int indexflag = offset;
 
                     }
 
@@ -96,39 +96,39 @@ namespace AlbeFen
             try
             {
                 //Get the entire length.
-                int L = messageBuffer[2] * 0x100 + messageBuffer[3] + 6;
-                if (L == messageBuffer.Length)
+                int length = messageBuffer[2] * 0x100 + messageBuffer[3] + 6;
+                if (length == messageBuffer.Length)
                 {
                     // Get crc check code.
-                    int y1 = messageBuffer[L - 2] * 0x100 + messageBuffer[L - 1];
+                    int receivedCrc = messageBuffer[length - 2] * 0x100 + messageBuffer[length - 1];
                     // Zero remove crc cheack code.
-                    messageBuffer[L - 2] = 0;
-                    messageBuffer[L - 1] = 0;
+                    messageBuffer[length - 2] = 0;
+                    messageBuffer[length - 1] = 0;
                     // Create a CRC calculator.
                     ZentevikCRC Crc = new ZentevikCRC();
-                    Crc.ConCRC(ref messageBuffer, L - 2);
+                    Crc.ConCRC(ref messageBuffer, length - 2);
                     // Get the good CRC codes.
-                    int y2 = messageBuffer[L - 2] * 0x100 + messageBuffer[L - 1];
+                    int computedCrc = messageBuffer[length - 2] * 0x100 + messageBuffer[length - 1];
                     //compare CRC codes.
-                    if (y1 == y2)
+                    if (receivedCrc == computedCrc)
                     {
-                        // getDateString advances y past the date itself; the extra byte after it
-                        // is skipped.
-                        int y = 16;
-                        string currentDataTime = getDateString(messageBuffer, ref y);
-                        y++;
+                        // getDateString advances offset past the date itself; the extra byte after
+                        // it is skipped.
+                        int offset = 16;
+                        string currentDataTime = getDateString(messageBuffer, ref offset);
+                        offset++;
                         /* Get the serial number.*/
-                        string DeviceID = getSerailNumber(messageBuffer, y);
-                        y += 4;
+                        string DeviceID = getSerailNumber(messageBuffer, offset);
+                        offset += 4;
                         // Four bytes between the serial and the server IP are skipped unread.
-                        y += 4;
-                        string SrvIp = getSerailNumber(messageBuffer, y);
-                        y += 4;
-                        string SrvPort = getSerailNumber(messageBuffer, y);
-                        y += 4;
+                        offset += 4;
+                        string SrvIp = getSerailNumber(messageBuffer, offset);
+                        offset += 4;
+                        string SrvPort = getSerailNumber(messageBuffer, offset);
+                        offset += 4;
                         LogApp.Instance.logger.Info(currentDataTime + "     " + DeviceID + "     " + SrvIp + "     " + SrvPort);
 
-                        int indexflag = y + 2;
+                        int indexflag = offset + 2;
 
                     }
 
@@ -160,54 +160,54 @@ namespace AlbeFen
             try
             {
                 //Get the entire length.
-                int L = messageBuffer[2] * 0x100 + messageBuffer[3] + 6;
-                if (L == messageBuffer.Length)
+                int length = messageBuffer[2] * 0x100 + messageBuffer[3] + 6;
+                if (length == messageBuffer.Length)
                 {
                     // Get crc check code.
-                    int y1 = messageBuffer[L - 2] * 0x100 + messageBuffer[L - 1];
+                    int receivedCrc = messageBuffer[length - 2] * 0x100 + messageBuffer[length - 1];
                     // Zero remove crc cheack code.
-                    messageBuffer[L - 2] = 0;
-                    messageBuffer[L - 1] = 0;
+                    messageBuffer[length - 2] = 0;
+                    messageBuffer[length - 1] = 0;
                     // Create a CRC calculator.
                     ZentevikCRC Crc = new ZentevikCRC();
-                    Crc.ConCRC(ref messageBuffer, L - 2);
+                    Crc.ConCRC(ref messageBuffer, length - 2);
                     // Get the good CRC codes.
-                    int y2 = messageBuffer[L - 2] * 0x100 + messageBuffer[L - 1];
+                    int computedCrc = messageBuffer[length - 2] * 0x100 + messageBuffer[length - 1];
                     //compare CRC codes.
-                    if (y1 == y2)
+                    if (receivedCrc == computedCrc)
                     {
-                        int y = 10;
+                        int offset = 10;
                         // PreHospital area id
                         int PreHospital = getLengthFromBuff(10, messageBuffer);
                         dic_result.Add("serail", PreHospital.ToString());
-                        y += 2;
-                        int cmd = getLengthFromBuff(y, messageBuffer);
+                        offset += 2;
+                        int cmd = getLengthFromBuff(offset, messageBuffer);
                         dic_result.Add("cmd", cmd.ToString());
                         // Each label is a 2-byte code, 4 skipped bytes, and a length-prefixed
                         // big-endian UTF-16 value. The offset after the value is taken from the
                         // length at the value's start.
-                        y+=10;
-                        string labelName = getCodeNumber(messageBuffer, y);
-                        y += 2;
-                        y += 4;
-                        string labelvalue = Encoding.BigEndianUnicode.GetString(messageBuffer, y, getLengthFromBuff(y, messageBuffer));
-                        y += getLengthFromBuff(y, messageBuffer);
+                        offset+=10;
+                        string labelName = getCodeNumber(messageBuffer, offset);
+                        offset += 2;
+                        offset += 4;
+                        string labelvalue = Encoding.BigEndianUnicode.GetString(messageBuffer, offset, getLengthFromBuff(offset, messageBuffer));
+                        offset += getLengthFromBuff(offset, messageBuffer);
                         dic_result.Add(labelName, labelvalue);
 
 
-                        labelName = getCodeNumber(messageBuffer, y);
-                        y += 2;
-                        y += 4;
-                        labelvalue = Encoding.BigEndianUnicode.GetString(messageBuffer, y, getLengthFromBuff(y, messageBuffer));
-                        y += getLengthFromBuff(y, messageBuffer);
+                        labelName = getCodeNumber(messageBuffer, offset);
+                        offset += 2;
+                        offset += 4;
+                        labelvalue = Encoding.BigEndianUnicode.GetString(messageBuffer, offset, getLengthFromBuff(offset, messageBuffer));
+                        offset += getLengthFromBuff(offset, messageBuffer);
                         dic_result.Add(labelName, labelvalue);
 
 
-                        labelName = getCodeNumber(messageBuffer, y);
-                        y += 2;
-                        y += 4;
-                        labelvalue = Encoding.BigEndianUnicode.GetString(messageBuffer, y, getLengthFromBuff(y, messageBuffer));
-                        y += getLengthFromBuff(y, messageBuffer);
+                        labelName = getCodeNumber(messageBuffer, offset);
+                        offset += 2;
+                        offset += 4;
+                        labelvalue = Encoding.BigEndianUnicode.GetString(messageBuffer, offset, getLengthFromBuff(offset, messageBuffer));
+                        offset += getLengthFromBuff(offset, messageBuffer);
                         dic_result.Add(labelName, labelvalue);
                         
                     }
@@ -234,30 +234,30 @@ namespace AlbeFen
             try
             {
                 //Get the entire length.
-                int L = messageBuffer[2] * 0x100 + messageBuffer[3] + 6;
-                if (L == messageBuffer.Length)
+                int length = messageBuffer[2] * 0x100 + messageBuffer[3] + 6;
+                if (length == messageBuffer.Length)
                 {
                     // Get crc check code.
-                    int y1 = messageBuffer[L - 2] * 0x100 + messageBuffer[L - 1];
+                    int receivedCrc = messageBuffer[length - 2] * 0x100 + messageBuffer[length - 1];
                     // Zero remove crc cheack code.
-                    messageBuffer[L - 2] = 0;
-                    messageBuffer[L - 1] = 0;
+                    messageBuffer[length - 2] = 0;
+                    messageBuffer[length - 1] = 0;
                     // Create a CRC calculator.
                     ZentevikCRC Crc = new ZentevikCRC();
-                    Crc.ConCRC(ref messageBuffer, L - 2);
+                    Crc.ConCRC(ref messageBuffer, length - 2);
                     // Get the good CRC codes.
-                    int y2 = messageBuffer[L - 2] * 0x100 + messageBuffer[L - 1];
+                    int computedCrc = messageBuffer[length - 2] * 0x100 + messageBuffer[length - 1];
                     //compare CRC codes.
-                    if (y1 == y2)
+                    if (receivedCrc == computedCrc)
                     {
-                        int y = 8;
-                        int serail = U16(messageBuffer, y);
-                        y += 2;
-                        int cmd = U16(messageBuffer, y);
-                        y += 2;
-                        int resultcode = U16(messageBuffer, y);
-                        y += 2;
-                        int errorcode = U16(messageBuffer, y);
+                        int offset = 8;
+                        int serail = U16(messageBuffer, offset);
+                        offset += 2;
+                        int cmd = U16(messageBuffer, offset);
+                        offset += 2;
+                        int resultcode = U16(messageBuffer, offset);
+                        offset += 2;
+                        int errorcode = U16(messageBuffer, offset);
                         LogApp.Instance.logger.Trace("serail=" + serail + " ,cmd=" + cmd + " ,errorcode=" + errorcode);
                     }
 
@@ -274,40 +274,40 @@ namespace AlbeFen
         /// <summary>
         /// Returns the monitor serial only when tag F001 sits at offset 22 and the fields after it
         /// end exactly at the packet length. The layout is 2 skipped bytes, 6-byte MAC, 4-byte
-        /// serial and 20 trailing bytes, so y must reach 56 on a 56-byte packet. Otherwise it
+        /// serial and 20 trailing bytes, so offset must reach 56 on a 56-byte packet. Otherwise it
         /// returns "".
         /// </summary>
         public string NewPatientID(byte[] messageBuffer)
         {
             //Get the entire length.
-            int L = messageBuffer[2] * 0x100 + messageBuffer[3] + 6;
-            if (L == messageBuffer.Length)
+            int length = messageBuffer[2] * 0x100 + messageBuffer[3] + 6;
+            if (length == messageBuffer.Length)
             {
                 // Get crc check code.
-                int y1 = messageBuffer[L - 2] * 0x100 + messageBuffer[L - 1];
+                int receivedCrc = messageBuffer[length - 2] * 0x100 + messageBuffer[length - 1];
                 // Zero remove crc cheack code.
-                messageBuffer[L - 2] = 0;
-                messageBuffer[L - 1] = 0;
+                messageBuffer[length - 2] = 0;
+                messageBuffer[length - 1] = 0;
                 // Create a CRC calculator.
                 ZentevikCRC Crc = new ZentevikCRC();
-                Crc.ConCRC(ref messageBuffer, L - 2);
+                Crc.ConCRC(ref messageBuffer, length - 2);
                 // Get the good CRC codes.
-                int y2 = messageBuffer[L - 2] * 0x100 + messageBuffer[L - 1];
+                int computedCrc = messageBuffer[length - 2] * 0x100 + messageBuffer[length - 1];
                 //compare CRC codes.
-                if (y1 == y2)
+                if (receivedCrc == computedCrc)
                 {
-                    int y = 22;
-                    string parataionName = getCodeNumber(messageBuffer, y);
-                    y += 2;
-                    if (parataionName == "F001")
+                    int offset = 22;
+                    string tagCode = getCodeNumber(messageBuffer, offset);
+                    offset += 2;
+                    if (tagCode == "F001")
                     {
-                        y += 2;
-                        string mac = getMacString(messageBuffer, y);
-                        y += 6;
-                        string serail = getSerailNumber(messageBuffer, y);
-                        y += 4;
-                        y += 20;
-                        if (y == L)
+                        offset += 2;
+                        string mac = getMacString(messageBuffer, offset);
+                        offset += 6;
+                        string serail = getSerailNumber(messageBuffer, offset);
+                        offset += 4;
+                        offset += 20;
+                        if (offset == length)
                         {
                             return serail;
                         }
@@ -329,36 +329,36 @@ namespace AlbeFen
             Dictionary<string, string> dic_result = new Dictionary<string, string>();
 
             //Get the entire length.
-            int L = messageBuffer[2] * 0x100 + messageBuffer[3] + 6;
-            if (L == messageBuffer.Length)
+            int length = messageBuffer[2] * 0x100 + messageBuffer[3] + 6;
+            if (length == messageBuffer.Length)
             {
                 // Get crc check code.
-                int y1 = messageBuffer[L - 2] * 0x100 + messageBuffer[L - 1];
+                int receivedCrc = messageBuffer[length - 2] * 0x100 + messageBuffer[length - 1];
                 // Zero remove crc cheack code.
-                messageBuffer[L - 2] = 0;
-                messageBuffer[L - 1] = 0;
+                messageBuffer[length - 2] = 0;
+                messageBuffer[length - 1] = 0;
                 // Create a CRC calculator.
                 ZentevikCRC Crc = new ZentevikCRC();
-                Crc.ConCRC(ref messageBuffer, L - 2);
+                Crc.ConCRC(ref messageBuffer, length - 2);
                 // Get the good CRC codes.
-                int y2 = messageBuffer[L - 2] * 0x100 + messageBuffer[L - 1];
+                int computedCrc = messageBuffer[length - 2] * 0x100 + messageBuffer[length - 1];
                 //compare CRC codes.
-                if (y1 == y2)
+                if (receivedCrc == computedCrc)
                 {
-                    int y = 18;
-                    string datetime = getDateString(messageBuffer, ref y);
-                    y++;
+                    int offset = 18;
+                    string datetime = getDateString(messageBuffer, ref offset);
+                    offset++;
                     string patientNumber = "";
                     // The four bytes after the date are kept as 8 hex digits; for example, 00 00
                     // 01 2C gives "0000012C".
-                    for (int i = y; i < y + 4; i++)
+                    for (int i = offset; i < offset + 4; i++)
                     {
                         patientNumber += messageBuffer[i].ToString("X2");
                     }
-                    y += 4;
+                    offset += 4;
                     dic_result.Add("datetime", datetime);
                     dic_result.Add("patientNumber", patientNumber);
-                    y++;
+                    offset++;
 
                 }
 
@@ -378,30 +378,30 @@ namespace AlbeFen
             Dictionary<string, int> dic_result = new Dictionary<string, int>();
 
             //Get the entire length.
-            int L = messageBuffer[2] * 0x100 + messageBuffer[3] + 6;
-            if (L == messageBuffer.Length)
+            int length = messageBuffer[2] * 0x100 + messageBuffer[3] + 6;
+            if (length == messageBuffer.Length)
             {
                 // Get crc check code.
-                int y1 = messageBuffer[L - 2] * 0x100 + messageBuffer[L - 1];
+                int receivedCrc = messageBuffer[length - 2] * 0x100 + messageBuffer[length - 1];
                 // Zero remove crc cheack code.
-                messageBuffer[L - 2] = 0;
-                messageBuffer[L - 1] = 0;
+                messageBuffer[length - 2] = 0;
+                messageBuffer[length - 1] = 0;
                 // Create a CRC calculator.
                 ZentevikCRC Crc = new ZentevikCRC();
-                Crc.ConCRC(ref messageBuffer, L - 2);
+                Crc.ConCRC(ref messageBuffer, length - 2);
                 // Get the good CRC codes.
-                int y2 = messageBuffer[L - 2] * 0x100 + messageBuffer[L - 1];
+                int computedCrc = messageBuffer[length - 2] * 0x100 + messageBuffer[length - 1];
                 //compare CRC codes.
-                if (y1 == y2)
+                if (receivedCrc == computedCrc)
                 {
-                    int y = 8;
-                    dic_result.Add("serail", U16(messageBuffer, y));
-                    y += 2;
-                    dic_result.Add("cmd", U16(messageBuffer, y));
-                    y += 2;
-                    int resultcode = U16(messageBuffer, y);
-                    y += 2;
-                    dic_result.Add("errorcode", U16(messageBuffer, y));
+                    int offset = 8;
+                    dic_result.Add("serail", U16(messageBuffer, offset));
+                    offset += 2;
+                    dic_result.Add("cmd", U16(messageBuffer, offset));
+                    offset += 2;
+                    int resultcode = U16(messageBuffer, offset);
+                    offset += 2;
+                    dic_result.Add("errorcode", U16(messageBuffer, offset));
                 }
 
             }
@@ -417,68 +417,68 @@ namespace AlbeFen
         {
             Dictionary<string, string> dic_result = new Dictionary<string, string>();
             //Get the entire length.
-            int L = messageBuffer[2] * 0x100 + messageBuffer[3] + 6;
-            if (L == messageBuffer.Length)
+            int length = messageBuffer[2] * 0x100 + messageBuffer[3] + 6;
+            if (length == messageBuffer.Length)
             {
                 // Get crc check code.
-                int y1 = messageBuffer[L - 2] * 0x100 + messageBuffer[L - 1];
+                int receivedCrc = messageBuffer[length - 2] * 0x100 + messageBuffer[length - 1];
                 // Zero remove crc cheack code.
-                messageBuffer[L - 2] = 0;
-                messageBuffer[L - 1] = 0;
+                messageBuffer[length - 2] = 0;
+                messageBuffer[length - 1] = 0;
                 // Create a CRC calculator.
                 ZentevikCRC Crc = new ZentevikCRC();
-                Crc.ConCRC(ref messageBuffer, L - 2);
+                Crc.ConCRC(ref messageBuffer, length - 2);
                 // Get the good CRC codes.
-                int y2 = messageBuffer[L - 2] * 0x100 + messageBuffer[L - 1];
+                int computedCrc = messageBuffer[length - 2] * 0x100 + messageBuffer[length - 1];
                 //compare CRC codes.
-                if (y1 == y2)
+                if (receivedCrc == computedCrc)
                 {
-                    int y = 8;
-                    int serail = U16(messageBuffer, y);
-                    dic_result.Add("serail", U16(messageBuffer, y).ToString());
-                    y += 2;
-                    int cmd = U16(messageBuffer, y);
-                    dic_result.Add("cmd", U16(messageBuffer, y).ToString());
-                    y += 2;
-                    int resultcode = U16(messageBuffer, y);
-                    dic_result.Add("SRCserail", U16(messageBuffer, y).ToString());
-                    y += 2;
-                    int errorcode = U16(messageBuffer, y);
-                    dic_result.Add("errorcode", U16(messageBuffer, y).ToString());
+                    int offset = 8;
+                    int serail = U16(messageBuffer, offset);
+                    dic_result.Add("serail", U16(messageBuffer, offset).ToString());
+                    offset += 2;
+                    int cmd = U16(messageBuffer, offset);
+                    dic_result.Add("cmd", U16(messageBuffer, offset).ToString());
+                    offset += 2;
+                    int resultcode = U16(messageBuffer, offset);
+                    dic_result.Add("SRCserail", U16(messageBuffer, offset).ToString());
+                    offset += 2;
+                    int errorcode = U16(messageBuffer, offset);
+                    dic_result.Add("errorcode", U16(messageBuffer, offset).ToString());
                     // 18 bytes between the error code and the first tag are skipped.
-                    y = y + 18;
-                    string parataionName = getCodeNumber(messageBuffer, y);
-                    y += 2;
+                    offset = offset + 18;
+                    string tagCode = getCodeNumber(messageBuffer, offset);
+                    offset += 2;
                     int lableLen = 0;
                     string lableValue = "";
-                    if (parataionName == "E679")
+                    if (tagCode == "E679")
                     {
                         // 6 bytes are skipped before the three E679 values, which are stored as
                         // E6791, E6792 and E6793.
-                        y += 6; // logical serial
+                        offset += 6; // logical serial
                         for (int i = 1; i < 4; i++)
                         {
-                            dic_result.Add(parataionName+i.ToString(), U16(messageBuffer, y).ToString());
-                            y += 2;
+                            dic_result.Add(tagCode+i.ToString(), U16(messageBuffer, offset).ToString());
+                            offset += 2;
                         }
                     }
-                    parataionName = getCodeNumber(messageBuffer, y);
-                    y=y+2;
-                    if (parataionName == "E678")
+                    tagCode = getCodeNumber(messageBuffer, offset);
+                    offset=offset+2;
+                    if (tagCode == "E678")
                     {
-                        lableLen = U16(messageBuffer, y);
-                        y += 2;
-                        y += lableLen;
+                        lableLen = U16(messageBuffer, offset);
+                        offset += 2;
+                        offset += lableLen;
                     }
-                    parataionName = getCodeNumber(messageBuffer, y);
-                    y += 2;
-                    if (parataionName == "E67B")
+                    tagCode = getCodeNumber(messageBuffer, offset);
+                    offset += 2;
+                    if (tagCode == "E67B")
                     {
-                        lableLen = U16(messageBuffer, y);
-                        y += 2;
-                        lableValue = Encoding.BigEndianUnicode.GetString(messageBuffer, y, lableLen);
+                        lableLen = U16(messageBuffer, offset);
+                        offset += 2;
+                        lableValue = Encoding.BigEndianUnicode.GetString(messageBuffer, offset, lableLen);
                         lableValue = lableValue.Split(new char[] { '\0' })[0];
-                        dic_result.Add(parataionName, lableValue);
+                        dic_result.Add(tagCode, lableValue);
                     }
 
                 }

@@ -14,13 +14,13 @@ namespace AlbeFen
         /// <summary>
         /// Big-endian 32-bit read of four bytes; a first byte of 0x80 or more gives a negative int.
         /// </summary>
-        protected int U32(byte[] local1, int index)
+        protected int U32(byte[] buff, int index)
         {
-            int s = local1[index] * 256;
-            s = (s + local1[index + 1]) * 256;
-            s = (s + local1[index + 2]) * 256;
-            s = s + local1[index + 3];
-            return s;
+            int value = buff[index] * 256;
+            value = (value + buff[index + 1]) * 256;
+            value = (value + buff[index + 2]) * 256;
+            value = value + buff[index + 3];
+            return value;
         }
 
         /// <summary>
@@ -46,10 +46,10 @@ namespace AlbeFen
         {
             // Bits 13-14 hold the quality; codes 1 and 2 swap, so 1 maps to 2, 2 maps to 1, 0
             // stays 0 and 3 gives -1.
-            int s = (int)(data & 0x6000) >> 13;
-            if (s == 0) return 0;
-            if (s == 1) return 2;
-            if (s == 2) return 1;
+            int quality = (int)(data & 0x6000) >> 13;
+            if (quality == 0) return 0;
+            if (quality == 1) return 2;
+            if (quality == 2) return 1;
             return -1;
         }
 
@@ -57,36 +57,36 @@ namespace AlbeFen
         {
             List<string> sl = new List<string>();
 
-            uint s = (uint)U16(buff, index);
+            uint state = (uint)U16(buff, index);
 
-            if ((s & 0x01) != 0x01) sl.Add("FMP disabled");
+            if ((state & 0x01) != 0x01) sl.Add("FMP disabled");
             else sl.Add("FMP enabled");
 
-            if ((s & 0x02) != 0x02) sl.Add("HR1 twin offset not active");
+            if ((state & 0x02) != 0x02) sl.Add("HR1 twin offset not active");
             else sl.Add("HR1 twin offset active (+20bpm)");
 
-            if ((s & 0x20) != 0x20) sl.Add("DECG logic off");
+            if ((state & 0x20) != 0x20) sl.Add("DECG logic off");
             else sl.Add("DECG logic on");
 
-            if ((s & 0x100) != 0x100) sl.Add("HR Cross Channel Verification not detected");
+            if ((state & 0x100) != 0x100) sl.Add("HR Cross Channel Verification not detected");
             else sl.Add("HR Cross Channel Verification detected");
 
-            if ((s & 0x200) != 0x200) sl.Add("Telemetry off");
+            if ((state & 0x200) != 0x200) sl.Add("Telemetry off");
             else sl.Add("Telemetry on");
 
-            if ((s & 0x800) != 0x800) sl.Add("FSpO2 not available (rev. A.02.00 or higher)");
+            if ((state & 0x800) != 0x800) sl.Add("FSpO2 not available (rev. A.02.00 or higher)");
             else sl.Add("FSpO2 available (rev. A.02.00 or higher)");
 
             // Only the cleared state of bit 0x1000 is listed; a set bit adds no entry.
-            if ((s & 0x1000) != 0x1000) sl.Add("Remains (zero to avoid <DLE>)");
+            if ((state & 0x1000) != 0x1000) sl.Add("Remains (zero to avoid <DLE>)");
 
-            if ((s & 0x2000) != 0x2000) sl.Add("No CTG data deleted");
+            if ((state & 0x2000) != 0x2000) sl.Add("No CTG data deleted");
             else sl.Add("CTG data (250 msec ticks) deleted");
 
-            if ((s & 0x4000) != 0x4000) sl.Add(" No CTG data inserted");
+            if ((state & 0x4000) != 0x4000) sl.Add(" No CTG data inserted");
             else sl.Add("Default CTG data (250 msec ticks) inserted");
 
-            if ((s & 0x8000) != 0x8000) sl.Add("Reserved (Monitor OFF)");
+            if ((state & 0x8000) != 0x8000) sl.Add("Reserved (Monitor OFF)");
             else sl.Add("Reserved (Monitor ON - M135X should set it to 1)");
 
             return sl;
@@ -113,9 +113,9 @@ namespace AlbeFen
             return b;
         }
 
-        protected int U16(byte[] local1, int index)
+        protected int U16(byte[] buff, int index)
         {
-            int s = (ushort)(local1[index] * 256 + local1[index + 1]);
+            int s = (ushort)(buff[index] * 256 + buff[index + 1]);
             return s;
         }
 

@@ -44,14 +44,14 @@ namespace AlbeFen
                         d.Add("MACAddress", mac);
                         offset += 6;
                         // ip
-                        byte[] isa = new byte[4];
-                        Buffer.BlockCopy(messageBuffer, offset, isa, 0, 4);
-                        String ip = new IPAddress(isa).ToString();
+                        byte[] addressBytes = new byte[4];
+                        Buffer.BlockCopy(messageBuffer, offset, addressBytes, 0, 4);
+                        String ip = new IPAddress(addressBytes).ToString();
                         d.Add("IpAddress", ip);
                         offset += 4;
                         // submask
-                        System.Buffer.BlockCopy(messageBuffer, offset, isa, 0, 4);
-                        String submask = new IPAddress(isa).ToString();
+                        System.Buffer.BlockCopy(messageBuffer, offset, addressBytes, 0, 4);
+                        String submask = new IPAddress(addressBytes).ToString();
                         d.Add("SubNetMask", submask);
                         offset += 4;
                         opType = (ushort)U16OrEnd(messageBuffer, offset);

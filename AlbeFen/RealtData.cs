@@ -36,8 +36,8 @@ namespace AlbeFen
                     // result over these two bytes; this changes the caller's buffer.
                     messageBuffer[length - 2] = 0x00;
                     messageBuffer[length - 1] = 0x00;
-                    ZentevikCRC ph = new ZentevikCRC();
-                    ph.ConCRC(ref messageBuffer, length - 2);
+                    ZentevikCRC crc = new ZentevikCRC();
+                    crc.ConCRC(ref messageBuffer, length - 2);
                     int nowCRC = (int)(messageBuffer[length - 2] * 256 + messageBuffer[length - 1]);
                     if (nowCRC == currentCRC)
                     {
@@ -139,7 +139,7 @@ namespace AlbeFen
             try
             {
                 int otherlength = 0;
-                byte[] buffmy = null;
+                byte[] block = null;
                 // Blocks are read until only the CRC is left.
                 while (indexflag + 2 < length)
                 {
@@ -156,11 +156,11 @@ namespace AlbeFen
                         // added to it, for example a shown length of 10 gives a 14-byte block.
                         otherlength = otherlengthDatashow + 2 + 2;
                     }
-                    buffmy = new byte[otherlength]; //另一个数据块
-                    Buffer.BlockCopy(messageBuffer, indexflag, buffmy, 0, otherlength);
+                    block = new byte[otherlength]; //另一个数据块
+                    Buffer.BlockCopy(messageBuffer, indexflag, block, 0, otherlength);
                     // Each block replaces braletia485data.dalvibexData, so only the last block
                     // decoded survives.
-                    decodeOtherData(braletia485data, length, moniData, buffmy);
+                    decodeOtherData(braletia485data, length, moniData, block);
                     indexflag += otherlength;
                 }
             }
@@ -170,15 +170,15 @@ namespace AlbeFen
             }
         }
 
-        private void decodeOtherData(BasicData braletia485data, int length, byte[] moniData, byte[] buffmy)
+        private void decodeOtherData(BasicData braletia485data, int length, byte[] moniData, byte[] block)
         {
             try
             {
                 int index = 0;
-                int tmplen = U16(buffmy, index);
+                int tmplen = U16(block, index);
                 index += 2;
                 index += 2;//实际链接长度
-                switch (buffmy[index])
+                switch (block[index])
                 {
                     case 0x4E://标注
                         try
@@ -186,14 +186,14 @@ namespace AlbeFen
                             index++;
                             // One 0x00 byte after the type is skipped as padding; everything that
                             // follows is the note text.
-                            if (buffmy[index] == 0x00)
+                            if (block[index] == 0x00)
                             {
                                 index++;
                             }
-                            int notelength = buffmy.Length - index;
+                            int notelength = block.Length - index;
 
                             byte[] notetmp = new byte[notelength];
-                            Buffer.BlockCopy(buffmy, index, notetmp, 0, notelength);
+                            Buffer.BlockCopy(block, index, notetmp, 0, notelength);
                             braletia485data.dalvibexData = new Note(moniData, notetmp);
                             braletia485data.dalvibexData.deviceID = this.deviceID; //设置设备ID
                             braletia485data.dalvibexData.MakeBraletiaData();
@@ -211,7 +211,7 @@ namespace AlbeFen
                         {
                             index++;
                             byte[] spo2tmp = new byte[3];
-                            Buffer.BlockCopy(buffmy, index, spo2tmp, 0, 3);
+                            Buffer.BlockCopy(block, index, spo2tmp, 0, 3);
                             braletia485data.dalvibexData = new SPO2(moniData, spo2tmp);
                             braletia485data.dalvibexData.deviceID = this.deviceID; //设置设备ID
                             braletia485data.dalvibexData.MakeBraletiaData();
@@ -229,7 +229,7 @@ namespace AlbeFen
                         {
                             index++;
                             byte[] nibptmp = new byte[8];
-                            Buffer.BlockCopy(buffmy, index, nibptmp, 0, 8);
+                            Buffer.BlockCopy(block, index, nibptmp, 0, 8);
                             braletia485data.dalvibexData = new Nibp(moniData, nibptmp);
                             braletia485data.dalvibexData.deviceID = this.deviceID; //设置设备ID
                             braletia485data.dalvibexData.MakeBraletiaData();
@@ -250,7 +250,7 @@ namespace AlbeFen
                             index++;
                             byte[] standbytmp = new byte[1];
                             // The standby byte is 6 bytes past the type byte.
-                            standbytmp[0] = buffmy[index + 6];
+                            standbytmp[0] = block[index + 6];
                             braletia485data.dalvibexData = new Standby(moniData, standbytmp);
                             braletia485data.dalvibexData.deviceID = this.deviceID; //设置设备ID
                             braletia485data.dalvibexData.MakeBraletiaData();
@@ -269,7 +269,7 @@ namespace AlbeFen
                         {
                             index++;
                             byte[] alarmtmp = new byte[1];
-                            alarmtmp[0] = buffmy[index];
+                            alarmtmp[0] = block[index];
                             braletia485data.dalvibexData = new Alarm(moniData, alarmtmp);
                             braletia485data.dalvibexData.deviceID = this.deviceID; //设置设备ID
                             braletia485data.dalvibexData.MakeBraletiaData();
@@ -287,20 +287,20 @@ namespace AlbeFen
                         {
                             // A 0x07 type byte is read again as the 16-bit word 0x07d2, which
                             // carries a length-prefixed history serial block.
-                            if (0x07d2 == U16(buffmy, index))
+                            if (0x07d2 == U16(block, index))
                             {
                                 index += 2;
-                                int dtlen = U16(buffmy, index);
+                                int dtlen = U16(block, index);
                                 index += 2;
                                 byte[] timetmp = new byte[dtlen];
-                                Buffer.BlockCopy(buffmy, index, timetmp, 0, dtlen);
+                                Buffer.BlockCopy(block, index, timetmp, 0, dtlen);
                                 braletia485data.dalvibexData = new DataIDCounter(moniData, timetmp);
                                 index += dtlen;
                                 NLogAPP.LogApp.Instance.logger.Trace(braletia485data.DataID + "*****0x07d2 ");
                             }
                             else
                             {
-                                printData(buffmy);
+                                printData(block);
                             }
 
                         }
@@ -314,7 +314,7 @@ namespace AlbeFen
                         {
                             index++;
                             byte[] printtmp = new byte[1];
-                            printtmp[0] = buffmy[index];
+                            printtmp[0] = block[index];
                             braletia485data.dalvibexData = new PrintState(moniData, printtmp);
                             braletia485data.dalvibexData.deviceID = this.deviceID; //设置设备ID
                             braletia485data.dalvibexData.MakeBraletiaData();
@@ -335,7 +335,7 @@ namespace AlbeFen
                             braletia485data.dalvibexData.basicData(moniData);
                             braletia485data.dalvibexData.deviceID = this.deviceID; //设置设备ID
                             braletia485data.dalvibexData.MakeBraletiaData();
-                            printData(buffmy);
+                            printData(block);
                             NLogAPP.LogApp.Instance.logger.Trace("device id=" + deviceID + "  " + braletia485data.DataID + "*****unknow ");
                         }
                         catch (Exception ex)
@@ -435,14 +435,14 @@ namespace AlbeFen
                     {
                         nextflag = nextflag - indexflag;
                         //历史数据经过格式化修正（修正成与0x07d1类似格式，故长度取15-2=13）
-                        BasicData mbc = new BasicData(historyid);
+                        BasicData record = new BasicData(historyid);
                         // The first 13 bytes of each event are skipped so that the rest lines up
                         // with the 07d1 live-block layout; an event shorter than 13 bytes throws,
                         // and the remaining events are lost.
                         histmp = new byte[nextflag - 13];
                         Buffer.BlockCopy(messageBuffer, indexflag + 13, histmp, 0, nextflag - 13);
-                        mbc.basicData(histmp);
-                        braletia485data.HistoryData.Add(mbc);
+                        record.basicData(histmp);
+                        braletia485data.HistoryData.Add(record);
                         indexflag += nextflag;
                         sbTemp.AppendLine(historyid + " Length=" + histmp.Length);
                     }
@@ -452,11 +452,11 @@ namespace AlbeFen
                         // frame.
                         int tmplen = messageBuffer.Length - 2 - indexflag;
                         //历史数据经过格式化修正（修正成与0x07d1类似格式，故长度取15-2=13）
-                        BasicData mbc = new BasicData(historyid);
+                        BasicData record = new BasicData(historyid);
                         histmp = new byte[tmplen - 13];
                         Buffer.BlockCopy(messageBuffer, indexflag + 13, histmp, 0, tmplen - 13);
-                        mbc.basicData(histmp);
-                        braletia485data.HistoryData.Add(mbc);
+                        record.basicData(histmp);
+                        braletia485data.HistoryData.Add(record);
                         sbTemp.AppendLine(historyid + " last Length=" + histmp.Length);
                         break;
                     }

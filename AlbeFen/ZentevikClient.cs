@@ -367,12 +367,12 @@ namespace AlbeFen
                 {
                     // Unknown packets are logged as space-separated hex, for example 01 0A becomes
                     // "01 0A ".
-                    StringBuilder a = new StringBuilder();
+                    StringBuilder hex = new StringBuilder();
                     foreach (byte tmpByte in data)
                     {
-                        a.Append(tmpByte.ToString("X2") + " ");
+                        hex.Append(tmpByte.ToString("X2") + " ");
                     }
-                    LogApp.Instance.logger.Info(a.ToString());
+                    LogApp.Instance.logger.Info(hex.ToString());
                 }
             }
             catch (Exception e)
@@ -538,10 +538,10 @@ namespace AlbeFen
                     return;
                 }
                 //read data count
-                int num = -1;
+                int count = -1;
                 try
                 {
-                    num = SocketClient.EndReceive(ar);
+                    count = SocketClient.EndReceive(ar);
                 }
                 catch (SocketException)
                 {
@@ -550,11 +550,11 @@ namespace AlbeFen
                 {
                     return;
                 }
-                if (num > 0)
+                if (count > 0)
                 {
 
-                    byte[] messagebyte = new byte[num];
-                    Buffer.BlockCopy(m_buff, 0, messagebyte, 0, num);
+                    byte[] messagebyte = new byte[count];
+                    Buffer.BlockCopy(m_buff, 0, messagebyte, 0, count);
                     // Packets that arrive before initSocketForMonitor has set the key are
                     // discarded.
                     if (!string.IsNullOrEmpty(currentClientIp))
@@ -625,10 +625,10 @@ namespace AlbeFen
                     }
                     else
                     {
-                        int i = 0;
+                        int sent = 0;
                         try
                         {
-                            i = msocket.Send(dataWard);
+                            sent = msocket.Send(dataWard);
                         }
                         catch (Exception ex)
                         {
@@ -640,7 +640,7 @@ namespace AlbeFen
                             }
                         }
                         //if there have result from socket ,update lastusetime and continue;
-                        if (i > 0)
+                        if (sent > 0)
                         {
                             LastSocketUseTime = DateTime.Now.Ticks;
                         }
@@ -703,17 +703,17 @@ namespace AlbeFen
         {
             try
             {
-                int i = 0;
+                int sent = 0;
                 try
                 {
-                    i = msocket.Send(dataWard);
+                    sent = msocket.Send(dataWard);
                 }
                 catch (Exception ex)
                 {
                     closeSocket();
                     LogApp.Instance.logger.Error(ex.ToString());
                 }
-                if (i > 0)
+                if (sent > 0)
                 {
                     return true;
                 }
@@ -734,7 +734,7 @@ namespace AlbeFen
         /// </summary>
         private bool CreateNewConnect(byte[] dataWard)
         {
-            bool Link_name = false;
+            bool linked = false;
 
             try
             {
@@ -745,14 +745,14 @@ namespace AlbeFen
                     msocket = CreateSelfClient();
                     if (msocket != null && msocket.Connected && CheckLinkCanUse(dataWard))
                     {
-                        Link_name = true;
+                        linked = true;
                     }
                 }
                 else
                 {
-                    Link_name = CheckLinkCanUse(dataWard);
+                    linked = CheckLinkCanUse(dataWard);
                 }
-                if (Link_name)
+                if (linked)
                 {
                     msocket.BeginReceive(m_buff_tcp, 0, m_size, SocketFlags.None, AsyncCallbackTcpReceive, msocket);
                 }
@@ -760,10 +760,10 @@ namespace AlbeFen
             catch (Exception e)
             {
                 closeSocket();
-                Link_name = false;
+                linked = false;
                 LogApp.Instance.logger.Error(e.ToString());
             }
-            return Link_name;
+            return linked;
         }
 
         private void AsyncCallbackTcpReceive(IAsyncResult ar)
@@ -776,21 +776,21 @@ namespace AlbeFen
                     return;
                 }
                 //read data count
-                int num = -1;
+                int count = -1;
                 try
                 {
-                    num = msocket.EndReceive(ar);
+                    count = msocket.EndReceive(ar);
                 }
                 catch
                 {
                     return;
                 }
-                if (num > 0)
+                if (count > 0)
                 {
                     try
                     {
-                        byte[] messagebyte = new byte[num];
-                        Buffer.BlockCopy(m_buff_tcp, 0, messagebyte, 0, num);
+                        byte[] messagebyte = new byte[count];
+                        Buffer.BlockCopy(m_buff_tcp, 0, messagebyte, 0, count);
                         // A server reply is one framed message. Byte 0 holds the length of the
                         // rest. Byte 1 holds the UTF-8 patient ID length, followed by the ID. The
                         // next byte holds the UTF-16LE name byte count, followed by the name. For

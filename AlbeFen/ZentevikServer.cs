@@ -87,17 +87,17 @@ namespace AlbeFen
         /// <summary>
         /// 添加一个新客戶端
         /// </summary>
-        /// <param name="iPport">客戶端IP地址</param>
+        /// <param name="clientIP">客戶端IP地址</param>
         /// <param name="pc"></param>
-        private void AddClient(string iPport, ZentevikClient pc)
+        private void AddClient(string clientIP, ZentevikClient pc)
         {
             try
             {
                 // A duplicate key is ignored, so the first client registered for an IP stays in
                 // place.
-                if (!clients.ContainsKey(iPport))
+                if (!clients.ContainsKey(clientIP))
                 {
-                    clients.Add(iPport, pc);
+                    clients.Add(clientIP, pc);
                 }
             }
             catch (Exception ex)
@@ -109,22 +109,22 @@ namespace AlbeFen
         /// <summary>
         /// 移除客户端
         /// </summary>
-        /// <param name="iPport"></param>
-        private void DeleteClient(string iPport)
+        /// <param name="clientIP"></param>
+        private void DeleteClient(string clientIP)
         {
             try
             {
                 lock (clientLock)
                 {
-                    if (clients.ContainsKey(iPport))
+                    if (clients.ContainsKey(clientIP))
                     {
                         // Stopping the client's loop before removing it keeps it from running on
                         // after it leaves the dictionary.
-                        clients[iPport].RunLooping = false;
-                        clients[iPport] = null;
-                        clients.Remove(iPport);
+                        clients[clientIP].RunLooping = false;
+                        clients[clientIP] = null;
+                        clients.Remove(clientIP);
 
-                        NLogAPP.LogApp.Instance.logger.Info("remove client ip of " + iPport);
+                        NLogAPP.LogApp.Instance.logger.Info("remove client ip of " + clientIP);
                     }
                 }
             }
