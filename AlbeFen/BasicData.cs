@@ -93,13 +93,13 @@ namespace AlbeFen
         public override void MakeBraletiaData()
         {
             BRALETIAData.Add((byte)deviceID);
-            BRALETIAData.Add((byte)0x13);
-            BRALETIAData.Add((byte)0x50);
-            BRALETIAData.Add((byte)0x1B);
+            BRALETIAData.Add(0x13);
+            BRALETIAData.Add(0x50);
+            BRALETIAData.Add(0x1B);
             BRALETIAData.Add((byte)deviceID);
-            BRALETIAData.Add((byte)0x00);
-            BRALETIAData.Add((byte)0x00);
-            BRALETIAData.Add((byte)0x01);
+            BRALETIAData.Add(0x00);
+            BRALETIAData.Add(0x00);
+            BRALETIAData.Add(0x01);
 
 
             BRALETIAData.Add((byte)monitorData.HR1);
@@ -110,9 +110,7 @@ namespace AlbeFen
             // set, and 0x10, 0x20 or 0x30 for the HRCountByte values 0x10, 0x02 and 0x12.
             Int32 flags = 0xff & monitorData.HR1Signal;
             flags = (0xff & (monitorData.HR2Signal << 2)) | flags;
-            if(monitorData.TocoMode==0)
-                flags = flags;
-            else
+            if(monitorData.TocoMode!=0)
                 flags = (0x40 )| flags;
             if (monitorData.HRCountByte == 0x10)
                 flags = (0x10)| flags;
@@ -176,7 +174,7 @@ namespace AlbeFen
 
         private void AddSPO2MHR(byte spo2, byte MHR)
         {
-            BRALETIAData.Add((byte)0x03);
+            BRALETIAData.Add(0x03);
 
             // Thirty-one 0xFF filler bytes come before the SpO2 and MHR values.
             byte[] content = new byte[31];
@@ -196,8 +194,8 @@ namespace AlbeFen
 
         private void AddTocoIup(byte tocoIUP, byte state)
         {
-            BRALETIAData.Add((byte)0x05);
-            BRALETIAData.Add((byte)0xFF);
+            BRALETIAData.Add(0x05);
+            BRALETIAData.Add(0xFF);
             BRALETIAData.Add(tocoIUP);
             BRALETIAData.Add(state);
 

@@ -28,8 +28,7 @@ namespace AlbeFen
         /// </summary>
         protected int getLengthFromBuff(int start, byte[] buff)
         {
-            int length = buff[start - 2] * 256 + buff[start - 1];
-            return length;
+            return buff[start - 2] * 256 + buff[start - 1];
         }
 
         protected int getMHRfromSPO2orNIBP(byte[] data)
@@ -115,8 +114,7 @@ namespace AlbeFen
 
         protected int U16(byte[] buff, int index)
         {
-            int s = (ushort)(buff[index] * 256 + buff[index + 1]);
-            return s;
+            return buff[index] * 256 + buff[index + 1];
         }
 
         protected string getSerailNumber(byte[] buff, int index)

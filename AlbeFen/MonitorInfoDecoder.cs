@@ -18,7 +18,7 @@ namespace AlbeFen
         {
             Dictionary<string, string> d = new Dictionary<string, string>();
             int offset = 24;
-            int sendFormat = (int)U16(messageBuffer, offset);
+            int sendFormat = U16(messageBuffer, offset);
             //мониторинг
             if (0x0D17 != sendFormat)
             {
@@ -68,11 +68,9 @@ namespace AlbeFen
                             U16(messageBuffer, offset + 2);
                             U16(messageBuffer, offset + 4);
                             U16(messageBuffer, offset + 6);
-                            int port = (int)U16(messageBuffer, offset + 8);
+                            int port = U16(messageBuffer, offset + 8);
                             //client_port
-                            String var = "ClientPort";
-
-                            d.Add(var, port + "");
+                            d.Add("ClientPort", port + "");
                             offset += plLen;
                         }
                         else

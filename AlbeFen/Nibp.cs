@@ -33,7 +33,7 @@ namespace AlbeFen
                 // Writes a type byte of 4 and then three 16-bit values, in the order systolic,
                 // diastolic, mean. The casts keep only the low 16 bits, so a negative value is
                 // written as a large unsigned number.
-                BRALETIAData.Add((byte)4);
+                BRALETIAData.Add(4);
                 BRALETIAData.AddRange(BitConverter.GetBytes((ushort)Systolic));
                 BRALETIAData.AddRange(BitConverter.GetBytes((ushort)Diastolic));
                 BRALETIAData.AddRange(BitConverter.GetBytes((ushort)Mean));

@@ -52,7 +52,7 @@ namespace AlbeFen
                 if (printState == 0x40)
                 {
                     //LIVE
-                    BRALETIAData[5] = (byte)(BRALETIAData[5]);
+                    BRALETIAData[5] = BRALETIAData[5];
                 }
                 if (printState == 0x44)
                 {

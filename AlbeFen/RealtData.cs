@@ -27,18 +27,18 @@ namespace AlbeFen
             {
                 BasicData braletia485data = new BasicData();
                 //数据长度合法
-                int length = (int)(messageBuffer[2] * 256 + messageBuffer[3] + 6);
+                int length = messageBuffer[2] * 256 + messageBuffer[3] + 6;
                 if (length == messageBuffer.Length)
                 {
                     //数据做CRC校验
-                    int currentCRC = (int)(messageBuffer[length - 2] * 256 + messageBuffer[length - 1]);
+                    int currentCRC = messageBuffer[length - 2] * 256 + messageBuffer[length - 1];
                     // The received CRC is read first and then cleared, because ConCRC writes its
                     // result over these two bytes; this changes the caller's buffer.
                     messageBuffer[length - 2] = 0x00;
                     messageBuffer[length - 1] = 0x00;
                     ZentevikCRC crc = new ZentevikCRC();
                     crc.ConCRC(ref messageBuffer, length - 2);
-                    int nowCRC = (int)(messageBuffer[length - 2] * 256 + messageBuffer[length - 1]);
+                    int nowCRC = messageBuffer[length - 2] * 256 + messageBuffer[length - 1];
                     if (nowCRC == currentCRC)
                     {
                         int indexflag = 8;
@@ -379,7 +379,7 @@ namespace AlbeFen
                 string nextID = idflag.ToString("X2").PadLeft(8, '0');
                 for (int i = startindex; i < data.Length; i++)
                 {
-                    if ((data[i].ToString("X2") == nextID.Substring(0, 2).ToString())
+                    if ((data[i].ToString("X2") == nextID.Substring(0, 2))
                         &&
                         (data[i + 1].ToString("X2") == nextID.Substring(2, 2))
                          &&

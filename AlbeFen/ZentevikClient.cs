@@ -636,7 +636,7 @@ namespace AlbeFen
                             // 0x80004005 errors still close the socket but are not logged.
                             if (!ex.Message.Contains("0x80004005"))
                             {
-                                LogApp.Instance.logger.Error(ex.Message.ToString());
+                                LogApp.Instance.logger.Error(ex.Message);
                             }
                         }
                         //if there have result from socket ,update lastusetime and continue;
@@ -839,7 +839,7 @@ namespace AlbeFen
             {
                 closeSocket();
 
-                bool link_name = CreateNewConnect(dataWard);
+                CreateNewConnect(dataWard);
                 // The timestamp is set even when the connection failed, so the next send within 3
                 // s goes straight to the send path, which then reconnects on failure.
                 LastSocketUseTime = DateTime.Now.Ticks;
