@@ -223,7 +223,7 @@ namespace AlbeFen
             builder.InsertRange(0, new byte[2] { 0, 3 }); //binid
             builder.InsertRange(0, getByteHighLower(builder.Count));
             builder.InsertRange(0, new byte[2] { 0, 0x0A }); //顺序号
-            // The id is inserted after the length at 187 and before the length at 191, so the
+            // The id is inserted after the length above and before the length below, so the
             // inner length leaves it out and the outer one includes it.
             builder.InsertRange(0, getByteHighLower((int)serail)); //ID	0009A0 - Interval Performance Monitoring
 
@@ -273,7 +273,7 @@ namespace AlbeFen
             //床号标签
             byte[] bytelabelStr = System.Text.Encoding.BigEndianUnicode.GetBytes(labelStr);
             bytebuilder.AddRange(new byte[] { 0xe6, 0x7b });
-            // The + 2 covers the two zero bytes appended after the text at 235, so "A12" gives a
+            // The + 2 covers the two zero bytes appended after the text, so "A12" gives a
             // value of 8.
             bytebuilder.AddRange(getByteHighLower(bytelabelStr.Length + 2));
             bytebuilder.AddRange(bytelabelStr);
@@ -302,8 +302,8 @@ namespace AlbeFen
             bytebuilder.InsertRange(0, getByteHighLower(tmplength));
             bytebuilder.InsertRange(0, getByteHighLower(0x0a));
 
-            // The id sits between two length fields. The length at 253 leaves it out, while the
-            // length at 259 includes it.
+            // The id sits between two length fields. The length above leaves it out, while the
+            // length below includes it.
             bytebuilder.InsertRange(0, getByteHighLower(serail));
 
             tmplength = bytebuilder.Count;
@@ -401,8 +401,8 @@ namespace AlbeFen
             bytebuilder.InsertRange(0, getByteHighLower(tmplength));
             bytebuilder.InsertRange(0, new byte[2] { 0, 0x0a });
 
-            // The cast from uint to int applies here too. The id is not counted by the length at
-            // 339 but is counted by the one at 345.
+            // The cast from uint to int applies here too. The id is not counted by the length
+            // above but is counted by the one below.
             bytebuilder.InsertRange(0, getByteHighLower((int)Serial));
 
             tmplength = bytebuilder.Count;
