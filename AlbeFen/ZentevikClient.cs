@@ -336,9 +336,9 @@ namespace AlbeFen
                     )
                 {
                     // The decoded IpAddress is read but not used beyond this point.
-                    p24005_242_310 p310 = new p24005_242_310();
-                    Dictionary<string, string> dic310 = p310.decode(data);
-                    string IpAddress = dic310["IpAddress"];
+                    MonitorInfoDecoder infoDecoder = new MonitorInfoDecoder();
+                    Dictionary<string, string> info = infoDecoder.decode(data);
+                    string IpAddress = info["IpAddress"];
                 }
 
 
@@ -367,12 +367,12 @@ namespace AlbeFen
                 {
                     // Unknown packets are logged as space-separated hex, for example 01 0A becomes
                     // "01 0A ".
-                    StringBuilder a = new StringBuilder();
+                    StringBuilder hex = new StringBuilder();
                     foreach (byte tmpByte in data)
                     {
-                        a.Append(tmpByte.ToString("X2") + " ");
+                        hex.Append(tmpByte.ToString("X2") + " ");
                     }
-                    LogApp.Instance.logger.Info(a.ToString());
+                    LogApp.Instance.logger.Info(hex.ToString());
                 }
             }
             catch (Exception e)
@@ -538,10 +538,10 @@ namespace AlbeFen
                     return;
                 }
                 //read data count
-                int num = -1;
+                int count = -1;
                 try
                 {
-                    num = SocketClient.EndReceive(ar);
+                    count = SocketClient.EndReceive(ar);
                 }
                 catch (SocketException)
                 {
@@ -550,11 +550,11 @@ namespace AlbeFen
                 {
                     return;
                 }
-                if (num > 0)
+                if (count > 0)
                 {
 
-                    byte[] messagebyte = new byte[num];
-                    Buffer.BlockCopy(m_buff, 0, messagebyte, 0, num);
+                    byte[] messagebyte = new byte[count];
+                    Buffer.BlockCopy(m_buff, 0, messagebyte, 0, count);
                     // Packets that arrive before initSocketForMonitor has set the key are
                     // discarded.
                     if (!string.IsNullOrEmpty(currentClientIp))
@@ -625,10 +625,10 @@ namespace AlbeFen
                     }
                     else
                     {
-                        int i = 0;
+                        int sent = 0;
                         try
                         {
-                            i = msocket.Send(dataWard);
+                            sent = msocket.Send(dataWard);
                         }
                         catch (Exception ex)
                         {
@@ -636,11 +636,11 @@ namespace AlbeFen
                             // 0x80004005 errors still close the socket but are not logged.
                             if (!ex.Message.Contains("0x80004005"))
                             {
-                                LogApp.Instance.logger.Error(ex.Message.ToString());
+                                LogApp.Instance.logger.Error(ex.Message);
                             }
                         }
                         //if there have result from socket ,update lastusetime and continue;
-                        if (i > 0)
+                        if (sent > 0)
                         {
                             LastSocketUseTime = DateTime.Now.Ticks;
                         }
@@ -703,17 +703,17 @@ namespace AlbeFen
         {
             try
             {
-                int i = 0;
+                int sent = 0;
                 try
                 {
-                    i = msocket.Send(dataWard);
+                    sent = msocket.Send(dataWard);
                 }
                 catch (Exception ex)
                 {
                     closeSocket();
                     LogApp.Instance.logger.Error(ex.ToString());
                 }
-                if (i > 0)
+                if (sent > 0)
                 {
                     return true;
                 }
@@ -734,7 +734,7 @@ namespace AlbeFen
         /// </summary>
         private bool CreateNewConnect(byte[] dataWard)
         {
-            bool Link_name = false;
+            bool linked = false;
 
             try
             {
@@ -745,14 +745,14 @@ namespace AlbeFen
                     msocket = CreateSelfClient();
                     if (msocket != null && msocket.Connected && CheckLinkCanUse(dataWard))
                     {
-                        Link_name = true;
+                        linked = true;
                     }
                 }
                 else
                 {
-                    Link_name = CheckLinkCanUse(dataWard);
+                    linked = CheckLinkCanUse(dataWard);
                 }
-                if (Link_name)
+                if (linked)
                 {
                     msocket.BeginReceive(m_buff_tcp, 0, m_size, SocketFlags.None, AsyncCallbackTcpReceive, msocket);
                 }
@@ -760,10 +760,10 @@ namespace AlbeFen
             catch (Exception e)
             {
                 closeSocket();
-                Link_name = false;
+                linked = false;
                 LogApp.Instance.logger.Error(e.ToString());
             }
-            return Link_name;
+            return linked;
         }
 
         private void AsyncCallbackTcpReceive(IAsyncResult ar)
@@ -776,21 +776,21 @@ namespace AlbeFen
                     return;
                 }
                 //read data count
-                int num = -1;
+                int count = -1;
                 try
                 {
-                    num = msocket.EndReceive(ar);
+                    count = msocket.EndReceive(ar);
                 }
                 catch
                 {
                     return;
                 }
-                if (num > 0)
+                if (count > 0)
                 {
                     try
                     {
-                        byte[] messagebyte = new byte[num];
-                        Buffer.BlockCopy(m_buff_tcp, 0, messagebyte, 0, num);
+                        byte[] messagebyte = new byte[count];
+                        Buffer.BlockCopy(m_buff_tcp, 0, messagebyte, 0, count);
                         // A server reply is one framed message. Byte 0 holds the length of the
                         // rest. Byte 1 holds the UTF-8 patient ID length, followed by the ID. The
                         // next byte holds the UTF-16LE name byte count, followed by the name. For
@@ -839,7 +839,7 @@ namespace AlbeFen
             {
                 closeSocket();
 
-                bool link_name = CreateNewConnect(dataWard);
+                CreateNewConnect(dataWard);
                 // The timestamp is set even when the connection failed, so the next send within 3
                 // s goes straight to the send path, which then reconnects on failure.
                 LastSocketUseTime = DateTime.Now.Ticks;

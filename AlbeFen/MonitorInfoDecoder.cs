@@ -8,9 +8,9 @@ using NLog;
 
 namespace AlbeFen
 {
-    public class p24005_242_310 : DataBase
+    public class MonitorInfoDecoder : DataBase
     {
-        public p24005_242_310() : base()
+        public MonitorInfoDecoder() : base()
         {
             
         }
@@ -18,7 +18,7 @@ namespace AlbeFen
         {
             Dictionary<string, string> d = new Dictionary<string, string>();
             int offset = 24;
-            int sendFormat = (int)U16(messageBuffer, offset);
+            int sendFormat = U16(messageBuffer, offset);
             //мониторинг
             if (0x0D17 != sendFormat)
             {
@@ -44,14 +44,14 @@ namespace AlbeFen
                         d.Add("MACAddress", mac);
                         offset += 6;
                         // ip
-                        byte[] isa = new byte[4];
-                        Buffer.BlockCopy(messageBuffer, offset, isa, 0, 4);
-                        String ip = new IPAddress(isa).ToString();
+                        byte[] addressBytes = new byte[4];
+                        Buffer.BlockCopy(messageBuffer, offset, addressBytes, 0, 4);
+                        String ip = new IPAddress(addressBytes).ToString();
                         d.Add("IpAddress", ip);
                         offset += 4;
                         // submask
-                        System.Buffer.BlockCopy(messageBuffer, offset, isa, 0, 4);
-                        String submask = new IPAddress(isa).ToString();
+                        System.Buffer.BlockCopy(messageBuffer, offset, addressBytes, 0, 4);
+                        String submask = new IPAddress(addressBytes).ToString();
                         d.Add("SubNetMask", submask);
                         offset += 4;
                         opType = (ushort)U16OrEnd(messageBuffer, offset);
@@ -68,11 +68,9 @@ namespace AlbeFen
                             U16(messageBuffer, offset + 2);
                             U16(messageBuffer, offset + 4);
                             U16(messageBuffer, offset + 6);
-                            int port = (int)U16(messageBuffer, offset + 8);
+                            int port = U16(messageBuffer, offset + 8);
                             //client_port
-                            String var = "ClientPort";
-
-                            d.Add(var, port + "");
+                            d.Add("ClientPort", port + "");
                             offset += plLen;
                         }
                         else
