@@ -15,7 +15,7 @@ namespace PacketF14
     public class DeviceCarry : DataCheck, IDevice
     {
         //解包后数据栈
-        DataCarry<Queue<PatientData>> tempQueue;
+        DataCarry<Queue<PatientData>> resultQueue;
         string deviceName = "";
         private DataCarry<List<byte>> BufferQueue { get; set; }
         //命令处理
@@ -34,7 +34,7 @@ namespace PacketF14
             try
             {
                 currentIP = ip[0].ToString();
-                tempQueue = queue_result;
+                resultQueue = queue_result;
                 DataDecodeCarry = new Dictionary<uint, FTSDataF14>();
                 // Function codes map to decoders; each decoder object is reused for every packet
                 // of its code, so its DataF14 is replaced on every decode.
@@ -88,7 +88,7 @@ namespace PacketF14
         /// </summary>
         public void DecodeRun()
         {
-            byte[] tempB = null;
+            byte[] packet = null;
 
             // The first call starts the data arrival clock so the state checks have a baseline.
             if(FirstStart)
@@ -154,8 +154,8 @@ namespace PacketF14
                             }
                             // The candidate is copied before it is checked, so a packet that fails
                             // the check only costs one byte and the next offset is tried.
-                            tempB = BufferQueue.Carry.GetRange(0, pacLen).ToArray();
-                            if (checkData(tempB))
+                            packet = BufferQueue.Carry.GetRange(0, pacLen).ToArray();
+                            if (checkData(packet))
                             {
                                 BufferQueue.Carry.RemoveRange(0, pacLen);
                             }
@@ -165,7 +165,7 @@ namespace PacketF14
                                 ErrorSb.Append(BufferQueue.Carry[0].ToString("X2") + " ");
                             
                                 BufferQueue.Carry.RemoveRange(0, 1);
-                                tempB = null;
+                                packet = null;
                             }
                         }
                         else
@@ -173,11 +173,11 @@ namespace PacketF14
                         #region 解密数据
                         // Online state and the one-time online notice come only after a packet
                         // passes the check.
-                        if (tempB != null)
+                        if (packet != null)
                         {
-                            DecodeTransact(tempB);
+                            DecodeTransact(packet);
                             isOnline = true;
-                            tempB = null;
+                            packet = null;
                             if (isOnlineJust)//上线通知
                             {
                                 isOnlineJust = false;
@@ -229,33 +229,33 @@ namespace PacketF14
                 }
                 if (DataDecodeCarry.ContainsKey(functionCode))
                 {
-                    var dc = DataDecodeCarry[functionCode];
-                    dc.ClientIP = currentIP;
+                    var decoder = DataDecodeCarry[functionCode];
+                    decoder.ClientIP = currentIP;
                     
-                    dc.InitReult(srcBuff, index);
-                    if (CommonEnumConst.CMDType.DeviceName == dc.CurrentCMDType)
+                    decoder.InitReult(srcBuff, index);
+                    if (CommonEnumConst.CMDType.DeviceName == decoder.CurrentCMDType)
                     {
                         // The device name is remembered so later model config packets and every
                         // queued item can carry it.
-                        deviceName = dc.DataF14.DeviceName;
+                        deviceName = decoder.DataF14.DeviceName;
                     }
-                    else if (CommonEnumConst.CMDType.DeviceModelConfig == dc.CurrentCMDType)
+                    else if (CommonEnumConst.CMDType.DeviceModelConfig == decoder.CurrentCMDType)
                     {
-                        ModelConfig = dc.DataF14.decodeConfig;
-                        ModelConfig.sConfig = dc.DataF14.ModelstrConfig;
+                        ModelConfig = decoder.DataF14.decodeConfig;
+                        ModelConfig.sConfig = decoder.DataF14.ModelstrConfig;
                         if (!string.IsNullOrEmpty(deviceName))
                         {
                             ModelConfig.DevName = deviceName;
                         }
                     }
-                    else if (CommonEnumConst.CMDType.RealtimeData == dc.CurrentCMDType)
+                    else if (CommonEnumConst.CMDType.RealtimeData == decoder.CurrentCMDType)
                     {
                         // Realtime packets take the latest model config, which stays null until a
                         // config packet arrives.
-                        dc.DataF14.decodeConfig = ModelConfig;
+                        decoder.DataF14.decodeConfig = ModelConfig;
                     }
                     //对初始化完成的解码数据进行交接---放置对象数据栈
-                    this.SetDecodeData(dc.DataF14);
+                    this.SetDecodeData(decoder.DataF14);
 
                 }
                 else
@@ -290,7 +290,7 @@ namespace PacketF14
             {
                 // The queue is shared with its consumer, so the enqueue and the index increment
                 // must stay under its lock.
-                lock (tempQueue.GetLock())
+                lock (resultQueue.GetLock())
                 {
                     try
                     {
@@ -304,12 +304,12 @@ namespace PacketF14
                         DataUploadIndex++;
                     }
                     catch { }
-                    tempQueue.Carry.Enqueue(data);
+                    resultQueue.Carry.Enqueue(data);
                     LastDecodeClk = Environment.TickCount;
                 }
                 // The signal is raised after the lock is released, so the woken consumer does not
                 // block on it.
-                tempQueue.SetSignal();
+                resultQueue.SetSignal();
             }
             catch (Exception ex)
             {
