@@ -59,8 +59,8 @@ namespace PacketF14
             }
         }
         /// <summary>
-        /// Stops the decode loop, marks the device offline and queues an F414 notice carrying the
-        /// last known device id and IP.
+        /// Stops the decode loop, marks the device offline and queues a Disconnect notice carrying
+        /// the last known device id and IP.
         /// </summary>
         public void NotifyDisconnect()
         {
@@ -274,7 +274,7 @@ namespace PacketF14
         /// </summary>
         public void NotifyOnline()
         {
-            // F404 marks a device coming online; SetDecodeData fills in the other common fields.
+            // Online marks a device coming online; SetDecodeData fills in the other common fields.
             PatientData obstetricData = new ObstetricDevInfo(CommonEnumConst.FrameStyle.Online);
             obstetricData.DeviceID = DeviceId;
             obstetricData.DeviceIP = currentIP;
