@@ -11,8 +11,8 @@ namespace PacketF14
     /// </summary>
     public class F14AlarmSetting : FTSDataF14
     {
-        public F14AlarmSetting(CommonEnumConst.CMDType dt) {
-            CurrentCMDType = dt;
+        public F14AlarmSetting(CommonEnumConst.CMDType cmdType) {
+            CurrentCMDType = cmdType;
         }
         public override void InitReult(byte[] tempb_decode, int index)
         {

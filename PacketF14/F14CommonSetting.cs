@@ -10,8 +10,8 @@ namespace PacketF14
     /// </summary>
     public class F14CommonSetting : FTSDataF14
     {
-        public F14CommonSetting(CommonEnumConst.CMDType dt) {
-            CurrentCMDType = dt;
+        public F14CommonSetting(CommonEnumConst.CMDType cmdType) {
+            CurrentCMDType = cmdType;
         }
         public override void InitReult(byte[] tempb_decode, int index)
         {

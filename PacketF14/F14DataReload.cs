@@ -10,10 +10,10 @@ namespace PacketF14
     {
         private F14RealtimeData Reload;
 
-        public F14DataReload(CommonEnumConst.CMDType dt)
+        public F14DataReload(CommonEnumConst.CMDType cmdType)
         {
-            CurrentCMDType = dt;
-            Reload = new F14RealtimeData(dt, false);
+            CurrentCMDType = cmdType;
+            Reload = new F14RealtimeData(cmdType, false);
         }
         public override void InitReult(byte[] tempb_decode, int index)
         {

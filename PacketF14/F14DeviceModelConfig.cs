@@ -13,9 +13,9 @@ namespace PacketF14
     /// </summary>
     public class F14DeviceModelConfig : FTSDataF14
     {
-        public F14DeviceModelConfig(CommonEnumConst.CMDType dt)
+        public F14DeviceModelConfig(CommonEnumConst.CMDType cmdType)
         {
-            CurrentCMDType = dt;
+            CurrentCMDType = cmdType;
         }
         public override void InitReult(byte[] tempb_decode, int index)
         {

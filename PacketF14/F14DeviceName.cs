@@ -10,9 +10,9 @@ namespace PacketF14
     /// </summary>
     public class F14DeviceName : FTSDataF14
     {
-        public F14DeviceName(CommonEnumConst.CMDType dt)
+        public F14DeviceName(CommonEnumConst.CMDType cmdType)
         {
-            CurrentCMDType = dt;
+            CurrentCMDType = cmdType;
         }
         public override void InitReult(byte[] tempb_decode, int index)
         {

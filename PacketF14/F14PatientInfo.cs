@@ -12,9 +12,9 @@ namespace PacketF14
     /// </summary>
     public class F14PatientInfo : FTSDataF14
     {
-        public F14PatientInfo(CommonEnumConst.CMDType dt)
+        public F14PatientInfo(CommonEnumConst.CMDType cmdType)
         {
-            CurrentCMDType = dt;
+            CurrentCMDType = cmdType;
         }
         public override void InitReult(byte[] tempb_decode, int index)
         {

@@ -20,14 +20,14 @@ namespace PacketF14
 
         private bool IsRuntime = true;
 
-        public F14RealtimeData(CommonEnumConst.CMDType dt)
+        public F14RealtimeData(CommonEnumConst.CMDType cmdType)
         {
-            CurrentCMDType = dt;
+            CurrentCMDType = cmdType;
         }
 
-        public F14RealtimeData(CommonEnumConst.CMDType dt, bool isRuntime, byte protocol = 20)
+        public F14RealtimeData(CommonEnumConst.CMDType cmdType, bool isRuntime, byte protocol = 20)
         {
-            CurrentCMDType = dt;
+            CurrentCMDType = cmdType;
             IsRuntime = isRuntime;
             ProtocolByte = protocol;
         }

@@ -9,9 +9,9 @@ namespace PacketF14
     /// </summary>
     public class F14RunMode : FTSDataF14
     {
-        public F14RunMode(CommonEnumConst.CMDType dt)
+        public F14RunMode(CommonEnumConst.CMDType cmdType)
         {
-            CurrentCMDType = dt;
+            CurrentCMDType = cmdType;
         }
         public override void InitReult(byte[] tempb_decode, int index)
         {
