@@ -24,7 +24,7 @@ namespace PacketF14
                 {
                     int type = getUint16(tempb_decode, index);
                     index += 2;
-                    int pacLen = getUint16(tempb_decode, index);
+                    int unitLength = getUint16(tempb_decode, index);
                     index += 2;
                     int unitStart = index;
                     // The 0x80 unit only resets the alarm id list; the switch word is read but not
@@ -40,8 +40,8 @@ namespace PacketF14
                     {
                         // Inside 0x81 each record is 12 bytes: id 1, switch 1, upper 2, lower 2,
                         // unit 1, delay 2, delay lower 2, level 1. Records are read until an
-                        // unknown id or the end of the unit (pacLen).
-                        while (index < unitStart + pacLen)
+                        // unknown id or the end of the unit (unitLength).
+                        while (index < unitStart + unitLength)
                         {
                             // The alarm ids are written to the stored fields as the code pairs
                             // them here; each id fills its own group of fields.
@@ -207,7 +207,7 @@ namespace PacketF14
                     }
                     // Unit bodies are skipped by their declared length, counted from the start of
                     // the body, so the records already read in 0x81 are not skipped twice.
-                    index = unitStart + pacLen;	// 移动内存地址指针，跳出此数据单元
+                    index = unitStart + unitLength;	// 移动内存地址指针，跳出此数据单元
 
                 }
             }

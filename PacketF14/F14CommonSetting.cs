@@ -23,7 +23,7 @@ namespace PacketF14
                 {
                     int type = getUint16(tempb_decode, index);
                     index += 2;
-                    int pacLen = getUint16(tempb_decode, index);
+                    int unitLength = getUint16(tempb_decode, index);
                     index += 2;
                     if (type == 0x80)//胎心增益
                     {
@@ -50,8 +50,8 @@ namespace PacketF14
                         LogApp.Instance.logger.Info(ClientIP + " ***  PatientInfo type=unknow");
                     }
                     // A unit whose declared length is shorter than its value still moves on by
-                    // pacLen, and the next unit header is read from there.
-                    index += pacLen;	// 移动内存地址指针，跳出此数据单元
+                    // unitLength, and the next unit header is read from there.
+                    index += unitLength;	// 移动内存地址指针，跳出此数据单元
 
                 }
             }

@@ -28,11 +28,11 @@ namespace PacketF14
                 {
                     int type = getUint16(tempb_decode, index);
                     index += 2;
-                    int pacLen = getUint16(tempb_decode, index);
+                    int unitLength = getUint16(tempb_decode, index);
                     index += 2;
                     if (type == 0x80)//机型
                     {
-                        config.DevName = Encoding.ASCII.GetString(tempb_decode, index, pacLen).TrimEnd('\0', ' ');
+                        config.DevName = Encoding.ASCII.GetString(tempb_decode, index, unitLength).TrimEnd('\0', ' ');
                     }
                     else if (type == 0x81)
                     {
@@ -62,7 +62,7 @@ namespace PacketF14
                     {
                         LogApp.Instance.logger.Info(ClientIP + " ***  ModelConfig type=unknow");
                     }
-                    index += pacLen;	// 移动内存地址指针，跳出此数据单元
+                    index += unitLength;	// 移动内存地址指针，跳出此数据单元
                 }
                 List<string> modules = new List<string>();
                 if (config.HaveFMAP) modules.Add("FMAP");

@@ -23,17 +23,17 @@ namespace PacketF14
                 {
                     int type = getUint16(tempb_decode, index);
                     index += 2;
-                    int pacLen = getUint16(tempb_decode, index);
+                    int unitLength = getUint16(tempb_decode, index);
                     index += 2;
                     if (type == 0x80)//设备名称
                     {
-                        DataF14.DeviceName = Encoding.ASCII.GetString(tempb_decode, index, pacLen).TrimEnd('\0', ' ');
+                        DataF14.DeviceName = Encoding.ASCII.GetString(tempb_decode, index, unitLength).TrimEnd('\0', ' ');
                     }
                     else
                     {
                         LogApp.Instance.logger.Info(ClientIP + " ***  DeviceName type=unknow");
                     }
-                    index += pacLen;	// 移动内存地址指针，跳出此数据单元
+                    index += unitLength;	// 移动内存地址指针，跳出此数据单元
                 }
             }
             catch (Exception ex)

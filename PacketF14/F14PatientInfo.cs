@@ -27,15 +27,15 @@ namespace PacketF14
                 {
                     int type = getUint16(tempb_decode, index);
                     index += 2;
-                    int pacLen = getUint16(tempb_decode, index);
+                    int unitLength = getUint16(tempb_decode, index);
                     index += 2;
                     if (type == 0x80)//病历号
                     {
-                        info.PatID = Encoding.ASCII.GetString(tempb_decode, index, pacLen).TrimEnd('\0', ' ');
+                        info.PatID = Encoding.ASCII.GetString(tempb_decode, index, unitLength).TrimEnd('\0', ' ');
                     }
                     else if (type == 0x81)//姓名
                     {
-                        info.PatName = Encoding.UTF8.GetString(tempb_decode, index, pacLen).TrimEnd('\0', ' ');
+                        info.PatName = Encoding.UTF8.GetString(tempb_decode, index, unitLength).TrimEnd('\0', ' ');
                     }
                     else if (type == 0x82)
                     {
@@ -60,7 +60,7 @@ namespace PacketF14
                     else if (type == 0x87)//出生日期
                     {
                         DateTime birthday;
-                        if (DateTime.TryParseExact(Encoding.ASCII.GetString(tempb_decode, index, pacLen), "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out birthday))
+                        if (DateTime.TryParseExact(Encoding.ASCII.GetString(tempb_decode, index, unitLength), "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out birthday))
                         {
                             info.PatBirthday = birthday;
                         }
@@ -69,7 +69,7 @@ namespace PacketF14
                     {
                         LogApp.Instance.logger.Info(ClientIP + " ***  PatientInfo type=unknow");
                     }
-                    index += pacLen;	// 移动内存地址指针，跳出此数据单元
+                    index += unitLength;	// 移动内存地址指针，跳出此数据单元
                 }
             }
             catch (Exception ex)

@@ -22,7 +22,7 @@ namespace PacketF14
                 {
                     int type = getUint16(tempb_decode, index);
                     index += 2;
-                    int pacLen = getUint16(tempb_decode, index);
+                    int unitLength = getUint16(tempb_decode, index);
                     index += 2;
                     if (type == 0x80)//运行模式
                     {
@@ -32,7 +32,7 @@ namespace PacketF14
                     {
                         LogApp.Instance.logger.Info(ClientIP + " ***  RunMode type=unknow");
                     }
-                    index += pacLen;	// 移动内存地址指针，跳出此数据单元
+                    index += unitLength;	// 移动内存地址指针，跳出此数据单元
                 }
             }
             catch (Exception ex)
