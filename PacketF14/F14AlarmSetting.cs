@@ -49,152 +49,152 @@ namespace PacketF14
                             {
                                 DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.FHRAlarm);
                                 index += 1;  //报警项ID 枚举值占用1字节；
-                                ((ObstetricDevInfo)DataF14).Alarm.FHRAlarmSwitch = tempb_decode[index];
+                                DataF14.Alarm.FHRAlarmSwitch = tempb_decode[index];
                                 index += 1;  //开关占用1字节
-                                ((ObstetricDevInfo)DataF14).Alarm.FHRAlarmUpper = getUint16(tempb_decode, index);
+                                DataF14.Alarm.FHRAlarmUpper = getUint16(tempb_decode, index);
                                 index += 2;   //上限值占用二字节
-                                ((ObstetricDevInfo)DataF14).Alarm.FHRAlarmLower = getUint16(tempb_decode, index);
+                                DataF14.Alarm.FHRAlarmLower = getUint16(tempb_decode, index);
                                 index += 2;   //下限占用2字节
-                                ((ObstetricDevInfo)DataF14).Alarm.FHRAlarmUnit = tempb_decode[index];
+                                DataF14.Alarm.FHRAlarmUnit = tempb_decode[index];
                                 index += 1; //终端告警延时单位占用1字节 见单位枚举类型
-                                ((ObstetricDevInfo)DataF14).Alarm.FHRAlarmDelay = getUint16(tempb_decode, index);
+                                DataF14.Alarm.FHRAlarmDelay = getUint16(tempb_decode, index);
                                 index += 2; //告警出现后持续告警延时时间占用2字节
-                                ((ObstetricDevInfo)DataF14).Alarm.FHRAlarmDelayLower = getUint16(tempb_decode, index);
+                                DataF14.Alarm.FHRAlarmDelayLower = getUint16(tempb_decode, index);
                                 index += 2; //告警值消谧延时时间占用2字节
-                                ((ObstetricDevInfo)DataF14).Alarm.FHRAlarmLevel = tempb_decode[index];
+                                DataF14.Alarm.FHRAlarmLevel = tempb_decode[index];
                                 index++; //告警级别占用1字节
                             }
                             else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.MHRAlarm)
                             {
                                 DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.MHRAlarm);
                                 index += 1;  //报警项ID 枚举值占用1字节；
-                                ((ObstetricDevInfo)DataF14).Alarm.ECGHRAlarmSwitch = tempb_decode[index];
+                                DataF14.Alarm.ECGHRAlarmSwitch = tempb_decode[index];
                                 index += 1;
-                                ((ObstetricDevInfo)DataF14).Alarm.ECGHRAlarmUpper = getUint16(tempb_decode, index);
+                                DataF14.Alarm.ECGHRAlarmUpper = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.ECGHRAlarmLower = getUint16(tempb_decode, index);
+                                DataF14.Alarm.ECGHRAlarmLower = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.ECGHRAlarmUnit = tempb_decode[index];
+                                DataF14.Alarm.ECGHRAlarmUnit = tempb_decode[index];
                                 index += 1;
-                                ((ObstetricDevInfo)DataF14).Alarm.ECGHRAlarmDelay = getUint16(tempb_decode, index);
+                                DataF14.Alarm.ECGHRAlarmDelay = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.ECGHRAlarmDelayLower = getUint16(tempb_decode, index);
+                                DataF14.Alarm.ECGHRAlarmDelayLower = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.ECGHRAlarmLevel = tempb_decode[index];
+                                DataF14.Alarm.ECGHRAlarmLevel = tempb_decode[index];
                                 index += 1;
                             }
                             else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.SPO2Alarm)
                             {
                                 DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.SPO2Alarm);
                                 index += 1;  //报警项ID 枚举值占用1字节；
-                                ((ObstetricDevInfo)DataF14).Alarm.Sp02AlarmSwitch = tempb_decode[index];
+                                DataF14.Alarm.Sp02AlarmSwitch = tempb_decode[index];
                                 index += 1;
-                                ((ObstetricDevInfo)DataF14).Alarm.Sp02AlarmUpper = getUint16(tempb_decode, index);
+                                DataF14.Alarm.Sp02AlarmUpper = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.Sp02AlarmLower = getUint16(tempb_decode, index);
+                                DataF14.Alarm.Sp02AlarmLower = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.Sp02AlarmUnit = tempb_decode[index];
+                                DataF14.Alarm.Sp02AlarmUnit = tempb_decode[index];
                                 index += 1;
-                                ((ObstetricDevInfo)DataF14).Alarm.Sp02AlarmDelay = getUint16(tempb_decode, index);
+                                DataF14.Alarm.Sp02AlarmDelay = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.Sp02AlarmDelayLower = getUint16(tempb_decode, index);
+                                DataF14.Alarm.Sp02AlarmDelayLower = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.Sp02AlarmLevel = tempb_decode[index];
+                                DataF14.Alarm.Sp02AlarmLevel = tempb_decode[index];
                                 index += 1;
                             }
                             else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.SYSAlarm)
                             {
                                 DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.SYSAlarm);
                                 index += 1;  //报警项ID 枚举值占用1字节；
-                                ((ObstetricDevInfo)DataF14).Alarm.SYSAlarmSwitch = tempb_decode[index];
+                                DataF14.Alarm.SYSAlarmSwitch = tempb_decode[index];
                                 index += 1;
-                                ((ObstetricDevInfo)DataF14).Alarm.SYSAlarmUpper = getUint16(tempb_decode, index);
+                                DataF14.Alarm.SYSAlarmUpper = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.SYSAlarmLower = getUint16(tempb_decode, index);
+                                DataF14.Alarm.SYSAlarmLower = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.SYSAlarmUnit = tempb_decode[index];
+                                DataF14.Alarm.SYSAlarmUnit = tempb_decode[index];
                                 index += 1;
-                                ((ObstetricDevInfo)DataF14).Alarm.SYSAlarmDelay = getUint16(tempb_decode, index);
+                                DataF14.Alarm.SYSAlarmDelay = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.SYSAlarmDelayLower = getUint16(tempb_decode, index);
+                                DataF14.Alarm.SYSAlarmDelayLower = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.SYSAlarmLevel = tempb_decode[index];
+                                DataF14.Alarm.SYSAlarmLevel = tempb_decode[index];
                                 index += 1;
                             }
                             else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.DIAAlarm)
                             {
                                 DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.DIAAlarm);
                                 index += 1;  //报警项ID 枚举值占用1字节；
-                                ((ObstetricDevInfo)DataF14).Alarm.DIAAlarmSwitch = tempb_decode[index];
+                                DataF14.Alarm.DIAAlarmSwitch = tempb_decode[index];
                                 index += 1;
-                                ((ObstetricDevInfo)DataF14).Alarm.DIAAlarmUpper = getUint16(tempb_decode, index);
+                                DataF14.Alarm.DIAAlarmUpper = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.DIAAlarmLower = getUint16(tempb_decode, index);
+                                DataF14.Alarm.DIAAlarmLower = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.DIAAlarmUnit = tempb_decode[index];
+                                DataF14.Alarm.DIAAlarmUnit = tempb_decode[index];
                                 index += 1;
-                                ((ObstetricDevInfo)DataF14).Alarm.DIAAlarmDelay = getUint16(tempb_decode, index);
+                                DataF14.Alarm.DIAAlarmDelay = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.DIAAlarmDelayLower = getUint16(tempb_decode, index);
+                                DataF14.Alarm.DIAAlarmDelayLower = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.DIAAlarmLevel = tempb_decode[index];
+                                DataF14.Alarm.DIAAlarmLevel = tempb_decode[index];
                                 index += 1;
                             }
                             else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.MAPAlarm)
                             {
                                 DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.MAPAlarm);
                                 index += 1;  //报警项ID 枚举值占用1字节；
-                                ((ObstetricDevInfo)DataF14).Alarm.MAPAlarmSwitch = tempb_decode[index];
+                                DataF14.Alarm.MAPAlarmSwitch = tempb_decode[index];
                                 index += 1;
-                                ((ObstetricDevInfo)DataF14).Alarm.MAPAlarmUpper = getUint16(tempb_decode, index);
+                                DataF14.Alarm.MAPAlarmUpper = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.MAPAlarmLower = getUint16(tempb_decode, index);
+                                DataF14.Alarm.MAPAlarmLower = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.MAPAlarmUnit = tempb_decode[index];
+                                DataF14.Alarm.MAPAlarmUnit = tempb_decode[index];
                                 index += 1;
-                                ((ObstetricDevInfo)DataF14).Alarm.MAPAlarmDelay = getUint16(tempb_decode, index);
+                                DataF14.Alarm.MAPAlarmDelay = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.MAPAlarmDelayLower = getUint16(tempb_decode, index);
+                                DataF14.Alarm.MAPAlarmDelayLower = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.MAPAlarmLevel = tempb_decode[index];
+                                DataF14.Alarm.MAPAlarmLevel = tempb_decode[index];
                                 index += 1;
                             }
                             else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.RRAlarm)
                             {
                                 DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.RRAlarm);
                                 index += 1;  //报警项ID 枚举值占用1字节；
-                                ((ObstetricDevInfo)DataF14).Alarm.RRAlarmSwitch = tempb_decode[index];
+                                DataF14.Alarm.RRAlarmSwitch = tempb_decode[index];
                                 index += 1;
-                                ((ObstetricDevInfo)DataF14).Alarm.RRAlarmUpper = getUint16(tempb_decode, index);
+                                DataF14.Alarm.RRAlarmUpper = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.RRAlarmLower = getUint16(tempb_decode, index);
+                                DataF14.Alarm.RRAlarmLower = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.RRAlarmUnit = tempb_decode[index];
+                                DataF14.Alarm.RRAlarmUnit = tempb_decode[index];
                                 index += 1;
-                                ((ObstetricDevInfo)DataF14).Alarm.RRAlarmDelay = getUint16(tempb_decode, index);
+                                DataF14.Alarm.RRAlarmDelay = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.RRAlarmDelayLower = getUint16(tempb_decode, index);
+                                DataF14.Alarm.RRAlarmDelayLower = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.RRAlarmLevel = tempb_decode[index];
+                                DataF14.Alarm.RRAlarmLevel = tempb_decode[index];
                                 index += 1;
                             }
                             else if (tempb_decode[index] == (int)ZenteNia.CommonEnumConst.AlarmID.TempAlarm)
                             {
                                 DataF14.AlarmIDList.Add(ZenteNia.CommonEnumConst.AlarmID.TempAlarm);
                                 index += 1;  //报警项ID 枚举值占用1字节；
-                                ((ObstetricDevInfo)DataF14).Alarm.Temp2AlarmSwitch = ((ObstetricDevInfo)DataF14).Alarm.Temp1AlarmSwitch = tempb_decode[index];
+                                DataF14.Alarm.Temp2AlarmSwitch = DataF14.Alarm.Temp1AlarmSwitch = tempb_decode[index];
                                 index += 1;
-                                ((ObstetricDevInfo)DataF14).Alarm.Temp2AlarmUpper = ((ObstetricDevInfo)DataF14).Alarm.Temp1AlarmUpper = getUint16(tempb_decode, index);
+                                DataF14.Alarm.Temp2AlarmUpper = DataF14.Alarm.Temp1AlarmUpper = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.Temp2AlarmLower = ((ObstetricDevInfo)DataF14).Alarm.Temp1AlarmLower = getUint16(tempb_decode, index);
+                                DataF14.Alarm.Temp2AlarmLower = DataF14.Alarm.Temp1AlarmLower = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.Temp2AlarmUnit = ((ObstetricDevInfo)DataF14).Alarm.Temp1AlarmUnit = tempb_decode[index];
+                                DataF14.Alarm.Temp2AlarmUnit = DataF14.Alarm.Temp1AlarmUnit = tempb_decode[index];
                                 index += 1;
-                                ((ObstetricDevInfo)DataF14).Alarm.Temp2AlarmDelay = ((ObstetricDevInfo)DataF14).Alarm.Temp1AlarmDelay = getUint16(tempb_decode, index);
+                                DataF14.Alarm.Temp2AlarmDelay = DataF14.Alarm.Temp1AlarmDelay = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.Temp2AlarmDelayLower = ((ObstetricDevInfo)DataF14).Alarm.Temp1AlarmDelayLower = getUint16(tempb_decode, index);
+                                DataF14.Alarm.Temp2AlarmDelayLower = DataF14.Alarm.Temp1AlarmDelayLower = getUint16(tempb_decode, index);
                                 index += 2;
-                                ((ObstetricDevInfo)DataF14).Alarm.Temp2AlarmLevel = ((ObstetricDevInfo)DataF14).Alarm.Temp1AlarmLevel = tempb_decode[index];
+                                DataF14.Alarm.Temp2AlarmLevel = DataF14.Alarm.Temp1AlarmLevel = tempb_decode[index];
                                 index += 1;
                             }
                             else

@@ -106,12 +106,12 @@ namespace PacketF14
 
         private DecodeParam BaseParam
         {
-            get { return (DecodeParam)DataF14.Param; }
+            get { return DataF14.Param; }
         }
 
         private ObstetricDevInfo BaseDevInfo
         {
-            get { return (ObstetricDevInfo)DataF14; }
+            get { return DataF14; }
         }
 
         /// <summary>

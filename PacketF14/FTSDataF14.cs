@@ -35,8 +35,7 @@ namespace PacketF14
         {
             byte[] localByte = new byte[4];
             Buffer.BlockCopy(tempb_decode, index, localByte, 0, 4);
-            UInt32 nvalue = BitConverter.ToUInt32(localByte.Reverse().ToArray(), 0);
-            return nvalue;
+            return BitConverter.ToUInt32(localByte.Reverse().ToArray(), 0);
         }
 
         /// <summary>
