@@ -13,10 +13,7 @@ namespace PacketF14
     /// </summary>
     public class F14RealtimeData : FTSDataF14
     {
-        private const uint EcgWaveChannel = 0x01000000;
         private const uint DirectWaveChannel = 0x01000001;
-        private const uint RespWaveChannel = 0x0100000C;
-        private const uint SpO2WaveChannel = 0x0100000D;
 
         private bool IsRuntime = true;
 
@@ -171,14 +168,14 @@ namespace PacketF14
             {
                 byte[] ecgWave = new byte[125];
                 Array.Copy(tempb_decode, index, ecgWave, 0, 125);
-                BaseDevInfo.WaveData.Add(EcgWaveChannel, ecgWave.ToList());
+                BaseDevInfo.WaveData.Add(CommonEnumConst.ms_WAVE_ECG_I, ecgWave.ToList());
 
                 byte[] respWave = new byte[31];
                 Array.Copy(tempb_decode, index + 126, respWave, 0, 31);
                 respWave = RestoreWave(respWave, 0L, 31L);
                 // Only 60 entries of the restored buffer hold samples: the 31 inputs plus 29
                 // interpolated values.
-                BaseDevInfo.WaveData.Add(RespWaveChannel, respWave.ToList().GetRange(0, 60));
+                BaseDevInfo.WaveData.Add(CommonEnumConst.ms_WAVE_RESP, respWave.ToList().GetRange(0, 60));
                 offset = 157;
             }
 
@@ -223,7 +220,7 @@ namespace PacketF14
                 byte[] spo2Wave = new byte[31];
                 Array.Copy(tempb_decode, index, spo2Wave, 0, 31);
                 spo2Wave = RestoreWave(spo2Wave, 0L, 31L);
-                BaseDevInfo.WaveData.Add(SpO2WaveChannel, spo2Wave.ToList().GetRange(0, 60));
+                BaseDevInfo.WaveData.Add(CommonEnumConst.ms_WAVE_PLETH, spo2Wave.ToList().GetRange(0, 60));
                 offset = 31;
             }
 
