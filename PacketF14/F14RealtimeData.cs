@@ -13,21 +13,18 @@ namespace PacketF14
     /// </summary>
     public class F14RealtimeData : FTSDataF14
     {
-        private const uint EcgWaveChannel = 0x01000000;
         private const uint DirectWaveChannel = 0x01000001;
-        private const uint RespWaveChannel = 0x0100000C;
-        private const uint SpO2WaveChannel = 0x0100000D;
 
         private bool IsRuntime = true;
 
-        public F14RealtimeData(CommonEnumConst.CMDType dt)
+        public F14RealtimeData(CommonEnumConst.CMDType cmdType)
         {
-            CurrentCMDType = dt;
+            CurrentCMDType = cmdType;
         }
 
-        public F14RealtimeData(CommonEnumConst.CMDType dt, bool isRuntime, byte protocol = 20)
+        public F14RealtimeData(CommonEnumConst.CMDType cmdType, bool isRuntime, byte protocol = 20)
         {
-            CurrentCMDType = dt;
+            CurrentCMDType = cmdType;
             IsRuntime = isRuntime;
             ProtocolByte = protocol;
         }
@@ -106,12 +103,12 @@ namespace PacketF14
 
         private DecodeParam BaseParam
         {
-            get { return (DecodeParam)DataF14.Param; }
+            get { return DataF14.Param; }
         }
 
         private ObstetricDevInfo BaseDevInfo
         {
-            get { return (ObstetricDevInfo)DataF14; }
+            get { return DataF14; }
         }
 
         /// <summary>
@@ -171,14 +168,14 @@ namespace PacketF14
             {
                 byte[] ecgWave = new byte[125];
                 Array.Copy(tempb_decode, index, ecgWave, 0, 125);
-                BaseDevInfo.WaveData.Add(EcgWaveChannel, ecgWave.ToList());
+                BaseDevInfo.WaveData.Add(CommonEnumConst.ms_WAVE_ECG_I, ecgWave.ToList());
 
                 byte[] respWave = new byte[31];
                 Array.Copy(tempb_decode, index + 126, respWave, 0, 31);
                 respWave = RestoreWave(respWave, 0L, 31L);
                 // Only 60 entries of the restored buffer hold samples: the 31 inputs plus 29
                 // interpolated values.
-                BaseDevInfo.WaveData.Add(RespWaveChannel, respWave.ToList().GetRange(0, 60));
+                BaseDevInfo.WaveData.Add(CommonEnumConst.ms_WAVE_RESP, respWave.ToList().GetRange(0, 60));
                 offset = 157;
             }
 
@@ -223,7 +220,7 @@ namespace PacketF14
                 byte[] spo2Wave = new byte[31];
                 Array.Copy(tempb_decode, index, spo2Wave, 0, 31);
                 spo2Wave = RestoreWave(spo2Wave, 0L, 31L);
-                BaseDevInfo.WaveData.Add(SpO2WaveChannel, spo2Wave.ToList().GetRange(0, 60));
+                BaseDevInfo.WaveData.Add(CommonEnumConst.ms_WAVE_PLETH, spo2Wave.ToList().GetRange(0, 60));
                 offset = 31;
             }
 
