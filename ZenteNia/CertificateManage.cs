@@ -8,20 +8,7 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Principal;
 using System.Text;
-using NLog;
 using NLogAPP;
-
-namespace NLogAPP
-{
-    public class LogApp
-    {
-        private static readonly Lazy<LogApp> _instance = new Lazy<LogApp>(() => new LogApp());
-        public static LogApp Instance => _instance.Value;
-
-        public Logger logger = LogManager.GetCurrentClassLogger();
-        public Logger OperationLogger = LogManager.GetLogger("OperationLog");
-    }
-}
 
 namespace ZenteNia
 {
