@@ -221,12 +221,12 @@ namespace ZenteNia
         {
             try
             {
-                long len = 0, x;
+                long sum = 0, x;
                 for (x = From; x <= nTo; x++)
-                    len += buf[x];
+                    sum += buf[x];
                 // Only the low 8 bits are kept. For example, bytes 0xFF and 0x02 sum to 0x101,
                 // which gives 0x01. An index out of range is logged and returns 0.
-                return (Byte)(len & 0xff);
+                return (Byte)(sum & 0xff);
             }
             catch (Exception ex)
             {
@@ -254,14 +254,14 @@ namespace ZenteNia
                     if (underSplit != null)
                     {
                         string[] data = null;
-                        int flag = 0;
-                        foreach (var tt in underSplit)
+                        int groupIndex = 0;
+                        foreach (var entry in underSplit)
                         {
-                            if (!string.IsNullOrEmpty(tt))
+                            if (!string.IsNullOrEmpty(entry))
                             {
-                                if (!tt.Contains(","))
+                                if (!entry.Contains(","))
                                 {
-                                    data = tt.Split('=');
+                                    data = entry.Split('=');
                                     if (data != null && data.Length == 2)
                                     {
                                         keyValuePairs[data[0].ToString()] = data[1].ToString();
@@ -277,22 +277,22 @@ namespace ZenteNia
                                         // listed in fixKeys are kept, each suffixed with that
                                         // entry's index. For example, "a=1,b=2;a=3,b=4" with
                                         // fixKeys {"a"} gives a0=1 and a1=3.
-                                        var junda = tt.Split(',');
-                                        foreach (var t in junda)
+                                        var items = entry.Split(',');
+                                        foreach (var item in items)
                                         {
-                                            data = t.Split('=');
+                                            data = item.Split('=');
                                             // An item without '=' throws on data[1] when its text
                                             // matches a fixed key.
                                             foreach (var k in fixKeys)
                                             {
                                                 if (k == data[0])
                                                 {
-                                                    keyValuePairs[data[0].ToString() + flag] = data[1].ToString();
+                                                    keyValuePairs[data[0].ToString() + groupIndex] = data[1].ToString();
                                                     break;
                                                 }
                                             }
                                         }                                   
-                                        flag++;
+                                        groupIndex++;
                                     }
                                     else
                                     {
@@ -331,11 +331,11 @@ namespace ZenteNia
                     if (underSplit != null)
                     {
                         string[] data = null;
-                        foreach (var tt in underSplit)
+                        foreach (var entry in underSplit)
                         {
-                            if (!string.IsNullOrEmpty(tt))
+                            if (!string.IsNullOrEmpty(entry))
                             {
-                                data = tt.Split('=');
+                                data = entry.Split('=');
                                 if (data != null && data.Length == 2)
                                 {
                                     keyValuePairs[data[0].ToString()] = data[1].ToString();
@@ -416,17 +416,17 @@ namespace ZenteNia
                 {
                     break;
                 }
-                char b = Convert.ToChar(c);
+                char chr = Convert.ToChar(c);
                 if (!string.IsNullOrEmpty(DisableChar))
                 {
-                    if (DisableChar.IndexOf(b) == -1)
+                    if (DisableChar.IndexOf(chr) == -1)
                     {
-                        sb.Append(b);
+                        sb.Append(chr);
                     }
                 }
                 else
                 {
-                    sb.Append(b);
+                    sb.Append(chr);
                 }
             }
             return sb.ToString().Trim();
@@ -530,20 +530,20 @@ namespace ZenteNia
         /// <summary>
         /// 判断是否是M设备  
         /// </summary>
-        /// <param name="bagType"></param>
+        /// <param name="frameStyle"></param>
         /// <returns></returns>
-        protected bool isM_Monitor(byte bagType)
+        protected bool isM_Monitor(byte frameStyle)
         {
             try
             {
                 // Values under 10 are rejected before the list lookup; none of the listed types is
                 // under 10.
-                if (bagType < 10)
+                if (frameStyle < 10)
                 {
                     return false;
                 }
                 List<byte> enumM = new List<byte>() { 0x11, 0x12, 0x13, 0x1E, 0x1F, 0x20, 0x21, 0x22, 0x50, 0x51 };
-                if (enumM.Contains(bagType))
+                if (enumM.Contains(frameStyle))
                 {
                     return true;
                 }

@@ -22,9 +22,9 @@ namespace ZenteNia
 				// 256 entries, so any byte value can index the table. Indices that are not set
 				// below stay 0.
 				this.ConfigList = new byte[256];
-				for (uint num = 0U; num < 256U; num += 1U)
+				for (uint i = 0; i < 256; i++)
 				{
-					this.ConfigList[(int)num] = 0;
+					this.ConfigList[i] = 0;
 				}
 				this.ConfigList[1] = 1;
 				this.ConfigList[2] = 1;
@@ -66,7 +66,7 @@ namespace ZenteNia
         /// </summary>
         public int GetFrameLength(byte[] srcBuffer)
         {
-            int num = 7;
+            int length = 7;
             try
             {
                 // DeviceConfig must be filled in from the header before the Have* flags are read,
@@ -76,19 +76,19 @@ namespace ZenteNia
                 {
                     // Each block is 2 plus its payload in this variant. Variant 1.1 uses 1 instead
                     // of 2.
-                    num = num + 2 + 4;
+                    length = length + 2 + 4;
                 }
                 if (this.DeviceConfig.HaveECG)
                 {
-                    num = num + 2 + 5 + 250 + 60;
+                    length = length + 2 + 5 + 250 + 60;
                 }
                 if (this.DeviceConfig.HaveSp02)
                 {
-                    num = num + 2 + 3 + 60;
+                    length = length + 2 + 3 + 60;
                 }
                 if (this.DeviceConfig.HaveNIBP)
                 {
-                    num = num + 2 + 6;
+                    length = length + 2 + 6;
                 }
             }
             catch (Exception ex)
@@ -97,7 +97,7 @@ namespace ZenteNia
                 // far (at least 7) rather than signalling an error.
                 LogApp.Instance.logger.Error("1.0 GetFrameLength error:" + ex.Message);
             }
-            return num;
+            return length;
         }
     }
 }

@@ -12,7 +12,7 @@ namespace ZenteNia
         /// </summary>
         public int GetFrameLength(byte[] srcBuffer)
         {
-            int num = 7;
+            int length = 7;
             try
             {
                 // DeviceConfig is refreshed from the header first, so the flags below match this
@@ -20,30 +20,30 @@ namespace ZenteNia
                 this.headerSetting(srcBuffer, 2, 3);
                 if (this.DeviceConfig.HaveFMAP)
                 {
-                    num = num + 1 + 5;
+                    length = length + 1 + 5;
                 }
                 if (this.DeviceConfig.HaveFMIP)
                 {
-                    num = num + 1 + 3;
+                    length = length + 1 + 3;
                 }
                 if (this.DeviceConfig.HaveECG)
                 {
-                    num = num + 1 + 5 + 250 + 60;
+                    length = length + 1 + 5 + 250 + 60;
                 }
                 if (this.DeviceConfig.HaveSp02)
                 {
-                    num = num + 1 + 3 + 60;
+                    length = length + 1 + 3 + 60;
                 }
                 if (this.DeviceConfig.HaveNIBP)
                 {
-                    num = num + 1 + 6;
+                    length = length + 1 + 6;
                 }
             }
             catch (Exception ex)
             {
                 LogApp.Instance.logger.Error("1.1 GetFrameLength error:" + ex.Message);
             }
-            return num;
+            return length;
         }
 
         public Rs48511()

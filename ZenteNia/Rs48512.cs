@@ -15,40 +15,40 @@ namespace ZenteNia
         /// </summary>
         public int GetFrameLength(byte[] srcBuffer)
         {
-            int num = 7;
+            int length = 7;
             try
             {
                 this.headerSetting(srcBuffer, 2, 3);
                 if (this.DeviceConfig.HaveFMAP)
                 {
-                    num = num + 1 + 5;
+                    length = length + 1 + 5;
                 }
                 if (this.DeviceConfig.HaveFMIP)
                 {
-                    num = num + 1 + 3;
+                    length = length + 1 + 3;
                 }
                 if (this.DeviceConfig.HaveECG)
                 {
-                    num = num + 1 + 5 + this.ECGRate + 1 + this.RESPRate / 2 + 1;
+                    length = length + 1 + 5 + this.ECGRate + 1 + this.RESPRate / 2 + 1;
                 }
                 if (this.DeviceConfig.HaveSp02)
                 {
-                    num = num + 1 + 3 + this.PlethRate / 2 + 1;
+                    length = length + 1 + 3 + this.PlethRate / 2 + 1;
                 }
                 if (this.DeviceConfig.HaveNIBP)
                 {
-                    num = num + 1 + 6;
+                    length = length + 1 + 6;
                 }
                 if (this.DeviceConfig.HaveFetalExtend)
                 {
-                    num = num + 1 + 1;
+                    length = length + 1 + 1;
                 }
             }
             catch (Exception ex)
             {
                 LogApp.Instance.logger.Error("1.2 GetFrameLength error:" + ex.Message);
             }
-            return num;
+            return length;
         }
 	}
 }
