@@ -45,7 +45,7 @@ namespace ZenteNia
             {
                 ushort packetL = (ushort)byteData.Length;
                 var sendData = AES_Encrypt(byteData, AES_Key_Server);
-                return MakeResponseData(6, packetL, sendData);
+                return MakeResponseData(ConstLink.Cmd_AppData, packetL, sendData);
             }
             catch (Exception ex)
             {
@@ -78,7 +78,7 @@ namespace ZenteNia
                 LinkSendDataIndex = 1;
 
                 CurrentEncryptMethod = EncyptType.RSA_1024_AES_CBC_256;
-                var RSApacket = MakeResponseData(1, 1, new byte[] { DataXor0xA5((byte)CurrentEncryptMethod) });
+                var RSApacket = MakeResponseData(ConstLink.Cmd_SayHello, 1, new byte[] { DataXor0xA5((byte)CurrentEncryptMethod) });
                 Thread.Sleep(100);
                 sender.Send(RSApacket);
 
@@ -102,7 +102,7 @@ namespace ZenteNia
                                 LinkReceiveDataIndex++;
                                 AES_Key_Client = Encoding.UTF8.GetBytes(originalData);
                                 var aeskeyRSA = RSAEncrypt(AES_Key_Client, false);
-                                clierntPacket = MakeResponseData(4, (ushort)AES_Key_Client.Length, aeskeyRSA);
+                                clierntPacket = MakeResponseData(ConstLink.Cmd_AESCipher, (ushort)AES_Key_Client.Length, aeskeyRSA);
 
                                 if (clierntPacket != null && clierntPacket.Length > 0)
                                 {
@@ -119,7 +119,7 @@ namespace ZenteNia
                                         {
                                             LinkReceiveDataIndex++;
                                             var tmpByte = AES_Encrypt(AES_Key_Server, AES_Key_Server);
-                                            clierntPacket = MakeResponseData(5, (ushort)AES_Key_Server.Length, tmpByte);
+                                            clierntPacket = MakeResponseData(ConstLink.Cmd_HelloDone, (ushort)AES_Key_Server.Length, tmpByte);
 
                                             if (clierntPacket != null && clierntPacket.Length > 0)
                                             {
@@ -196,13 +196,13 @@ namespace ZenteNia
                 var linkPacketIndex = BitConverter.ToUInt32(factor, 0);
                 switch (DataPacket[2])
                 {
-                    case 2:
+                    case ConstLink.Cmd_AnswerHello:
                         byte serverRSAType = DataPacket[11];
                         serverRSAType = DataXor0xA5(serverRSAType);
-                        if (3 == serverRSAType || 4 == serverRSAType)
+                        if ((EncyptType)serverRSAType == EncyptType.RSA_1024_AES_CBC_128 || (EncyptType)serverRSAType == EncyptType.RSA_1024_AES_CBC_256)
                             resFlag = true;
                         break;
-                    case 3:
+                    case ConstLink.Cmd_RSACipher:
                         //public key
                         List<byte> listDataPacket = new List<byte>();
                         listDataPacket.AddRange(DataXor0xA5(bPacket));
@@ -213,12 +213,12 @@ namespace ZenteNia
                         privatekey_Modulus = listDataPacket.ToArray();
                         resFlag = true;
                         break;
-                    case 4:
+                    case ConstLink.Cmd_AESCipher:
                         AES_Key_Server = new byte[packLength];
                         Buffer.BlockCopy(AES_Decrypt(bPacket, AES_Key_Client), 0, AES_Key_Server, 0, packLength);
                         resFlag = true;
                         break;
-                    case 5:
+                    case ConstLink.Cmd_HelloDone:
                         //检验服务器加密由AES_Key_Server 解密后应该为AES_Key_Client
                         var tmpByte = AES_Decrypt(bPacket, AES_Key_Client);
                         byte[] whole = new byte[packLength];
@@ -231,7 +231,7 @@ namespace ZenteNia
                             resFlag = true;
                         }
                         break;
-                    case 6:
+                    case ConstLink.Cmd_AppData:
                         break;
                     default:
                         break;
