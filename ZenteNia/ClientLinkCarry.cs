@@ -78,9 +78,9 @@ namespace ZenteNia
                 LinkSendDataIndex = 1;
 
                 CurrentEncryptMethod = EncyptType.RSA_1024_AES_CBC_256;
-                var RSApacket = MakeResponseData(ConstLink.Cmd_SayHello, 1, new byte[] { DataXor0xA5((byte)CurrentEncryptMethod) });
+                var helloPacket = MakeResponseData(ConstLink.Cmd_SayHello, 1, new byte[] { DataXor0xA5((byte)CurrentEncryptMethod) });
                 Thread.Sleep(100);
-                sender.Send(RSApacket);
+                sender.Send(helloPacket);
 
                 LinkSendDataIndex++;
 
@@ -223,9 +223,9 @@ namespace ZenteNia
                         var tmpByte = AES_Decrypt(bPacket, AES_Key_Client);
                         byte[] whole = new byte[packLength];
                         Buffer.BlockCopy(tmpByte, 0, whole, 0, packLength);
-                        var ss1 = Encoding.UTF8.GetString(whole);
-                        var ss2 = Encoding.UTF8.GetString(AES_Key_Client);
-                        if (ss1 == ss2)
+                        var echoedKey = Encoding.UTF8.GetString(whole);
+                        var clientKey = Encoding.UTF8.GetString(AES_Key_Client);
+                        if (echoedKey == clientKey)
                         {
                             LinkStateSuccess = true;
                             resFlag = true;

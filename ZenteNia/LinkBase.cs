@@ -518,11 +518,11 @@ namespace ZenteNia
 
                 // byte3-4，包长度，从包头2个字符开始算的长度，到Check字段结束为止。16bit，2^16，64K
                 rtnData.Add(0x00); // 留给一个字节的空字符，用于CheckSum插入使用
-                UInt16 m1 = (UInt16)(rtnData.Count + 2);//package length                
-                rtnData.InsertRange(3, BitConverter.GetBytes(m1));
-                byte Checksum1 = Checksum(rtnData.ToArray(), rtnData.Count);
+                UInt16 packetLength = (UInt16)(rtnData.Count + 2);//package length                
+                rtnData.InsertRange(3, BitConverter.GetBytes(packetLength));
+                byte checkByte = Checksum(rtnData.ToArray(), rtnData.Count);
                 rtnData.RemoveAt(rtnData.Count - 1);
-                rtnData.Add(Checksum1);
+                rtnData.Add(checkByte);
                 return rtnData.ToArray();
             }
             catch (Exception e)
