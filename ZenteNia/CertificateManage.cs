@@ -22,9 +22,8 @@ namespace ZenteNia
             List<string> listRes = new List<string>();
             try
             {
-                string filepath = x509Path;
-                int index = filepath.LastIndexOf("\\");
-                DirectoryInfo dirInfo = new DirectoryInfo(filepath.Substring(0, index));
+                int index = x509Path.LastIndexOf("\\");
+                DirectoryInfo dirInfo = new DirectoryInfo(x509Path.Substring(0, index));
                 foreach (var fileInfo in dirInfo.GetFiles())
                 {
                     if (!string.IsNullOrEmpty(fileInfo.FullName))

@@ -132,8 +132,7 @@ namespace ZenteNia
                             {
                                 str += mask[j * 8 + x][i];
                             }
-                            var bb = getReverseByte(str);
-                            bytes.Add(bb);
+                            bytes.Add(getReverseByte(str));
                             str = "";
                         }
                     }

@@ -69,8 +69,7 @@ namespace ZenteNia
                 {
                     lock (EncryptQueue.GetLock())
                     {
-                        var blist = EncryptQueue.CacheNetData.ToArray();
-                        CipherTextList.AddRange(blist);
+                        CipherTextList.AddRange(EncryptQueue.CacheNetData.ToArray());
                         EncryptQueue.CacheNetData.Clear();
                         EncryptQueue.CacheNetData.TrimExcess();
                     }
@@ -342,18 +341,13 @@ namespace ZenteNia
 
                     ushort unEncryptL = (ushort)srcData.Length;
                     srcData = EncryptData(srcData, CurrentEncryptMethod, cmd);
-                    byte[] sendData = MakeResponseData(cmd, unEncryptL, srcData);
-
-
-                    return sendData;
+                    return MakeResponseData(cmd, unEncryptL, srcData);
                 }
                 else
                 {
                     ushort unEncryptL = (ushort)srcData.Length;
                     srcData = EncryptData(srcData, CurrentEncryptMethod, ConstLink.Cmd_AppData);
-                    byte[] sendData = MakeResponseData(ConstLink.Cmd_AppData, unEncryptL, srcData);
-
-                    return sendData;
+                    return MakeResponseData(ConstLink.Cmd_AppData, unEncryptL, srcData);
                 }
 
             }

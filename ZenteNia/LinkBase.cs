@@ -257,8 +257,7 @@ namespace ZenteNia
                 rDel.IV = new byte[16];
                 rDel.Padding = PaddingMode.Zeros;
                 AESEncrypt = rDel.CreateEncryptor();
-                byte[] resultArray = AESEncrypt.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
-                return resultArray;
+                return AESEncrypt.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
             }
             catch (Exception e)
             {
@@ -276,8 +275,7 @@ namespace ZenteNia
                 rDel.IV = new byte[16];
                 rDel.Padding = PaddingMode.Zeros;
                 AESDecrypt = rDel.CreateDecryptor();
-                byte[] resultArray = AESDecrypt.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
-                return resultArray;
+                return AESDecrypt.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
             }
             catch (Exception e)
             {
@@ -312,9 +310,7 @@ namespace ZenteNia
                 parameters.Modulus = privatekey_Modulus;
                 parameters.Exponent = pub_Exponent;//
                 rsa.ImportParameters(parameters);
-                byte[] enBytes = rsa.Encrypt(content, fOAEP);
-
-                return enBytes;//
+                return rsa.Encrypt(content, fOAEP);
             }
             catch (Exception e)
             {
@@ -346,9 +342,7 @@ namespace ZenteNia
                     parameters.Modulus = privatekey_Modulus;
                     parameters.Exponent = privatekey_Exponent;
                     rsa.ImportParameters(parameters);
-                    byte[] enBytes = rsa.Decrypt(encryptData, fOAEP);
-
-                    return enBytes;
+                    return rsa.Decrypt(encryptData, fOAEP);
                 }
             }
             catch (Exception e)
@@ -452,9 +446,7 @@ namespace ZenteNia
                 byte[] hashBytes;
                 using (MD5 md5 = MD5.Create())
                     hashBytes = md5.ComputeHash(Encoding.ASCII.GetBytes(input));
-                var sb = string.Join(":", hashBytes.Select(tt => tt.ToString("X2"))); // need using System.Linq,Format("x2")小写,X2大写
-
-                return sb.ToString();
+                return string.Join(":", hashBytes.Select(tt => tt.ToString("X2"))); // need using System.Linq,Format("x2")小写,X2大写
             }
             catch (Exception e)
             {
