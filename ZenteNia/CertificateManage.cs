@@ -84,16 +84,16 @@ namespace ZenteNia
         {
             try
             {
-                byte[] aa1 = ReadFile(x509Path);
+                byte[] certificateBytes = ReadFile(x509Path);
 
                 X509KeyStorageFlags storageFlags =
                    X509KeyStorageFlags.MachineKeySet |
                    X509KeyStorageFlags.Exportable |
                    X509KeyStorageFlags.PersistKeySet;
 
-                if (aa1 != null)
+                if (certificateBytes != null)
                 {
-                    X509Certificate2 firstCert = new X509Certificate2(aa1, x509password, storageFlags);
+                    X509Certificate2 firstCert = new X509Certificate2(certificateBytes, x509password, storageFlags);
                     string debug = string.Empty;
                     X509Certificate2 cert = null;
                     RSACryptoServiceProvider privatekey = null;
@@ -101,8 +101,8 @@ namespace ZenteNia
                     {
                         try
                         {
-                            string v1 = Enum.GetName(typeof(X509ContentType), val);
-                            debug = string.Format("ReadableKEY USE key:{0},value:{1}", v1, val);
+                            string contentTypeName = Enum.GetName(typeof(X509ContentType), val);
+                            debug = string.Format("ReadableKEY USE key:{0},value:{1}", contentTypeName, val);
                             cert = new X509Certificate2(
                                 firstCert.Export((X509ContentType)val, x509password)
                                 , x509password, storageFlags);
@@ -246,12 +246,12 @@ namespace ZenteNia
                         X509Certificate2Enumerator enumerator = list.GetEnumerator();
                         while (enumerator.MoveNext())
                         {
-                            X509Certificate2 t = enumerator.Current;
-                            if (t.Issuer.Contains(deleteX509issuer))
+                            X509Certificate2 certificate = enumerator.Current;
+                            if (certificate.Issuer.Contains(deleteX509issuer))
                             {
-                                LogApp.Instance.logger.Error("Remove certificate id=" + t.SerialNumber);
+                                LogApp.Instance.logger.Error("Remove certificate id=" + certificate.SerialNumber);
 
-                                store.Remove(t);
+                                store.Remove(certificate);
                             }
                         }
                     }
@@ -286,12 +286,12 @@ namespace ZenteNia
                             X509Certificate2Enumerator enumerator = list.GetEnumerator();
                             while (enumerator.MoveNext())
                             {
-                                X509Certificate2 t = enumerator.Current;
-                                if (t.SerialNumber == serialNumbers)
+                                X509Certificate2 certificate = enumerator.Current;
+                                if (certificate.SerialNumber == serialNumbers)
                                 {
-                                    LogApp.Instance.logger.Error("Remove certificate id=" + t.SerialNumber);
+                                    LogApp.Instance.logger.Error("Remove certificate id=" + certificate.SerialNumber);
 
-                                    store.Remove(t);
+                                    store.Remove(certificate);
 
                                     resFlag = true;
                                 }
@@ -329,8 +329,8 @@ namespace ZenteNia
         {
             try
             {
-                X509Certificate x = new X509Certificate(pathCertificate, paswCertificate);
-                return x.GetSerialNumberString();
+                X509Certificate certificate = new X509Certificate(pathCertificate, paswCertificate);
+                return certificate.GetSerialNumberString();
             }
             catch (Exception ex)
             {
@@ -351,20 +351,20 @@ namespace ZenteNia
 
 
                 //有效性检查
-                X509Certificate x = new X509Certificate(pathCertificate, paswCertificate);
-                string serialNumber = x.GetSerialNumberString();
-                x = GetFixSerialCert(serialNumber, pathCertificate, paswCertificate, findCertifiType);
-                if (x == null)
+                X509Certificate certificate = new X509Certificate(pathCertificate, paswCertificate);
+                string serialNumber = certificate.GetSerialNumberString();
+                certificate = GetFixSerialCert(serialNumber, pathCertificate, paswCertificate, findCertifiType);
+                if (certificate == null)
                 {
                     LogApp.Instance.logger.Error("find Certificate fail,Please install certificate: " + pathCertificate);
                     InstallCertificate(pathCertificate, paswCertificate, findCertifiType);
-                    x = GetFixSerialCert(serialNumber, pathCertificate, paswCertificate, findCertifiType);
+                    certificate = GetFixSerialCert(serialNumber, pathCertificate, paswCertificate, findCertifiType);
                 }
                 else
                 {
                     LogApp.Instance.logger.Error("&& SSL " + serverPort + ",serialNumber=" + serialNumber + ",find Certificate success=" + pathCertificate + ",Certificate has installed");
                 }
-                return x;
+                return certificate;
             }
             catch (Exception ex)
             {

@@ -99,14 +99,14 @@ namespace ZenteNia
         {
             try
             {
-                byte ff = 0x01;
-                byte xx = 0;
+                byte bit = 0x01;
+                byte value = 0;
                 for (int i = 7; i >= 0; i--)
                 {
                     if (data.Substring(i, 1) == "1")
-                        xx |= (byte)(ff << i);
+                        value |= (byte)(bit << i);
                 }
-                return xx;
+                return value;
             }
             catch
             {

@@ -23,7 +23,7 @@ namespace ZenteNia
         {
             // Sequence numbers run from 1 across all cards, not per card. Two cards with two IPv4
             // addresses each get 1, 2, 3 and 4.
-            int n = 1;
+            int sequenceNumber = 1;
             Dictionary<string, List<NetworkPara>> dictIPs = new Dictionary<string, List<NetworkPara>>();
             try
             {
@@ -33,10 +33,10 @@ namespace ZenteNia
                     // interfaces are skipped.
                     if (netCard.NetworkInterfaceType == NetworkInterfaceType.Ethernet)
                     {
-                        byte[] bys = netCard.GetPhysicalAddress().GetAddressBytes();
+                        byte[] macBytes = netCard.GetPhysicalAddress().GetAddressBytes();
                         // The MAC is formatted as upper-case hex pairs joined by '-', for example
                         // "00-1A-2B-3C-4D-5E". This string is the dictionary key.
-                        string strMac = string.Join("-", bys.Select(tt => tt.ToString("X2")));
+                        string strMac = string.Join("-", macBytes.Select(tt => tt.ToString("X2")));
                         var properties = netCard.GetIPProperties();
                         // A card with several IPv4 addresses yields one entry per address. All of
                         // them share the same MAC key and the same gateway list.
@@ -45,8 +45,8 @@ namespace ZenteNia
                             if (ip.Address.AddressFamily == AddressFamily.InterNetwork)
                             {
                                 NetworkPara networkPar = new NetworkPara();
-                                networkPar.SequenceNumber = n;
-                                n++;
+                                networkPar.SequenceNumber = sequenceNumber;
+                                sequenceNumber++;
                                 networkPar.Name = netCard.Name;
                                 networkPar.Description = netCard.Description;
                                 networkPar.Mac = strMac;
@@ -59,8 +59,8 @@ namespace ZenteNia
                                         string[] ips = networkPar.IP.Split('.');
                                         if (gateway.Address.ToString().StartsWith(ips[0]))
                                         {
-                                            string[] gs = gateway.Address.ToString().Split('.');
-                                            if (gs[0] == ips[0] && gs[1] == ips[1] && gs[2] == ips[2])
+                                            string[] gatewayParts = gateway.Address.ToString().Split('.');
+                                            if (gatewayParts[0] == ips[0] && gatewayParts[1] == ips[1] && gatewayParts[2] == ips[2])
                                             {
                                                 networkPar.Gateway = gateway.Address.ToString();
                                             }
