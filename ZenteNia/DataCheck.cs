@@ -181,7 +181,7 @@ namespace ZenteNia
                 int iLenBuffer = praBuffer.Length;
                 if ((iLenBuffer - 2) == PackageLength)
                 {
-                    int header = ((int)praBuffer[4]);
+                    int header = praBuffer[4];
                     byte[] dataBuffer = new byte[iLenBuffer - 6];
                     System.Buffer.BlockCopy(praBuffer, 6, dataBuffer, 0, iLenBuffer - 6);
                     // An 8-bit sum over the payload only, so header bytes 2, 3 and 5 are not
@@ -691,7 +691,7 @@ namespace ZenteNia
                 int srcData = needData[6] * 256 + needData[7];
                 needData[6] = 0;
                 needData[7] = 0;
-                if ((long)CRCUint16(needData, needData.Length) == srcData)
+                if (CRCUint16(needData, needData.Length) == srcData)
                 {
                     return true;
                 }
