@@ -97,7 +97,7 @@ namespace ZenteNia
                     string debug = string.Empty;
                     X509Certificate2 cert = null;
                     RSACryptoServiceProvider privatekey = null;
-                    foreach (var val in new int[] { 3, 2 })
+                    foreach (var val in new int[] { (int)X509ContentType.Pfx, (int)X509ContentType.SerializedCert })
                     {
                         try
                         {
