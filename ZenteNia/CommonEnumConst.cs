@@ -1377,11 +1377,11 @@ namespace ZenteNia
                 set { _gData4 = value; }
             }
 
-            string _pname;
+            string _pSurName;
             public string PSurName
             {
-                get { return _pname; }
-                set { _pname = value; }
+                get { return _pSurName; }
+                set { _pSurName = value; }
             }
 
             string _dname;
@@ -1391,18 +1391,18 @@ namespace ZenteNia
                 set { _dname = value; }
             }
 
-            int _t;
+            int _patientType;
             public int PatientType
             {
-                get { return _t; }
-                set { _t = value; }
+                get { return _patientType; }
+                set { _patientType = value; }
             }
 
-            int _s;
+            int _sex;
             public int Sex
             {
-                get { return _s; }
-                set { _s = value; }
+                get { return _sex; }
+                set { _sex = value; }
             }
 
             int _netDeviceid;
