@@ -110,10 +110,10 @@ namespace ZenteNia
         /// Big-endian signed 32-bit value. The bytes are reversed because BitConverter reads in
         /// machine order, which is little-endian on this platform.
         /// </summary>
-        protected int U32(byte[] local1,int index)
+        protected int U32(byte[] buffer,int index)
         {
             byte[] data_cache = new byte[4];
-            Buffer.BlockCopy(local1, index, data_cache, 0, 4);
+            Buffer.BlockCopy(buffer, index, data_cache, 0, 4);
             data_cache = data_cache.Reverse().ToArray();
             return BitConverter.ToInt32(data_cache, 0);
         }
