@@ -24,12 +24,12 @@ namespace ZenteNia
         public bool IsOnline;
 
         /// <summary>
-        /// The final zone arrears.
+        /// Size of the last batch of received bytes taken in for decoding.
         /// </summary>
         public Int64 ReceiveDataL;
 
         /// <summary>
-        /// The history zone arrears.
+        /// Bytes received from the connection in all.
         /// </summary>
         public Int64 AllReceiveDataL;
         /// <summary>
