@@ -257,8 +257,7 @@ namespace ZenteNia
                 rDel.IV = new byte[16];
                 rDel.Padding = PaddingMode.Zeros;
                 AESEncrypt = rDel.CreateEncryptor();
-                byte[] resultArray = AESEncrypt.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
-                return resultArray;
+                return AESEncrypt.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
             }
             catch (Exception e)
             {
@@ -276,8 +275,7 @@ namespace ZenteNia
                 rDel.IV = new byte[16];
                 rDel.Padding = PaddingMode.Zeros;
                 AESDecrypt = rDel.CreateDecryptor();
-                byte[] resultArray = AESDecrypt.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
-                return resultArray;
+                return AESDecrypt.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
             }
             catch (Exception e)
             {
@@ -312,9 +310,7 @@ namespace ZenteNia
                 parameters.Modulus = privatekey_Modulus;
                 parameters.Exponent = pub_Exponent;//
                 rsa.ImportParameters(parameters);
-                byte[] enBytes = rsa.Encrypt(content, fOAEP);
-
-                return enBytes;//
+                return rsa.Encrypt(content, fOAEP);
             }
             catch (Exception e)
             {
@@ -346,9 +342,7 @@ namespace ZenteNia
                     parameters.Modulus = privatekey_Modulus;
                     parameters.Exponent = privatekey_Exponent;
                     rsa.ImportParameters(parameters);
-                    byte[] enBytes = rsa.Decrypt(encryptData, fOAEP);
-
-                    return enBytes;
+                    return rsa.Decrypt(encryptData, fOAEP);
                 }
             }
             catch (Exception e)
@@ -452,9 +446,7 @@ namespace ZenteNia
                 byte[] hashBytes;
                 using (MD5 md5 = MD5.Create())
                     hashBytes = md5.ComputeHash(Encoding.ASCII.GetBytes(input));
-                var sb = string.Join(":", hashBytes.Select(tt => tt.ToString("X2"))); // need using System.Linq,Format("x2")小写,X2大写
-
-                return sb.ToString();
+                return string.Join(":", hashBytes.Select(tt => tt.ToString("X2"))); // need using System.Linq,Format("x2")小写,X2大写
             }
             catch (Exception e)
             {
@@ -518,11 +510,11 @@ namespace ZenteNia
 
                 // byte3-4，包长度，从包头2个字符开始算的长度，到Check字段结束为止。16bit，2^16，64K
                 rtnData.Add(0x00); // 留给一个字节的空字符，用于CheckSum插入使用
-                UInt16 m1 = (UInt16)(rtnData.Count + 2);//package length                
-                rtnData.InsertRange(3, BitConverter.GetBytes(m1));
-                byte Checksum1 = Checksum(rtnData.ToArray(), rtnData.Count);
+                UInt16 packetLength = (UInt16)(rtnData.Count + 2);//package length                
+                rtnData.InsertRange(3, BitConverter.GetBytes(packetLength));
+                byte checkByte = Checksum(rtnData.ToArray(), rtnData.Count);
                 rtnData.RemoveAt(rtnData.Count - 1);
-                rtnData.Add(Checksum1);
+                rtnData.Add(checkByte);
                 return rtnData.ToArray();
             }
             catch (Exception e)
