@@ -54,33 +54,33 @@ namespace Packet485
                 // The header is read before the block loop, so header state is set even when a
                 // block later fails.
                 base.headerSetting(srcBuffer, 8, 9);
-                int num = 10;
-                num++;
-                byte b2 = srcBuffer[num];
+                int index = 10;
+                index++;
+                byte alarmByte = srcBuffer[index];
                 // Bits 2-3 of byte 11 give the alarm status, 0 to 3. For example, 0x0C gives 3.
-                this.decodeData.Alarm.AlarmStatus = (byte)((int)(b2 & 12) / 4);
-                num++;
+                this.decodeData.Alarm.AlarmStatus = (byte)((int)(alarmByte & 12) / 4);
+                index++;
                 // Bit 6 of byte 12 is taken out before the event check, so a byte holding only
                 // that bit does not count as an event. This writes back into the caller's buffer.
-                if ((srcBuffer[num] & 64) == 64)
+                if ((srcBuffer[index] & 64) == 64)
                 {
                     this.decodeData.Param.WireMEcgValid = true;
-                    srcBuffer[num] &= 191;
+                    srcBuffer[index] &= 191;
                 }
-                if (srcBuffer[num] != 0)
+                if (srcBuffer[index] != 0)
                 {
-                    this.decodeData.Event.Add(srcBuffer[num]);
+                    this.decodeData.Event.Add(srcBuffer[index]);
                 }
                 // Bit 5 of the same byte is read after the event was recorded. When it is set,
                 // wave samples are skipped below but parameters are still decoded.
-                byte b3 = (byte)((int)(32 & srcBuffer[num]) / 32);
-                num++;
-                int num2 = srcBuffer.Length;
+                byte skipWaves = (byte)((int)(32 & srcBuffer[index]) / 32);
+                index++;
+                int frameLength = srcBuffer.Length;
                 // The last byte is never read as a block type. Each branch checks its own block
                 // length against the buffer end before indexing.
-                while (num < num2 - 1)
+                while (index < frameLength - 1)
                 {
-                    int num3 = (int)srcBuffer[num];
+                    int num3 = (int)srcBuffer[index];
                     int num4 = num3;
                     if (num4 != 1)
                     {
@@ -98,7 +98,7 @@ namespace Packet485
                                     }
                                     // Type 5 holds three bytes after the type byte: DECG, IUPTOCO,
                                     // then a flags byte.
-                                    if (num + 3 >= num2)
+                                    if (index + 3 >= frameLength)
                                     {
                                         LogApp.Instance.logger.Error(string.Concat(new object[]
                                         {
@@ -109,24 +109,24 @@ namespace Packet485
                                         result = null;
                                         return result;
                                     }
-                                    num++;
+                                    index++;
                                     this.decodeData.Param.IPExist = true;
-                                    this.decodeData.Param.DECG = srcBuffer[num];
-                                    this.decodeData.Param.IUPTOCO = (short)srcBuffer[num + 1];
-                                    this.decodeData.Param.DECGQuality = (CommonEnumConst.SignalQuantity)(srcBuffer[num + 2] & 3);
-                                    this.decodeData.Param.DECGCable = (short)((int)(4 & srcBuffer[num + 2]) / 4);
-                                    this.decodeData.Param.IUPTOCOCable = (short)((int)(8 & srcBuffer[num + 2]) / 8);
-                                    this.decodeData.Param.DECGType = (short)((int)(16 & srcBuffer[num + 2]) / 16);
-                                    this.decodeData.Param.DECGLeadStatus = (short)((int)(32 & srcBuffer[num + 2]) / 32);
-                                    this.decodeData.Param.IUPTOCOType = (short)((int)(128 & srcBuffer[num + 2]) / 128);
-                                    num += 3;
+                                    this.decodeData.Param.DECG = srcBuffer[index];
+                                    this.decodeData.Param.IUPTOCO = (short)srcBuffer[index + 1];
+                                    this.decodeData.Param.DECGQuality = (CommonEnumConst.SignalQuantity)(srcBuffer[index + 2] & 3);
+                                    this.decodeData.Param.DECGCable = (short)((int)(4 & srcBuffer[index + 2]) / 4);
+                                    this.decodeData.Param.IUPTOCOCable = (short)((int)(8 & srcBuffer[index + 2]) / 8);
+                                    this.decodeData.Param.DECGType = (short)((int)(16 & srcBuffer[index + 2]) / 16);
+                                    this.decodeData.Param.DECGLeadStatus = (short)((int)(32 & srcBuffer[index + 2]) / 32);
+                                    this.decodeData.Param.IUPTOCOType = (short)((int)(128 & srcBuffer[index + 2]) / 128);
+                                    index += 3;
                                     this.decodeData.Param.FMIPWriteClk = DateTime.Now;
                                 }
                                 else
                                 {
                                     // Type 4 holds three little-endian 16-bit pressures, six bytes
                                     // in all. For example, 0x78 0x00 gives SYS 120.
-                                    if (num + 6 >= num2)
+                                    if (index + 6 >= frameLength)
                                     {
                                         LogApp.Instance.logger.Error(string.Concat(new object[]
                                         {
@@ -137,12 +137,12 @@ namespace Packet485
                                         result = null;
                                         return result;
                                     }
-                                    num++;
+                                    index++;
                                     // The cast to short turns values of 32768 and above negative.
-                                    this.decodeData.Param.SYS = (short)((int)srcBuffer[num + 0] + (int)srcBuffer[num + 1] * 256);
-                                    this.decodeData.Param.DIA = (short)((int)srcBuffer[num + 2] + (int)srcBuffer[num + 3] * 256);
-                                    this.decodeData.Param.MAP = (short)((int)srcBuffer[num + 4] + (int)srcBuffer[num + 5] * 256);
-                                    num += 6;
+                                    this.decodeData.Param.SYS = (short)((int)srcBuffer[index + 0] + (int)srcBuffer[index + 1] * 256);
+                                    this.decodeData.Param.DIA = (short)((int)srcBuffer[index + 2] + (int)srcBuffer[index + 3] * 256);
+                                    this.decodeData.Param.MAP = (short)((int)srcBuffer[index + 4] + (int)srcBuffer[index + 5] * 256);
+                                    index += 6;
                                     this.decodeData.Param.NIBPWriteClk = DateTime.Now;
                                 }
                             }
@@ -150,7 +150,7 @@ namespace Packet485
                             {
                                 // Type 3 holds PlethRate raw samples, then SpO2, PR and a sensor
                                 // byte.
-                                if (num + 1 + this.PlethRate + 2 >= num2)
+                                if (index + 1 + this.PlethRate + 2 >= frameLength)
                                 {
                                     LogApp.Instance.logger.Error(string.Concat(new object[]
                                     {
@@ -161,24 +161,24 @@ namespace Packet485
                                     result = null;
                                     return result;
                                 }
-                                num++;
-                                List<byte> list = new List<byte>();
+                                index++;
+                                List<byte> plethData = new List<byte>();
                                 for (int i = 0; i < this.PlethRate; i++)
                                 {
-                                    list.Add(srcBuffer[num + i]);
+                                    plethData.Add(srcBuffer[index + i]);
                                 }
-                                if (b3 == 0)
+                                if (skipWaves == 0)
                                 {
                                     // WaveData.Add throws on a repeated key, so a second type 3
                                     // block in one frame lands in the catch and nulls the whole
                                     // frame.
-                                    this.decodeData.WaveData.Add(16777229u, list);
+                                    this.decodeData.WaveData.Add(16777229u, plethData);
                                 }
-                                num += this.PlethRate;
-                                this.decodeData.Param.SpO2 = (short)srcBuffer[num];
-                                this.decodeData.Param.PR = (short)srcBuffer[num + 1];
-                                this.decodeData.Param.SpO2Sensor = (short)(1 & srcBuffer[num + 2]);
-                                num += 3;
+                                index += this.PlethRate;
+                                this.decodeData.Param.SpO2 = (short)srcBuffer[index];
+                                this.decodeData.Param.PR = (short)srcBuffer[index + 1];
+                                this.decodeData.Param.SpO2Sensor = (short)(1 & srcBuffer[index + 2]);
+                                index += 3;
                                 this.decodeData.Param.SpO2WriteClk = DateTime.Now;
                             }
                         }
@@ -186,7 +186,7 @@ namespace Packet485
                         {
                             // Type 2 holds ECGRate*2 packed ECG bytes, RESPRate respiration
                             // samples, then five parameter bytes.
-                            if (num + 1 + this.ECGRate * 2 + this.RESPRate + 4 >= num2)
+                            if (index + 1 + this.ECGRate * 2 + this.RESPRate + 4 >= frameLength)
                             {
                                 LogApp.Instance.logger.Error(string.Concat(new object[]
                                 {
@@ -197,54 +197,54 @@ namespace Packet485
                                 result = null;
                                 return result;
                             }
-                            num++;
+                            index++;
                             // PackWave turns ECGRate*2 source bytes into the ECG wave buffer. Only
                             // its first ECGRate bytes, the samples, are kept.
-                            byte[] array2 = base.PackWave(srcBuffer, (long)num, (long)(this.ECGRate * 2));
-                            List<byte> list2 = new List<byte>();
+                            byte[] ecgBytes = base.PackWave(srcBuffer, (long)index, (long)(this.ECGRate * 2));
+                            List<byte> ecgData = new List<byte>();
                             for (int j = 0; j < this.ECGRate; j++)
                             {
-                                list2.Add(array2[j]);
+                                ecgData.Add(ecgBytes[j]);
                             }
-                            num += this.ECGRate * 2;
-                            List<byte> list3 = new List<byte>();
+                            index += this.ECGRate * 2;
+                            List<byte> respData = new List<byte>();
                             for (int k = 0; k < this.RESPRate; k++)
                             {
-                                list3.Add(srcBuffer[num + k]);
+                                respData.Add(srcBuffer[index + k]);
                             }
-                            if (b3 == 0)
+                            if (skipWaves == 0)
                             {
                                 // Both keys have to be new for this frame, because a repeated type
                                 // 2 block throws on Add.
-                                this.decodeData.WaveData.Add(16777216u, list2);
-                                this.decodeData.WaveData.Add(16777228u, list3);
+                                this.decodeData.WaveData.Add(16777216u, ecgData);
+                                this.decodeData.WaveData.Add(16777228u, respData);
                             }
-                            num += this.RESPRate;
-                            this.decodeData.Param.ECGHR = (short)srcBuffer[num];
-                            this.decodeData.Param.RR = (short)srcBuffer[num + 1];
+                            index += this.RESPRate;
+                            this.decodeData.Param.ECGHR = (short)srcBuffer[index];
+                            this.decodeData.Param.RR = (short)srcBuffer[index + 1];
                             // 255 means no reading and is passed through as 255. Otherwise the
                             // temperature is (raw+200)/10. For example, raw 170 gives 37.0.
-                            this.decodeData.Param.Temp1 = ((srcBuffer[num + 2] == 255) ? 255m : Math.Round((decimal)(srcBuffer[num + 2] + 200) / 10m, 1));
-                            this.decodeData.Param.Temp2 = ((srcBuffer[num + 3] == 255) ? 255m : Math.Round((decimal)(srcBuffer[num + 3] + 200) / 10m, 1));
-                            int num5 = (int)(15 & srcBuffer[num + 4]);
-                            if (num5 < 0)
+                            this.decodeData.Param.Temp1 = ((srcBuffer[index + 2] == 255) ? 255m : Math.Round((decimal)(srcBuffer[index + 2] + 200) / 10m, 1));
+                            this.decodeData.Param.Temp2 = ((srcBuffer[index + 3] == 255) ? 255m : Math.Round((decimal)(srcBuffer[index + 3] + 200) / 10m, 1));
+                            int lead = (int)(15 & srcBuffer[index + 4]);
+                            if (lead < 0)
                             {
-                                num5 = 0;
+                                lead = 0;
                             }
                             // The lead code is the low nibble, 0 to 15, capped at 6. The check for
                             // below zero can never fire after the mask.
-                            num5 = Math.Min(num5, 6);
-                            this.decodeData.Param.LeadName = (CommonEnumConst.ECGLead)num5;
-                            this.decodeData.Param.LeadStatus = (short)((int)(16 & srcBuffer[num + 4]) / 16);
-                            this.decodeData.Param.Temp1Sensor = (short)((int)(32 & srcBuffer[num + 4]) / 32);
-                            this.decodeData.Param.Temp2Sensor = (short)((int)(64 & srcBuffer[num + 4]) / 64);
+                            lead = Math.Min(lead, 6);
+                            this.decodeData.Param.LeadName = (CommonEnumConst.ECGLead)lead;
+                            this.decodeData.Param.LeadStatus = (short)((int)(16 & srcBuffer[index + 4]) / 16);
+                            this.decodeData.Param.Temp1Sensor = (short)((int)(32 & srcBuffer[index + 4]) / 32);
+                            this.decodeData.Param.Temp2Sensor = (short)((int)(64 & srcBuffer[index + 4]) / 64);
                             // MHRSource is only ever set to true here, never cleared within a
                             // frame.
-                            if ((srcBuffer[num + 4] & 128) == 128)
+                            if ((srcBuffer[index + 4] & 128) == 128)
                             {
                                 this.decodeData.Param.MHRSource = true;
                             }
-                            num += 5;
+                            index += 5;
                             this.decodeData.Param.ECGWriteClk = DateTime.Now;
                             this.decodeData.Param.TempWriteClk = DateTime.Now;
                         }
@@ -253,7 +253,7 @@ namespace Packet485
                     {
                         // Type 1 holds five bytes: US1, US2, TOCO, AFM, then a quality and cable
                         // flags byte.
-                        if (num + 5 >= num2)
+                        if (index + 5 >= frameLength)
                         {
                             LogApp.Instance.logger.Error(string.Concat(new object[]
                             {
@@ -264,22 +264,22 @@ namespace Packet485
                             result = null;
                             return result;
                         }
-                        num++;
-                        this.decodeData.Param.US1 = (short)srcBuffer[num];
-                        this.decodeData.Param.US2 = (short)srcBuffer[num + 1];
-                        this.decodeData.Param.TOCO = (short)srcBuffer[num + 2];
-                        this.decodeData.Param.AFM = (short)srcBuffer[num + 3];
-                        // These two steps move num to the flags byte at offset +4.
-                        num += 3;
-                        num++;
-                        this.decodeData.Param.US1Quality = (CommonEnumConst.SignalQuantity)(3 & srcBuffer[num]);
+                        index++;
+                        this.decodeData.Param.US1 = (short)srcBuffer[index];
+                        this.decodeData.Param.US2 = (short)srcBuffer[index + 1];
+                        this.decodeData.Param.TOCO = (short)srcBuffer[index + 2];
+                        this.decodeData.Param.AFM = (short)srcBuffer[index + 3];
+                        // These two steps move index to the flags byte at offset +4.
+                        index += 3;
+                        index++;
+                        this.decodeData.Param.US1Quality = (CommonEnumConst.SignalQuantity)(3 & srcBuffer[index]);
                         // Bits 0-1 give US1 quality and bits 2-3 give US2 quality. For example,
                         // 0x0E gives US1 2 and US2 3.
-                        this.decodeData.Param.US2Quality = (CommonEnumConst.SignalQuantity)((int)(12 & srcBuffer[num]) / 4);
-                        this.decodeData.Param.US1Cable = (short)((int)(16 & srcBuffer[num]) / 16);
-                        this.decodeData.Param.US2Cable = (short)((int)(32 & srcBuffer[num]) / 32);
-                        this.decodeData.Param.TOCOCable = (short)((int)(64 & srcBuffer[num]) / 64);
-                        num++;
+                        this.decodeData.Param.US2Quality = (CommonEnumConst.SignalQuantity)((int)(12 & srcBuffer[index]) / 4);
+                        this.decodeData.Param.US1Cable = (short)((int)(16 & srcBuffer[index]) / 16);
+                        this.decodeData.Param.US2Cable = (short)((int)(32 & srcBuffer[index]) / 32);
+                        this.decodeData.Param.TOCOCable = (short)((int)(64 & srcBuffer[index]) / 64);
+                        index++;
                         this.decodeData.Param.FMAPWriteClk = DateTime.Now;
                     }
                 }

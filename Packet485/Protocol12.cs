@@ -68,28 +68,28 @@ namespace Packet485
                 this.decodeData = new ObstetricDevInfo(CommonEnumConst.FrameStyle.PacketPatientWaveInfo);
                 this.HardDevID = srcBuffer[2];
                 base.headerSetting(srcBuffer, 8, 9);
-                int num = 10;
-                num++;
-                byte b2 = srcBuffer[num];
-                this.decodeData.Alarm.AlarmStatus = (byte)((int)(b2 & 12) / 4);
-                num++;
+                int index = 10;
+                index++;
+                byte alarmByte = srcBuffer[index];
+                this.decodeData.Alarm.AlarmStatus = (byte)((int)(alarmByte & 12) / 4);
+                index++;
                 // Bit 6 is cleared in the caller's buffer so that it alone does not count as an
                 // event.
-                if ((srcBuffer[num] & 64) == 64)
+                if ((srcBuffer[index] & 64) == 64)
                 {
                     this.decodeData.Param.WireMEcgValid = true;
-                    srcBuffer[num] &= 191;
+                    srcBuffer[index] &= 191;
                 }
-                if (srcBuffer[num] != 0)
+                if (srcBuffer[index] != 0)
                 {
-                    this.decodeData.Event.Add(srcBuffer[num]);
+                    this.decodeData.Event.Add(srcBuffer[index]);
                 }
-                byte b3 = (byte)((int)(32 & srcBuffer[num]) / 32);
-                num++;
-                int num2 = srcBuffer.Length;
-                while (num < num2 - 1)
+                byte skipWaves = (byte)((int)(32 & srcBuffer[index]) / 32);
+                index++;
+                int frameLength = srcBuffer.Length;
+                while (index < frameLength - 1)
                 {
-                    byte b5 = srcBuffer[num];
+                    byte b5 = srcBuffer[index];
                     byte b6 = b5;
                     if (b6 != 1)
                     {
@@ -109,13 +109,13 @@ namespace Packet485
                                         }
                                         // Type 7 has no length check. The loop condition only
                                         // guarantees that one byte follows the type byte.
-                                        num++;
-                                        this.DecodeMHRData(srcBuffer, num);
-                                        num++;
+                                        index++;
+                                        this.DecodeMHRData(srcBuffer, index);
+                                        index++;
                                     }
                                     else
                                     {
-                                        if (num + 3 >= num2)
+                                        if (index + 3 >= frameLength)
                                         {
                                             LogApp.Instance.logger.Error(string.Concat(new object[]
                                             {
@@ -126,23 +126,23 @@ namespace Packet485
                                             result = null;
                                             return result;
                                         }
-                                        num++;
+                                        index++;
                                         this.decodeData.Param.IPExist = true;
-                                        this.decodeData.Param.DECG = srcBuffer[num];
-                                        this.decodeData.Param.IUPTOCO = (short)srcBuffer[num + 1];
-                                        this.decodeData.Param.DECGQuality = (CommonEnumConst.SignalQuantity)(srcBuffer[num + 2] & 3);
-                                        this.decodeData.Param.DECGCable = (short)((int)(4 & srcBuffer[num + 2]) / 4);
-                                        this.decodeData.Param.IUPTOCOCable = (short)((int)(8 & srcBuffer[num + 2]) / 8);
-                                        this.decodeData.Param.DECGType = (short)((int)(16 & srcBuffer[num + 2]) / 16);
-                                        this.decodeData.Param.DECGLeadStatus = (short)((int)(32 & srcBuffer[num + 2]) / 32);
-                                        this.decodeData.Param.IUPTOCOType = (short)((int)(128 & srcBuffer[num + 2]) / 128);
-                                        num += 3;
+                                        this.decodeData.Param.DECG = srcBuffer[index];
+                                        this.decodeData.Param.IUPTOCO = (short)srcBuffer[index + 1];
+                                        this.decodeData.Param.DECGQuality = (CommonEnumConst.SignalQuantity)(srcBuffer[index + 2] & 3);
+                                        this.decodeData.Param.DECGCable = (short)((int)(4 & srcBuffer[index + 2]) / 4);
+                                        this.decodeData.Param.IUPTOCOCable = (short)((int)(8 & srcBuffer[index + 2]) / 8);
+                                        this.decodeData.Param.DECGType = (short)((int)(16 & srcBuffer[index + 2]) / 16);
+                                        this.decodeData.Param.DECGLeadStatus = (short)((int)(32 & srcBuffer[index + 2]) / 32);
+                                        this.decodeData.Param.IUPTOCOType = (short)((int)(128 & srcBuffer[index + 2]) / 128);
+                                        index += 3;
                                         this.decodeData.Param.FMIPWriteClk = DateTime.Now;
                                     }
                                 }
                                 else
                                 {
-                                    if (num + 6 >= num2)
+                                    if (index + 6 >= frameLength)
                                     {
                                         LogApp.Instance.logger.Error(string.Concat(new object[]
                                         {
@@ -153,12 +153,12 @@ namespace Packet485
                                         result = null;
                                         return result;
                                     }
-                                    num++;
-                                    this.decodeData.Param.SYS = (short)((int)srcBuffer[num + 0] + (int)srcBuffer[num + 1] * 256);
-                                    this.decodeData.Param.DIA = (short)((int)srcBuffer[num + 2] + (int)srcBuffer[num + 3] * 256);
-                                    this.decodeData.Param.MAP = (short)((int)srcBuffer[num + 4] + (int)srcBuffer[num + 5] * 256);
+                                    index++;
+                                    this.decodeData.Param.SYS = (short)((int)srcBuffer[index + 0] + (int)srcBuffer[index + 1] * 256);
+                                    this.decodeData.Param.DIA = (short)((int)srcBuffer[index + 2] + (int)srcBuffer[index + 3] * 256);
+                                    this.decodeData.Param.MAP = (short)((int)srcBuffer[index + 4] + (int)srcBuffer[index + 5] * 256);
                                     // Unlike Protocol11, no NIBP write time is stored here.
-                                    num += 6;
+                                    index += 6;
                                 }
                             }
                             else
@@ -166,7 +166,7 @@ namespace Packet485
                                 // The compressed pleth wave takes PlethRate/2+1 bytes. For
                                 // example, PlethRate 50 gives 26 bytes, then three parameter
                                 // bytes.
-                                if (num + 1 + this.PlethRate / 2 + 1 + 2 >= num2)
+                                if (index + 1 + this.PlethRate / 2 + 1 + 2 >= frameLength)
                                 {
                                     LogApp.Instance.logger.Error(string.Concat(new object[]
                                     {
@@ -177,24 +177,24 @@ namespace Packet485
                                     result = null;
                                     return result;
                                 }
-                                num++;
+                                index++;
                                 // RestoreWave has to yield at least PlethRate bytes, or the loop
                                 // below throws into the catch.
-                                byte[] array = base.RestoreWave(srcBuffer, (long)num, (long)(this.PlethRate / 2 + 1));
-                                List<byte> list = new List<byte>();
+                                byte[] plethBytes = base.RestoreWave(srcBuffer, (long)index, (long)(this.PlethRate / 2 + 1));
+                                List<byte> plethData = new List<byte>();
                                 for (int i = 0; i < this.PlethRate; i++)
                                 {
-                                    list.Add(array[i]);
+                                    plethData.Add(plethBytes[i]);
                                 }
-                                if (b3 == 0)
+                                if (skipWaves == 0)
                                 {
-                                    this.decodeData.WaveData.Add(16777229u, list);
+                                    this.decodeData.WaveData.Add(16777229u, plethData);
                                 }
-                                num += this.PlethRate / 2 + 1;
-                                this.decodeData.Param.SpO2 = (short)srcBuffer[num];
-                                this.decodeData.Param.PR = (short)srcBuffer[num + 1];
-                                this.decodeData.Param.SpO2Sensor = (short)(1 & srcBuffer[num + 2]);
-                                num += 3;
+                                index += this.PlethRate / 2 + 1;
+                                this.decodeData.Param.SpO2 = (short)srcBuffer[index];
+                                this.decodeData.Param.PR = (short)srcBuffer[index + 1];
+                                this.decodeData.Param.SpO2Sensor = (short)(1 & srcBuffer[index + 2]);
+                                index += 3;
                                 this.decodeData.Param.SpO2WriteClk = DateTime.Now;
                             }
                         }
@@ -203,7 +203,7 @@ namespace Packet485
                             // ECG is sent raw as ECGRate bytes. One extra byte is skipped, then
                             // respiration is compressed into RESPRate/2+1 bytes, then five
                             // parameter bytes.
-                            if (num + 1 + this.ECGRate + 1 + this.RESPRate / 2 + 1 + 4 >= num2)
+                            if (index + 1 + this.ECGRate + 1 + this.RESPRate / 2 + 1 + 4 >= frameLength)
                             {
                                 LogApp.Instance.logger.Error(string.Concat(new object[]
                                 {
@@ -214,49 +214,49 @@ namespace Packet485
                                 result = null;
                                 return result;
                             }
-                            num++;
-                            // array2 is filled but not read after the copy.
-                            byte[] array2 = new byte[this.ECGRate];
-                            Array.Copy(srcBuffer, num, array2, 0, this.ECGRate);
-                            List<byte> list2 = new List<byte>();
+                            index++;
+                            // ecgCopy is filled but not read after the copy.
+                            byte[] ecgCopy = new byte[this.ECGRate];
+                            Array.Copy(srcBuffer, index, ecgCopy, 0, this.ECGRate);
+                            List<byte> ecgData = new List<byte>();
                             for (int j = 0; j < this.ECGRate; j++)
                             {
-                                list2.Add(srcBuffer[num + j]);
+                                ecgData.Add(srcBuffer[index + j]);
                             }
                             // The +1 skips a byte between the ECG samples and the respiration
                             // data.
-                            num = num + this.ECGRate + 1;
-                            byte[] array3 = base.RestoreWave(srcBuffer, (long)num, (long)(this.RESPRate / 2 + 1));
-                            List<byte> list3 = new List<byte>();
+                            index = index + this.ECGRate + 1;
+                            byte[] respBytes = base.RestoreWave(srcBuffer, (long)index, (long)(this.RESPRate / 2 + 1));
+                            List<byte> respData = new List<byte>();
                             for (int k = 0; k < this.RESPRate; k++)
                             {
-                                list3.Add(array3[k]);
+                                respData.Add(respBytes[k]);
                             }
-                            if (b3 == 0)
+                            if (skipWaves == 0)
                             {
-                                this.decodeData.WaveData.Add(16777216u, list2);
-                                this.decodeData.WaveData.Add(16777228u, list3);
+                                this.decodeData.WaveData.Add(16777216u, ecgData);
+                                this.decodeData.WaveData.Add(16777228u, respData);
                             }
-                            num = num + this.RESPRate / 2 + 1;
-                            this.decodeData.Param.ECGHR = (short)srcBuffer[num];
-                            this.decodeData.Param.RR = (short)srcBuffer[num + 1];
-                            this.decodeData.Param.Temp1 = ((srcBuffer[num + 2] == 255) ? 255m : Math.Round((decimal)(srcBuffer[num + 2] + 200) / 10m, 1));
-                            this.decodeData.Param.Temp2 = ((srcBuffer[num + 3] == 255) ? 255m : Math.Round((decimal)(srcBuffer[num + 3] + 200) / 10m, 1));
-                            int num3 = (int)(15 & srcBuffer[num + 4]);
-                            if (num3 < 0)
+                            index = index + this.RESPRate / 2 + 1;
+                            this.decodeData.Param.ECGHR = (short)srcBuffer[index];
+                            this.decodeData.Param.RR = (short)srcBuffer[index + 1];
+                            this.decodeData.Param.Temp1 = ((srcBuffer[index + 2] == 255) ? 255m : Math.Round((decimal)(srcBuffer[index + 2] + 200) / 10m, 1));
+                            this.decodeData.Param.Temp2 = ((srcBuffer[index + 3] == 255) ? 255m : Math.Round((decimal)(srcBuffer[index + 3] + 200) / 10m, 1));
+                            int lead = (int)(15 & srcBuffer[index + 4]);
+                            if (lead < 0)
                             {
-                                num3 = 0;
+                                lead = 0;
                             }
-                            num3 = Math.Min(num3, 6);
-                            this.decodeData.Param.LeadName = (CommonEnumConst.ECGLead)num3;
-                            this.decodeData.Param.LeadStatus = (short)((int)(16 & srcBuffer[num + 4]) / 16);
-                            this.decodeData.Param.Temp1Sensor = (short)((int)(32 & srcBuffer[num + 4]) / 32);
-                            this.decodeData.Param.Temp2Sensor = (short)((int)(64 & srcBuffer[num + 4]) / 64);
-                            if ((srcBuffer[num + 4] & 128) == 128)
+                            lead = Math.Min(lead, 6);
+                            this.decodeData.Param.LeadName = (CommonEnumConst.ECGLead)lead;
+                            this.decodeData.Param.LeadStatus = (short)((int)(16 & srcBuffer[index + 4]) / 16);
+                            this.decodeData.Param.Temp1Sensor = (short)((int)(32 & srcBuffer[index + 4]) / 32);
+                            this.decodeData.Param.Temp2Sensor = (short)((int)(64 & srcBuffer[index + 4]) / 64);
+                            if ((srcBuffer[index + 4] & 128) == 128)
                             {
                                 this.decodeData.Param.MHRSource = true;
                             }
-                            num += 5;
+                            index += 5;
                             this.decodeData.Param.ECGWriteClk = DateTime.Now;
                             this.decodeData.Param.TempWriteClk = DateTime.Now;
                         }
@@ -265,7 +265,7 @@ namespace Packet485
                     {
                         // The length check includes the subclass's extra FHR3 bytes, so a short
                         // frame fails before the hook runs.
-                        if (num + 5 + this.RS485HR3DataLength >= num2)
+                        if (index + 5 + this.RS485HR3DataLength >= frameLength)
                         {
                             LogApp.Instance.logger.Error(string.Concat(new object[]
                             {
@@ -276,20 +276,20 @@ namespace Packet485
                             result = null;
                             return result;
                         }
-                        num++;
-                        this.decodeData.Param.US1 = (short)srcBuffer[num];
-                        this.decodeData.Param.US2 = (short)srcBuffer[num + 1];
-                        this.decodeData.Param.TOCO = (short)srcBuffer[num + 2];
-                        this.decodeData.Param.AFM = (short)srcBuffer[num + 3];
-                        this.decodeData.Param.US1Quality = (CommonEnumConst.SignalQuantity)(3 & srcBuffer[num + 4]);
-                        this.decodeData.Param.US2Quality = (CommonEnumConst.SignalQuantity)((int)(12 & srcBuffer[num + 4]) / 4);
-                        this.decodeData.Param.US1Cable = (short)((int)(16 & srcBuffer[num + 4]) / 16);
-                        this.decodeData.Param.US2Cable = (short)((int)(32 & srcBuffer[num + 4]) / 32);
-                        this.decodeData.Param.TOCOCable = (short)((int)(64 & srcBuffer[num + 4]) / 64);
+                        index++;
+                        this.decodeData.Param.US1 = (short)srcBuffer[index];
+                        this.decodeData.Param.US2 = (short)srcBuffer[index + 1];
+                        this.decodeData.Param.TOCO = (short)srcBuffer[index + 2];
+                        this.decodeData.Param.AFM = (short)srcBuffer[index + 3];
+                        this.decodeData.Param.US1Quality = (CommonEnumConst.SignalQuantity)(3 & srcBuffer[index + 4]);
+                        this.decodeData.Param.US2Quality = (CommonEnumConst.SignalQuantity)((int)(12 & srcBuffer[index + 4]) / 4);
+                        this.decodeData.Param.US1Cable = (short)((int)(16 & srcBuffer[index + 4]) / 16);
+                        this.decodeData.Param.US2Cable = (short)((int)(32 & srcBuffer[index + 4]) / 32);
+                        this.decodeData.Param.TOCOCable = (short)((int)(64 & srcBuffer[index + 4]) / 64);
                         // Called after the base flags so that the subclass can read offsets +5
-                        // onward from the same num.
-                        this.DecodeFHR3Data(srcBuffer, num);
-                        num = num + 5 + this.RS485HR3DataLength;
+                        // onward from the same index.
+                        this.DecodeFHR3Data(srcBuffer, index);
+                        index = index + 5 + this.RS485HR3DataLength;
                         this.decodeData.Param.FMAPWriteClk = DateTime.Now;
                     }
                 }
