@@ -46,7 +46,6 @@ namespace Packet485
         /// </summary>
         public ObstetricDevInfo DecodeFrame(byte[] srcBuffer)
         {
-            ObstetricDevInfo result;
             try
             {
                 this.decodeData = new ObstetricDevInfo(CommonEnumConst.FrameStyle.PacketPatientWaveInfo);
@@ -80,21 +79,19 @@ namespace Packet485
                 // length against the buffer end before indexing.
                 while (index < frameLength - 1)
                 {
-                    int num3 = (int)srcBuffer[index];
-                    int num4 = num3;
-                    if (num4 != 1)
+                    int blockType = srcBuffer[index];
+                    if (blockType != 1)
                     {
-                        if (num4 != 2)
+                        if (blockType != 2)
                         {
-                            if (num4 != 3)
+                            if (blockType != 3)
                             {
-                                if (num4 != 4)
+                                if (blockType != 4)
                                 {
-                                    if (num4 != 5)
+                                    if (blockType != 5)
                                     {
                                         LogApp.Instance.logger.Error("unknown package : package style unrecognized");
-                                        result = null;
-                                        return result;
+                                        return null;
                                     }
                                     // Type 5 holds three bytes after the type byte: DECG, IUPTOCO,
                                     // then a flags byte.
@@ -106,8 +103,7 @@ namespace Packet485
                                             this.HardDevID,
                                             "FMIP package : Subscript Overflow."
                                         }));
-                                        result = null;
-                                        return result;
+                                        return null;
                                     }
                                     index++;
                                     this.decodeData.Param.IPExist = true;
@@ -134,8 +130,7 @@ namespace Packet485
                                             this.HardDevID,
                                             "NIBP package : Subscript Overflow."
                                         }));
-                                        result = null;
-                                        return result;
+                                        return null;
                                     }
                                     index++;
                                     // The cast to short turns values of 32768 and above negative.
@@ -158,8 +153,7 @@ namespace Packet485
                                         this.HardDevID,
                                         "BrilaLinO2 package : Subscript Overflow."
                                     }));
-                                    result = null;
-                                    return result;
+                                    return null;
                                 }
                                 index++;
                                 List<byte> plethData = new List<byte>();
@@ -194,8 +188,7 @@ namespace Packet485
                                     this.HardDevID,
                                     "ECG package : Subscript Overflow."
                                 }));
-                                result = null;
-                                return result;
+                                return null;
                             }
                             index++;
                             // PackWave turns ECGRate*2 source bytes into the ECG wave buffer. Only
@@ -261,8 +254,7 @@ namespace Packet485
                                 this.HardDevID,
                                 "FMAP package : Subscript Overflow."
                             }));
-                            result = null;
-                            return result;
+                            return null;
                         }
                         index++;
                         this.decodeData.Param.US1 = (short)srcBuffer[index];
@@ -283,7 +275,7 @@ namespace Packet485
                         this.decodeData.Param.FMAPWriteClk = DateTime.Now;
                     }
                 }
-                result = this.decodeData;
+                return this.decodeData;
             }
             catch (Exception ex)
             {
@@ -294,9 +286,8 @@ namespace Packet485
                     "error:",
                     ex.Message
                 }));
-                result = null;
+                return null;
             }
-            return result;
         }
 
         /// <summary>

@@ -62,7 +62,6 @@ namespace Packet485
 
         public ObstetricDevInfo DecodeFrame(byte[] srcBuffer)
         {
-            ObstetricDevInfo result;
             try
             {
                 this.decodeData = new ObstetricDevInfo(CommonEnumConst.FrameStyle.PacketPatientWaveInfo);
@@ -89,23 +88,21 @@ namespace Packet485
                 int frameLength = srcBuffer.Length;
                 while (index < frameLength - 1)
                 {
-                    byte b5 = srcBuffer[index];
-                    byte b6 = b5;
-                    if (b6 != 1)
+                    byte blockType = srcBuffer[index];
+                    if (blockType != 1)
                     {
-                        if (b6 != 2)
+                        if (blockType != 2)
                         {
-                            if (b6 != 3)
+                            if (blockType != 3)
                             {
-                                if (b6 != 4)
+                                if (blockType != 4)
                                 {
-                                    if (b6 != 5)
+                                    if (blockType != 5)
                                     {
-                                        if (b6 != 7)
+                                        if (blockType != 7)
                                         {
                                             LogApp.Instance.logger.Error("unknown package : package style unrecognized");
-                                            result = null;
-                                            return result;
+                                            return null;
                                         }
                                         // Type 7 has no length check. The loop condition only
                                         // guarantees that one byte follows the type byte.
@@ -123,8 +120,7 @@ namespace Packet485
                                                 this.HardDevID,
                                                 "FMIP package : Subscript Overflow."
                                             }));
-                                            result = null;
-                                            return result;
+                                            return null;
                                         }
                                         index++;
                                         this.decodeData.Param.IPExist = true;
@@ -150,8 +146,7 @@ namespace Packet485
                                             this.HardDevID,
                                             "NIBP package : Subscript Overflow."
                                         }));
-                                        result = null;
-                                        return result;
+                                        return null;
                                     }
                                     index++;
                                     this.decodeData.Param.SYS = (short)((int)srcBuffer[index + 0] + (int)srcBuffer[index + 1] * 256);
@@ -174,8 +169,7 @@ namespace Packet485
                                         this.HardDevID,
                                         "BrilaLinO2 package : Subscript Overflow."
                                     }));
-                                    result = null;
-                                    return result;
+                                    return null;
                                 }
                                 index++;
                                 // RestoreWave has to yield at least PlethRate bytes, or the loop
@@ -211,8 +205,7 @@ namespace Packet485
                                     this.HardDevID,
                                     "ECG package : Subscript Overflow."
                                 }));
-                                result = null;
-                                return result;
+                                return null;
                             }
                             index++;
                             // ecgCopy is filled but not read after the copy.
@@ -273,8 +266,7 @@ namespace Packet485
                                 this.HardDevID,
                                 "FMAP package : Subscript Overflow."
                             }));
-                            result = null;
-                            return result;
+                            return null;
                         }
                         index++;
                         this.decodeData.Param.US1 = (short)srcBuffer[index];
@@ -293,7 +285,7 @@ namespace Packet485
                         this.decodeData.Param.FMAPWriteClk = DateTime.Now;
                     }
                 }
-                result = this.decodeData;
+                return this.decodeData;
             }
             catch (Exception ex)
             {
@@ -304,9 +296,8 @@ namespace Packet485
                     "decode error:",
                     ex.Message
                 }));
-                result = null;
+                return null;
             }
-            return result;
         }
 
         int Rs485Interface.GetFrameLength(byte[] srcBuffer)
