@@ -131,7 +131,7 @@ namespace Packet485
                             int lead = (srcBuffer[nSubIndex + 4] & 0x0f);
                             if (lead < 0) lead = 0;
                             // The lead index comes from the low nibble (0-15) and is clamped to 6.
-                            lead = Math.Min((int)lead, 6);
+                            lead = Math.Min(lead, 6);
                             this.decodeData.Param.LeadName = (ZenteNia.CommonEnumConst.ECGLead)lead;
                             this.decodeData.Param.LeadStatus = (Byte)((srcBuffer[nSubIndex + 4] & 0x10) / 16);
                             this.decodeData.Param.Temp1Sensor = (Byte)((srcBuffer[nSubIndex + 4] & 0x20) / 32);

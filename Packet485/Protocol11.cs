@@ -57,7 +57,7 @@ namespace Packet485
                 index++;
                 byte alarmByte = srcBuffer[index];
                 // Bits 2-3 of byte 11 give the alarm status, 0 to 3. For example, 0x0C gives 3.
-                this.decodeData.Alarm.AlarmStatus = (byte)((int)(alarmByte & 12) / 4);
+                this.decodeData.Alarm.AlarmStatus = (byte)((alarmByte & 12) / 4);
                 index++;
                 // Bit 6 of byte 12 is taken out before the event check, so a byte holding only
                 // that bit does not count as an event. This writes back into the caller's buffer.
@@ -72,7 +72,7 @@ namespace Packet485
                 }
                 // Bit 5 of the same byte is read after the event was recorded. When it is set,
                 // wave samples are skipped below but parameters are still decoded.
-                byte skipWaves = (byte)((int)(32 & srcBuffer[index]) / 32);
+                byte skipWaves = (byte)((32 & srcBuffer[index]) / 32);
                 index++;
                 int frameLength = srcBuffer.Length;
                 // The last byte is never read as a block type. Each branch checks its own block
@@ -110,11 +110,11 @@ namespace Packet485
                                     this.decodeData.Param.DECG = srcBuffer[index];
                                     this.decodeData.Param.IUPTOCO = (short)srcBuffer[index + 1];
                                     this.decodeData.Param.DECGQuality = (CommonEnumConst.SignalQuantity)(srcBuffer[index + 2] & 3);
-                                    this.decodeData.Param.DECGCable = (short)((int)(4 & srcBuffer[index + 2]) / 4);
-                                    this.decodeData.Param.IUPTOCOCable = (short)((int)(8 & srcBuffer[index + 2]) / 8);
-                                    this.decodeData.Param.DECGType = (short)((int)(16 & srcBuffer[index + 2]) / 16);
-                                    this.decodeData.Param.DECGLeadStatus = (short)((int)(32 & srcBuffer[index + 2]) / 32);
-                                    this.decodeData.Param.IUPTOCOType = (short)((int)(128 & srcBuffer[index + 2]) / 128);
+                                    this.decodeData.Param.DECGCable = (short)((4 & srcBuffer[index + 2]) / 4);
+                                    this.decodeData.Param.IUPTOCOCable = (short)((8 & srcBuffer[index + 2]) / 8);
+                                    this.decodeData.Param.DECGType = (short)((16 & srcBuffer[index + 2]) / 16);
+                                    this.decodeData.Param.DECGLeadStatus = (short)((32 & srcBuffer[index + 2]) / 32);
+                                    this.decodeData.Param.IUPTOCOType = (short)((128 & srcBuffer[index + 2]) / 128);
                                     index += 3;
                                     this.decodeData.Param.FMIPWriteClk = DateTime.Now;
                                 }
@@ -134,9 +134,9 @@ namespace Packet485
                                     }
                                     index++;
                                     // The cast to short turns values of 32768 and above negative.
-                                    this.decodeData.Param.SYS = (short)((int)srcBuffer[index + 0] + (int)srcBuffer[index + 1] * 256);
-                                    this.decodeData.Param.DIA = (short)((int)srcBuffer[index + 2] + (int)srcBuffer[index + 3] * 256);
-                                    this.decodeData.Param.MAP = (short)((int)srcBuffer[index + 4] + (int)srcBuffer[index + 5] * 256);
+                                    this.decodeData.Param.SYS = (short)(srcBuffer[index + 0] + srcBuffer[index + 1] * 256);
+                                    this.decodeData.Param.DIA = (short)(srcBuffer[index + 2] + srcBuffer[index + 3] * 256);
+                                    this.decodeData.Param.MAP = (short)(srcBuffer[index + 4] + srcBuffer[index + 5] * 256);
                                     index += 6;
                                     this.decodeData.Param.NIBPWriteClk = DateTime.Now;
                                 }
@@ -193,7 +193,7 @@ namespace Packet485
                             index++;
                             // PackWave turns ECGRate*2 source bytes into the ECG wave buffer. Only
                             // its first ECGRate bytes, the samples, are kept.
-                            byte[] ecgBytes = base.PackWave(srcBuffer, (long)index, (long)(this.ECGRate * 2));
+                            byte[] ecgBytes = base.PackWave(srcBuffer, index, this.ECGRate * 2);
                             List<byte> ecgData = new List<byte>();
                             for (int j = 0; j < this.ECGRate; j++)
                             {
@@ -219,7 +219,7 @@ namespace Packet485
                             // temperature is (raw+200)/10. For example, raw 170 gives 37.0.
                             this.decodeData.Param.Temp1 = ((srcBuffer[index + 2] == 255) ? 255m : Math.Round((decimal)(srcBuffer[index + 2] + 200) / 10m, 1));
                             this.decodeData.Param.Temp2 = ((srcBuffer[index + 3] == 255) ? 255m : Math.Round((decimal)(srcBuffer[index + 3] + 200) / 10m, 1));
-                            int lead = (int)(15 & srcBuffer[index + 4]);
+                            int lead = 15 & srcBuffer[index + 4];
                             if (lead < 0)
                             {
                                 lead = 0;
@@ -228,9 +228,9 @@ namespace Packet485
                             // below zero can never fire after the mask.
                             lead = Math.Min(lead, 6);
                             this.decodeData.Param.LeadName = (CommonEnumConst.ECGLead)lead;
-                            this.decodeData.Param.LeadStatus = (short)((int)(16 & srcBuffer[index + 4]) / 16);
-                            this.decodeData.Param.Temp1Sensor = (short)((int)(32 & srcBuffer[index + 4]) / 32);
-                            this.decodeData.Param.Temp2Sensor = (short)((int)(64 & srcBuffer[index + 4]) / 64);
+                            this.decodeData.Param.LeadStatus = (short)((16 & srcBuffer[index + 4]) / 16);
+                            this.decodeData.Param.Temp1Sensor = (short)((32 & srcBuffer[index + 4]) / 32);
+                            this.decodeData.Param.Temp2Sensor = (short)((64 & srcBuffer[index + 4]) / 64);
                             // MHRSource is only ever set to true here, never cleared within a
                             // frame.
                             if ((srcBuffer[index + 4] & 128) == 128)
@@ -267,10 +267,10 @@ namespace Packet485
                         this.decodeData.Param.US1Quality = (CommonEnumConst.SignalQuantity)(3 & srcBuffer[index]);
                         // Bits 0-1 give US1 quality and bits 2-3 give US2 quality. For example,
                         // 0x0E gives US1 2 and US2 3.
-                        this.decodeData.Param.US2Quality = (CommonEnumConst.SignalQuantity)((int)(12 & srcBuffer[index]) / 4);
-                        this.decodeData.Param.US1Cable = (short)((int)(16 & srcBuffer[index]) / 16);
-                        this.decodeData.Param.US2Cable = (short)((int)(32 & srcBuffer[index]) / 32);
-                        this.decodeData.Param.TOCOCable = (short)((int)(64 & srcBuffer[index]) / 64);
+                        this.decodeData.Param.US2Quality = (CommonEnumConst.SignalQuantity)((12 & srcBuffer[index]) / 4);
+                        this.decodeData.Param.US1Cable = (short)((16 & srcBuffer[index]) / 16);
+                        this.decodeData.Param.US2Cable = (short)((32 & srcBuffer[index]) / 32);
+                        this.decodeData.Param.TOCOCable = (short)((64 & srcBuffer[index]) / 64);
                         index++;
                         this.decodeData.Param.FMAPWriteClk = DateTime.Now;
                     }

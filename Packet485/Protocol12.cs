@@ -70,7 +70,7 @@ namespace Packet485
                 int index = 10;
                 index++;
                 byte alarmByte = srcBuffer[index];
-                this.decodeData.Alarm.AlarmStatus = (byte)((int)(alarmByte & 12) / 4);
+                this.decodeData.Alarm.AlarmStatus = (byte)((alarmByte & 12) / 4);
                 index++;
                 // Bit 6 is cleared in the caller's buffer so that it alone does not count as an
                 // event.
@@ -83,7 +83,7 @@ namespace Packet485
                 {
                     this.decodeData.Event.Add(srcBuffer[index]);
                 }
-                byte skipWaves = (byte)((int)(32 & srcBuffer[index]) / 32);
+                byte skipWaves = (byte)((32 & srcBuffer[index]) / 32);
                 index++;
                 int frameLength = srcBuffer.Length;
                 while (index < frameLength - 1)
@@ -127,11 +127,11 @@ namespace Packet485
                                         this.decodeData.Param.DECG = srcBuffer[index];
                                         this.decodeData.Param.IUPTOCO = (short)srcBuffer[index + 1];
                                         this.decodeData.Param.DECGQuality = (CommonEnumConst.SignalQuantity)(srcBuffer[index + 2] & 3);
-                                        this.decodeData.Param.DECGCable = (short)((int)(4 & srcBuffer[index + 2]) / 4);
-                                        this.decodeData.Param.IUPTOCOCable = (short)((int)(8 & srcBuffer[index + 2]) / 8);
-                                        this.decodeData.Param.DECGType = (short)((int)(16 & srcBuffer[index + 2]) / 16);
-                                        this.decodeData.Param.DECGLeadStatus = (short)((int)(32 & srcBuffer[index + 2]) / 32);
-                                        this.decodeData.Param.IUPTOCOType = (short)((int)(128 & srcBuffer[index + 2]) / 128);
+                                        this.decodeData.Param.DECGCable = (short)((4 & srcBuffer[index + 2]) / 4);
+                                        this.decodeData.Param.IUPTOCOCable = (short)((8 & srcBuffer[index + 2]) / 8);
+                                        this.decodeData.Param.DECGType = (short)((16 & srcBuffer[index + 2]) / 16);
+                                        this.decodeData.Param.DECGLeadStatus = (short)((32 & srcBuffer[index + 2]) / 32);
+                                        this.decodeData.Param.IUPTOCOType = (short)((128 & srcBuffer[index + 2]) / 128);
                                         index += 3;
                                         this.decodeData.Param.FMIPWriteClk = DateTime.Now;
                                     }
@@ -149,9 +149,9 @@ namespace Packet485
                                         return null;
                                     }
                                     index++;
-                                    this.decodeData.Param.SYS = (short)((int)srcBuffer[index + 0] + (int)srcBuffer[index + 1] * 256);
-                                    this.decodeData.Param.DIA = (short)((int)srcBuffer[index + 2] + (int)srcBuffer[index + 3] * 256);
-                                    this.decodeData.Param.MAP = (short)((int)srcBuffer[index + 4] + (int)srcBuffer[index + 5] * 256);
+                                    this.decodeData.Param.SYS = (short)(srcBuffer[index + 0] + srcBuffer[index + 1] * 256);
+                                    this.decodeData.Param.DIA = (short)(srcBuffer[index + 2] + srcBuffer[index + 3] * 256);
+                                    this.decodeData.Param.MAP = (short)(srcBuffer[index + 4] + srcBuffer[index + 5] * 256);
                                     // Unlike Protocol11, no NIBP write time is stored here.
                                     index += 6;
                                 }
@@ -174,7 +174,7 @@ namespace Packet485
                                 index++;
                                 // RestoreWave has to yield at least PlethRate bytes, or the loop
                                 // below throws into the catch.
-                                byte[] plethBytes = base.RestoreWave(srcBuffer, (long)index, (long)(this.PlethRate / 2 + 1));
+                                byte[] plethBytes = base.RestoreWave(srcBuffer, index, this.PlethRate / 2 + 1);
                                 List<byte> plethData = new List<byte>();
                                 for (int i = 0; i < this.PlethRate; i++)
                                 {
@@ -219,7 +219,7 @@ namespace Packet485
                             // The +1 skips a byte between the ECG samples and the respiration
                             // data.
                             index = index + this.ECGRate + 1;
-                            byte[] respBytes = base.RestoreWave(srcBuffer, (long)index, (long)(this.RESPRate / 2 + 1));
+                            byte[] respBytes = base.RestoreWave(srcBuffer, index, this.RESPRate / 2 + 1);
                             List<byte> respData = new List<byte>();
                             for (int k = 0; k < this.RESPRate; k++)
                             {
@@ -235,16 +235,16 @@ namespace Packet485
                             this.decodeData.Param.RR = (short)srcBuffer[index + 1];
                             this.decodeData.Param.Temp1 = ((srcBuffer[index + 2] == 255) ? 255m : Math.Round((decimal)(srcBuffer[index + 2] + 200) / 10m, 1));
                             this.decodeData.Param.Temp2 = ((srcBuffer[index + 3] == 255) ? 255m : Math.Round((decimal)(srcBuffer[index + 3] + 200) / 10m, 1));
-                            int lead = (int)(15 & srcBuffer[index + 4]);
+                            int lead = 15 & srcBuffer[index + 4];
                             if (lead < 0)
                             {
                                 lead = 0;
                             }
                             lead = Math.Min(lead, 6);
                             this.decodeData.Param.LeadName = (CommonEnumConst.ECGLead)lead;
-                            this.decodeData.Param.LeadStatus = (short)((int)(16 & srcBuffer[index + 4]) / 16);
-                            this.decodeData.Param.Temp1Sensor = (short)((int)(32 & srcBuffer[index + 4]) / 32);
-                            this.decodeData.Param.Temp2Sensor = (short)((int)(64 & srcBuffer[index + 4]) / 64);
+                            this.decodeData.Param.LeadStatus = (short)((16 & srcBuffer[index + 4]) / 16);
+                            this.decodeData.Param.Temp1Sensor = (short)((32 & srcBuffer[index + 4]) / 32);
+                            this.decodeData.Param.Temp2Sensor = (short)((64 & srcBuffer[index + 4]) / 64);
                             if ((srcBuffer[index + 4] & 128) == 128)
                             {
                                 this.decodeData.Param.MHRSource = true;
@@ -274,10 +274,10 @@ namespace Packet485
                         this.decodeData.Param.TOCO = (short)srcBuffer[index + 2];
                         this.decodeData.Param.AFM = (short)srcBuffer[index + 3];
                         this.decodeData.Param.US1Quality = (CommonEnumConst.SignalQuantity)(3 & srcBuffer[index + 4]);
-                        this.decodeData.Param.US2Quality = (CommonEnumConst.SignalQuantity)((int)(12 & srcBuffer[index + 4]) / 4);
-                        this.decodeData.Param.US1Cable = (short)((int)(16 & srcBuffer[index + 4]) / 16);
-                        this.decodeData.Param.US2Cable = (short)((int)(32 & srcBuffer[index + 4]) / 32);
-                        this.decodeData.Param.TOCOCable = (short)((int)(64 & srcBuffer[index + 4]) / 64);
+                        this.decodeData.Param.US2Quality = (CommonEnumConst.SignalQuantity)((12 & srcBuffer[index + 4]) / 4);
+                        this.decodeData.Param.US1Cable = (short)((16 & srcBuffer[index + 4]) / 16);
+                        this.decodeData.Param.US2Cable = (short)((32 & srcBuffer[index + 4]) / 32);
+                        this.decodeData.Param.TOCOCable = (short)((64 & srcBuffer[index + 4]) / 64);
                         // Called after the base flags so that the subclass can read offsets +5
                         // onward from the same index.
                         this.DecodeFHR3Data(srcBuffer, index);

@@ -31,7 +31,7 @@ namespace Packet485
             {
                 this.decodeData.Param.US3 = (short)srcBuffer[ptrIndex + 5];
                 this.decodeData.Param.US3Quality = (CommonEnumConst.SignalQuantity)(3 & srcBuffer[ptrIndex + 6]);
-                this.decodeData.Param.US3Cable = (short)((int)(16 & srcBuffer[ptrIndex + 6]) / 16);
+                this.decodeData.Param.US3Cable = (short)((16 & srcBuffer[ptrIndex + 6]) / 16);
             }
             catch (Exception ex)
             {

@@ -31,7 +31,7 @@ namespace Packet485
             try
             {
                 this.decodeData = new ObstetricDevInfo(CommonEnumConst.FrameStyle.Notes);
-                this.HardDevID = (byte)srcBuffer[2];
+                this.HardDevID = srcBuffer[2];
                 // For example, a 26-byte frame gives 20 bytes of note text.
                 byte[] desBufer = new byte[srcBuffer.Length - 6];
                 Array.Copy(srcBuffer, 6, desBufer, 0, srcBuffer.Length - 6);
