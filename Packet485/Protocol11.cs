@@ -166,7 +166,7 @@ namespace Packet485
                                     // WaveData.Add throws on a repeated key, so a second type 3
                                     // block in one frame lands in the catch and nulls the whole
                                     // frame.
-                                    this.decodeData.WaveData.Add(16777229u, plethData);
+                                    this.decodeData.WaveData.Add((uint)CommonEnumConst.ms_WAVE_PLETH, plethData);
                                 }
                                 index += this.PlethRate;
                                 this.decodeData.Param.SpO2 = (short)srcBuffer[index];
@@ -209,8 +209,8 @@ namespace Packet485
                             {
                                 // Both keys have to be new for this frame, because a repeated type
                                 // 2 block throws on Add.
-                                this.decodeData.WaveData.Add(16777216u, ecgData);
-                                this.decodeData.WaveData.Add(16777228u, respData);
+                                this.decodeData.WaveData.Add((uint)CommonEnumConst.ms_WAVE_ECG_I, ecgData);
+                                this.decodeData.WaveData.Add((uint)CommonEnumConst.ms_WAVE_RESP, respData);
                             }
                             index += this.RESPRate;
                             this.decodeData.Param.ECGHR = (short)srcBuffer[index];

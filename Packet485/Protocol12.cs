@@ -182,7 +182,7 @@ namespace Packet485
                                 }
                                 if (skipWaves == 0)
                                 {
-                                    this.decodeData.WaveData.Add(16777229u, plethData);
+                                    this.decodeData.WaveData.Add((uint)CommonEnumConst.ms_WAVE_PLETH, plethData);
                                 }
                                 index += this.PlethRate / 2 + 1;
                                 this.decodeData.Param.SpO2 = (short)srcBuffer[index];
@@ -227,8 +227,8 @@ namespace Packet485
                             }
                             if (skipWaves == 0)
                             {
-                                this.decodeData.WaveData.Add(16777216u, ecgData);
-                                this.decodeData.WaveData.Add(16777228u, respData);
+                                this.decodeData.WaveData.Add((uint)CommonEnumConst.ms_WAVE_ECG_I, ecgData);
+                                this.decodeData.WaveData.Add((uint)CommonEnumConst.ms_WAVE_RESP, respData);
                             }
                             index = index + this.RESPRate / 2 + 1;
                             this.decodeData.Param.ECGHR = (short)srcBuffer[index];

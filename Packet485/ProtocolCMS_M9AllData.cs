@@ -62,10 +62,10 @@ namespace Packet485
                             System.Array.Clear(inBuffer, 0, inBuffer.Length);
                             List<byte> ecgData = new List<byte>(); //用于给ecg波形赋值
                             ecgData.AddRange(ecg);
-                            decodeData.WaveData.Add(0x01000000u, ecgData);
+                            decodeData.WaveData.Add((uint)CommonEnumConst.ms_WAVE_ECG_I, ecgData);
                             List<byte> respData = new List<byte>(); //用于给resp波形赋值
                             respData.AddRange(resp);
-                            decodeData.WaveData.Add(0x0100000Cu, respData);
+                            decodeData.WaveData.Add((uint)CommonEnumConst.ms_WAVE_RESP, respData);
                             srcBufferCur += 128;
 
                             // BitConverter follows machine byte order. The hand-built words below
@@ -178,7 +178,7 @@ namespace Packet485
                             System.Array.Clear(inBuffer, 0, inBuffer.Length);
                             List<byte> spo2dat = new List<byte>();
                             spo2dat.AddRange(pleth);
-                            decodeData.WaveData.Add(0x0100000Du, spo2dat);
+                            decodeData.WaveData.Add((uint)CommonEnumConst.ms_WAVE_PLETH, spo2dat);
                             srcBufferCur += 256;
 
                             decodeData.Param.SpO2 = BitConverter.ToInt16(srcBuffer, srcBufferCur);
