@@ -97,12 +97,7 @@ namespace Packet485
                                     // then a flags byte.
                                     if (index + 3 >= frameLength)
                                     {
-                                        LogApp.Instance.logger.Error(string.Concat(new object[]
-                                        {
-                                            "current device=",
-                                            this.HardDevID,
-                                            "FMIP package : Subscript Overflow."
-                                        }));
+                                        LogApp.Instance.logger.Error("current device=" + this.HardDevID + "FMIP package : Subscript Overflow.");
                                         return null;
                                     }
                                     index++;
@@ -124,12 +119,7 @@ namespace Packet485
                                     // in all. For example, 0x78 0x00 gives SYS 120.
                                     if (index + 6 >= frameLength)
                                     {
-                                        LogApp.Instance.logger.Error(string.Concat(new object[]
-                                        {
-                                            "current device=",
-                                            this.HardDevID,
-                                            "NIBP package : Subscript Overflow."
-                                        }));
+                                        LogApp.Instance.logger.Error("current device=" + this.HardDevID + "NIBP package : Subscript Overflow.");
                                         return null;
                                     }
                                     index++;
@@ -147,12 +137,7 @@ namespace Packet485
                                 // byte.
                                 if (index + 1 + this.PlethRate + 2 >= frameLength)
                                 {
-                                    LogApp.Instance.logger.Error(string.Concat(new object[]
-                                    {
-                                        "current device=",
-                                        this.HardDevID,
-                                        "BrilaLinO2 package : Subscript Overflow."
-                                    }));
+                                    LogApp.Instance.logger.Error("current device=" + this.HardDevID + "BrilaLinO2 package : Subscript Overflow.");
                                     return null;
                                 }
                                 index++;
@@ -182,12 +167,7 @@ namespace Packet485
                             // samples, then five parameter bytes.
                             if (index + 1 + this.ECGRate * 2 + this.RESPRate + 4 >= frameLength)
                             {
-                                LogApp.Instance.logger.Error(string.Concat(new object[]
-                                {
-                                    "current device=",
-                                    this.HardDevID,
-                                    "ECG package : Subscript Overflow."
-                                }));
+                                LogApp.Instance.logger.Error("current device=" + this.HardDevID + "ECG package : Subscript Overflow.");
                                 return null;
                             }
                             index++;
@@ -248,12 +228,7 @@ namespace Packet485
                         // flags byte.
                         if (index + 5 >= frameLength)
                         {
-                            LogApp.Instance.logger.Error(string.Concat(new object[]
-                            {
-                                "current device=",
-                                this.HardDevID,
-                                "FMAP package : Subscript Overflow."
-                            }));
+                            LogApp.Instance.logger.Error("current device=" + this.HardDevID + "FMAP package : Subscript Overflow.");
                             return null;
                         }
                         index++;
@@ -279,13 +254,7 @@ namespace Packet485
             }
             catch (Exception ex)
             {
-                LogApp.Instance.logger.Error(string.Concat(new object[]
-                {
-                    "current device=",
-                    this.HardDevID,
-                    "error:",
-                    ex.Message
-                }));
+                LogApp.Instance.logger.Error("current device=" + this.HardDevID + "error:" + ex.Message);
                 return null;
             }
         }

@@ -114,12 +114,7 @@ namespace Packet485
                                     {
                                         if (index + 3 >= frameLength)
                                         {
-                                            LogApp.Instance.logger.Error(string.Concat(new object[]
-                                            {
-                                                "current device=",
-                                                this.HardDevID,
-                                                "FMIP package : Subscript Overflow."
-                                            }));
+                                            LogApp.Instance.logger.Error("current device=" + this.HardDevID + "FMIP package : Subscript Overflow.");
                                             return null;
                                         }
                                         index++;
@@ -140,12 +135,7 @@ namespace Packet485
                                 {
                                     if (index + 6 >= frameLength)
                                     {
-                                        LogApp.Instance.logger.Error(string.Concat(new object[]
-                                        {
-                                            "current device=",
-                                            this.HardDevID,
-                                            "NIBP package : Subscript Overflow."
-                                        }));
+                                        LogApp.Instance.logger.Error("current device=" + this.HardDevID + "NIBP package : Subscript Overflow.");
                                         return null;
                                     }
                                     index++;
@@ -163,12 +153,7 @@ namespace Packet485
                                 // bytes.
                                 if (index + 1 + this.PlethRate / 2 + 1 + 2 >= frameLength)
                                 {
-                                    LogApp.Instance.logger.Error(string.Concat(new object[]
-                                    {
-                                        "current device=",
-                                        this.HardDevID,
-                                        "BrilaLinO2 package : Subscript Overflow."
-                                    }));
+                                    LogApp.Instance.logger.Error("current device=" + this.HardDevID + "BrilaLinO2 package : Subscript Overflow.");
                                     return null;
                                 }
                                 index++;
@@ -199,12 +184,7 @@ namespace Packet485
                             // parameter bytes.
                             if (index + 1 + this.ECGRate + 1 + this.RESPRate / 2 + 1 + 4 >= frameLength)
                             {
-                                LogApp.Instance.logger.Error(string.Concat(new object[]
-                                {
-                                    "current device=",
-                                    this.HardDevID,
-                                    "ECG package : Subscript Overflow."
-                                }));
+                                LogApp.Instance.logger.Error("current device=" + this.HardDevID + "ECG package : Subscript Overflow.");
                                 return null;
                             }
                             index++;
@@ -260,12 +240,7 @@ namespace Packet485
                         // frame fails before the hook runs.
                         if (index + 5 + this.RS485HR3DataLength >= frameLength)
                         {
-                            LogApp.Instance.logger.Error(string.Concat(new object[]
-                            {
-                                "current device=",
-                                this.HardDevID,
-                                "FMAP package : Subscript Overflow."
-                            }));
+                            LogApp.Instance.logger.Error("current device=" + this.HardDevID + "FMAP package : Subscript Overflow.");
                             return null;
                         }
                         index++;
@@ -289,13 +264,7 @@ namespace Packet485
             }
             catch (Exception ex)
             {
-                LogApp.Instance.logger.Error(string.Concat(new object[]
-                {
-                    "current device=",
-                    this.HardDevID,
-                    "decode error:",
-                    ex.Message
-                }));
+                LogApp.Instance.logger.Error("current device=" + this.HardDevID + "decode error:" + ex.Message);
                 return null;
             }
         }
