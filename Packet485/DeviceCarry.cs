@@ -99,7 +99,7 @@ namespace Packet485
         {
             CommonEnumConst.FrameStyle curProtocolStyle = CommonEnumConst.FrameStyle.FMZentevik;
             ZenteNia.Rs485Interface packet = null;
-            Byte newnConfig = 0;
+            Byte revision = 0;
             try
             {
                 if (decodeEntry == null || srcBuffer == null)
@@ -116,12 +116,12 @@ namespace Packet485
                         this.DeviceId = srcBuffer[2];
                         // Byte 7 picks the real-time protocol revision. It is also shown as a
                         // version string: 0x12 gives "12", which becomes "1.2".
-                        newnConfig = srcBuffer[7];
-                        this.sevEdition = newnConfig.ToString("X2");
+                        revision = srcBuffer[7];
+                        this.sevEdition = revision.ToString("X2");
                         this.sevEdition = this.sevEdition.Substring(0, 1) + "." + this.sevEdition.Substring(1, 1);
                         // Any revision other than 0x10-0x14 leaves packet null, so the frame is
                         // silently dropped.
-                        switch (newnConfig)
+                        switch (revision)
                         {
                             case 0x10:
                                 packet = (Packet485.Protocol10)decodeEntry[curProtocolStyle.ToString() + 10];
